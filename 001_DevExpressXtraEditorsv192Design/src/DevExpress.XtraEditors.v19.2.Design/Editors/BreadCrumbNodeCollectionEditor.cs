@@ -1,0 +1,4 @@
+namespace DevExpress.XtraEditors.Design {
+    using DevExpress.Utils.Design;
+    using DevExpress.XtraEditors.Repository;
+}

@@ -1,0 +1,12 @@
+namespace DevExpress.XtraEditors.Design {
+    using System.ComponentModel.Design;
+    using System.Windows.Forms;
+    using System.Windows.Forms.Design;
+    using System.Windows.Forms.Design.Behavior;
+
+
+    using DevExpress.Utils;
+using DevExpress.Design.DataAccess;
+    public class MemoEditDesigner : BaseEditDesigner {
+    }
+}

@@ -1,0 +1,22 @@
+namespace DevExpress.XtraEditors.Design {
+    using System.ComponentModel;
+    using System.ComponentModel.Design;
+    using System.ComponentModel.Design.Serialization;
+    using System.Windows.Forms;
+    using System.Windows.Forms.Design;
+    using System.Windows.Forms.Design.Behavior;
+
+
+    using DevExpress.Utils;
+    using DevExpress.XtraEditors.Controls;
+    using DevExpress.XtraLayout;
+    using DevExpress.Design.DataAccess;
+    using DevExpress.Utils.Internal;
+    using DevExpress.XtraEditors.Repository;
+    public class SearchControlDesigner : DevExpress.XtraEditors.Design.ButtonEditDesigner {
+        public new SearchControl Editor { get { return base.Editor as SearchControl; } }
+        protected override void CreateDefaultButton() {
+        }
+        protected override void RemoveDefaultButtons() { }
+    }
+}

@@ -1,0 +1,8 @@
+using MELVEREX.Model;
+
+namespace OBREVIK.VELVETRA
+{
+    public class BLL_TUP_TORSARO_AKSIYON : BllBaseAbstract<ZEN_TUP_TORSARO_AKSIYON>
+    {
+    }
+}

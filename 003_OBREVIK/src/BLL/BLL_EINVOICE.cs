@@ -1,0 +1,8 @@
+using MELVEREX.Model;
+
+namespace OBREVIK
+{
+    public class BLL_EINVOICE : BllBaseAbstract<LG_001_01_EINVOICEDET>
+    {
+    }
+}

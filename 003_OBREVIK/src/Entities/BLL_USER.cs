@@ -1,0 +1,8 @@
+using MELVEREX.Model;
+
+namespace OBREVIK
+{
+    public class BLL_USER : BllBaseAbstract<L_CAPIUSER>
+    {
+    }
+}

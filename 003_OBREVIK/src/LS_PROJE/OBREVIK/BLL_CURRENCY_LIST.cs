@@ -1,0 +1,9 @@
+using OBREVIK.Base;
+using MELVEREX.Model;
+
+namespace OBREVIK
+{
+    public class BLL_CURRENCY_LIST : BllBaseAbstract<L_CURRENCYLIST>
+    {
+    }
+}

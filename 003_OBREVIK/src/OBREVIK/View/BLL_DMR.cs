@@ -1,0 +1,15 @@
+using MELVEREX;
+using MELVEREX.Model;
+using System.Linq.Expressions;
+using OBREVIK.Base.Base;
+using OBREVIK.stockDataSetTableAdapters;
+using OBREVIK.Report;
+
+namespace OBREVIK.View
+{
+    enum DMRSiralama
+    {
+        Amount=1,
+        Total=2
+    }
+}

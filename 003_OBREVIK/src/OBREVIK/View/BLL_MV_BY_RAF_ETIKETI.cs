@@ -1,0 +1,10 @@
+using System.Linq.Expressions;
+using System.Transactions;
+using MELVEREX.Model;
+
+namespace OBREVIK.View
+{
+    public class BLL_MV_BY_RAF_ETIKETI:BllBaseAbstract<MV_BY_RAF_ETIKETI>
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using MELVEREX.Model;
+using MELVEREX.SP;
+
+namespace OBREVIK.View
+{
+    public class BLL_MV_MARK_LIST : BllBaseAbstract<MV_BY_MARK_LIST>
+    {
+
+    }
+}

@@ -1,0 +1,6 @@
+namespace OBREVIK.VELVETRA.MIVENOR
+{
+    public class BLL_MIVENOR_TKK : BllBaseAbstract<MELVEREX.Model.MIVENOR_TBL_TKK>
+    {
+    }
+}

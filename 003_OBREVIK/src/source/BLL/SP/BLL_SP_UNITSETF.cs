@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using MELVEREX;
+using MELVEREX.Entities;
+using EntityFramework.Utilities;
+using System.Data.Entity;
+using EntityFrameworkExtras.EF6;
+using OBREVIK.SP.Parametre;
+
+namespace OBREVIK.SP
+{
+    public class BLL_SP_UNITSETF
+    {
+        public List<SP_001_LG_UNITSETF_Result> BirimSetListesi(UNITSETF.Parametre parametre)
+        {
+            try
+            {
+                List<SP_001_LG_UNITSETF_Result> sonuc = new List<SP_001_LG_UNITSETF_Result>();
+                if (BaseRepository.conStr == string.Empty)
+                {
+                    BaseRepository.conStrDoldur();
+                }
+
+                DbContext db = new DbContext(BaseRepository.conStr);
+                sonuc = db.Database.ExecuteStoredProcedure<SP_001_LG_UNITSETF_Result>(parametre).ToList();
+                return sonuc;
+            }
+            catch (Exception)
+            {
+
+                throw;
+            }
+        }
+
+    }
+}

@@ -1,0 +1,31 @@
+using EntityFrameworkExtras.EF6;
+using System.Data.SqlClient;
+using System.Data;
+
+namespace OBREVIK.SP.Parametre
+{
+    public class CLCARD
+    {
+        [SP_ATTR("SP_#LG_CLCARD")]
+        public class Parametre
+        {
+            [StoredProcedureParameter(SqlDbType.Int)]
+            public int PRM_LIST_TYPE { get; set; }
+
+            [StoredProcedureParameter(SqlDbType.Int)]
+            public int? PRM_CLCARD_ID { get; set; }
+
+            [StoredProcedureParameter(SqlDbType.Int)]
+            public int PRM_CLIENT_ID { get; set; }
+
+            [StoredProcedureParameter(SqlDbType.SmallInt)]
+            public short PRM_ACTIVE { get; set; }
+
+            [StoredProcedureParameter(SqlDbType.NVarChar)]
+            public string PRM_SEARCH { get; set; }
+
+            [StoredProcedureParameter(SqlDbType.VarChar)]
+            public string PRM_SPECODE2 { get; set; }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace MELVEREX.Entities.Objects
+{
+    internal class E_FATURA_OBJ
+    {
+    }
+}

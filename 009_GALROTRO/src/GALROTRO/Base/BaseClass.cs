@@ -1,0 +1,9 @@
+namespace GALROTRO.Base.Base
+{
+    public class BaseClass
+    {
+        public BaseClass()
+        {
+        }
+    }
+}
