@@ -6,6 +6,7 @@ using System.Linq;
 using OBVOTIX;
 using OBVOTIX.Model;
 using Newtonsoft.Json;
+using Formatting = Newtonsoft.Json.Formatting;
 using System.Linq.Expressions;
 using OBVOTIX.Entities;
 

@@ -20,9 +20,9 @@ namespace OBREVIK.WebSocket
         {
             if (wssv == null)
             {
-                wssv = new WebSocketServer(2199, true);
+                wssv = new WebSocketServer(WsSunucuAyarlari.Adres, WsSunucuAyarlari.Port, true);
                 wssv.SslConfiguration.EnabledSslProtocols = System.Security.Authentication.SslProtocols.Tls12;
-                wssv.SslConfiguration.ServerCertificate = new System.Security.Cryptography.X509Certificates.X509Certificate2("C:\\certificate\\crt_renvatec_crm.pfx", "CERTIFICATE_PASSWORD");
+                wssv.SslConfiguration.ServerCertificate = new System.Security.Cryptography.X509Certificates.X509Certificate2(WsSunucuAyarlari.SertifikaYolu, WsSunucuAyarlari.SertifikaSifresi);
             }
             string path = wssv.WebSocketServices.Paths.Where(a => a == "/CRM").FirstOrDefault();
             if (path == null) wssv.AddWebSocketService<WsServerAuth>("/CRM");

@@ -3,7 +3,6 @@ using OBVOTIX.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GALROTRO.Class.HelperFunc;
 using System.Net.WebSockets;
 namespace GALROTRO.Business
 {

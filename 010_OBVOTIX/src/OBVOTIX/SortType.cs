@@ -1,0 +1,8 @@
+namespace OBVOTIX
+{
+    public enum SortType
+    {
+        Ascending,
+        Descending
+    }
+}
