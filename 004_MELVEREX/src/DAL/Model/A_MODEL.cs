@@ -744,6 +744,7 @@ namespace MELVEREX.Model
         public virtual DbSet<VW_001_01_SL_HAREKET> VW_001_01_SL_HAREKET { get; set; }
         
         public virtual DbSet<VW_001_01_CSHTOTS> VW_001_01_CSHTOTS { get; set; }
+        public virtual DbSet<VW_001_01_AYRINTILI_TAHSILAT> VW_001_01_AYRINTILI_TAHSILAT { get; set; }
   
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {

@@ -1,0 +1,127 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace MELVEREX.Model
+{
+    public class LG_001_01_KSLINES
+    {
+        [Key, DatabaseGenerated(DatabaseGeneratedOption.Identity)]
+        public int LOGICALREF { get; set; }
+        public int ACCFICHEREF { get; set; }
+        public int ACCOUNTED { get; set; }
+        public int ACCREF { get; set; }
+        public int AFFECTCOLLATRL { get; set; }
+        public int AFFECTRISK { get; set; }
+        public double? AMOUNT { get; set; }
+        public int APPROVE { get; set; }
+        public short? BRANCH { get; set; }
+        public double BRUTAMOUNT { get; set; }
+        public double BRUTAMOUNTREP { get; set; }
+        public double BRUTAMOUNTTR { get; set; }
+        public int CANCELLED { get; set; }
+        public int CANCELLEDACC { get; set; }
+        public int CANCELLEDREFLACC { get; set; }
+        public int CANDEDUCT { get; set; }
+        public int CANTCREDEDUCT { get; set; }
+        public DateTime? CAPIBLOCK_CREADEDDATE { get; set; }
+        public short CAPIBLOCK_CREATEDBY { get; set; }
+        public short CAPIBLOCK_CREATEDHOUR { get; set; }
+        public short CAPIBLOCK_CREATEDMIN { get; set; }
+        public short CAPIBLOCK_CREATEDSEC { get; set; }
+        public short CAPIBLOCK_MODIFIEDBY { get; set; }
+        public short CAPIBLOCK_MODIFIEDHOUR { get; set; }
+        public short CAPIBLOCK_MODIFIEDMIN { get; set; }
+        public short CAPIBLOCK_MODIFIEDSEC { get; set; }
+        public int CARDREF { get; set; }
+        public int CENTERREF { get; set; }
+        public int CLTRCURR { get; set; }
+        public double CLTRNET { get; set; }
+        public double CLTRRATE { get; set; }
+        public int CRCARDWZD { get; set; }
+        public int CSACCREF { get; set; }
+        public int CSCENTERREF { get; set; }
+        public int CSTRANSREF { get; set; }
+        public string CUSTTITLE { get; set; }
+        public string CYPHCODE { get; set; }
+        public DateTime? DATE_ { get; set; }
+        public int DEDUCTIONPART1 { get; set; }
+        public int DEDUCTIONPART2 { get; set; }
+        public short? DEPARTMENT { get; set; }
+        public int DESTBRANCH { get; set; }
+        public int DESTDEPARTMENT { get; set; }
+        public DateTime? DOCDATE { get; set; }
+        public string DOCODE { get; set; }
+        public int EIDISTFLNNR { get; set; }
+        public int EISRVDSTTYP { get; set; }
+        public int EMFLINEREF { get; set; }
+        public int EXIMDISTTYP { get; set; }
+        public int EXIMFILEREF { get; set; }
+        public int EXIMPROCNR { get; set; }
+        public int EXIMTYPE { get; set; }
+        public string FICHENO { get; set; }
+        public int GENEXCTYP { get; set; }
+        public string GPADDR { get; set; }
+        public int GPFUNDACC { get; set; }
+        public double GPFUNDSHARERAT { get; set; }
+        public double GPINCOMETACRAT { get; set; }
+        public int GPOPTYPE { get; set; }
+        public string GPPLATE { get; set; }
+        public int GPTAXACC { get; set; }
+        public int GRPFIRMTRANS { get; set; }
+        public string GUID { get; set; }
+        public short HOUR_ { get; set; }
+        public int INFIDX { get; set; }
+        public int ISPERSCOMP { get; set; }
+        public int LINEEXCTYP { get; set; }
+        public string LINEEXP { get; set; }
+        public short MINUTE_ { get; set; }
+        public double NETAMOUNT { get; set; }
+        public double NETAMOUNTREP { get; set; }
+        public double NETAMOUNTTR { get; set; }
+        public int OFFERREF { get; set; }
+        public int ORGLOGICREF { get; set; }
+        public string ORGLOGOID { get; set; }
+        public int PRINTCNT { get; set; }
+        public int PROJECTREF { get; set; }
+        public int RECSTATUS { get; set; }
+        public int REFLACCFICHEREF { get; set; }
+        public int REFLECTED { get; set; }
+        public double REPORTNET { get; set; }
+        public double REPORTRATE { get; set; }
+        public int SALESMANREF { get; set; }
+        public short SIGN { get; set; }
+        public int SITEID { get; set; }
+        public string SMMDOCODE { get; set; }
+        public int SMMVATACREF { get; set; }
+        public int SMMVATCENTREF { get; set; }
+        public double SMMVATRATE { get; set; }
+        public string SPECODE { get; set; }
+        public int STATUS { get; set; }
+        public string TAXNR { get; set; }
+        public string TCKNO { get; set; }
+        public int TEXTINC { get; set; }
+        public string TRADINGGRP { get; set; }
+        public int TRANGRPLINENO { get; set; }
+        public string TRANGRPNO { get; set; }
+        public string TRANNO { get; set; }
+        public int TRANSREF { get; set; }
+        public short TRCODE { get; set; }
+        public short TRCURR { get; set; }
+        public double TRNET { get; set; }
+        public double TRRATE { get; set; }
+        public int UNDERDEDUCTLIMIT { get; set; }
+        public int VATACCREF { get; set; }
+        public int VATDEDUCTACCREF { get; set; }
+        public int VATDEDUCTCENREF { get; set; }
+        public int VATDEDUCTOTHACCREF { get; set; }
+        public int VATDEDUCTOTHCENREF { get; set; }
+        public double VATDEDUCTRATE { get; set; }
+        public int VATINC { get; set; }
+        public double VATRAT { get; set; }
+        public double VATTOT { get; set; }
+        public int VCARDREF { get; set; }
+        public int WFLOWCRDREF { get; set; }
+        public int WFSTATUS { get; set; }
+    }
+}

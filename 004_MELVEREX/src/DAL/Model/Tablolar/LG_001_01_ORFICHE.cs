@@ -1,0 +1,123 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace MELVEREX.Model
+{
+    public class LG_001_01_ORFICHE
+    {
+        [Key, DatabaseGenerated(DatabaseGeneratedOption.Identity)]
+        public int LOGICALREF { get; set; }
+        public int ACCOUNTREF { get; set; }
+        public int ADDDISCOUNTS { get; set; }
+        public int ADDEXPENSES { get; set; }
+        public int ADVANCEPAYM { get; set; }
+        public int AFFECTCOLLATRL { get; set; }
+        public short AFFECTRISK { get; set; }
+        public int ALTNR { get; set; }
+        public int APPROVE { get; set; }
+        public DateTime? APPROVEDATE { get; set; }
+        public short? BRANCH { get; set; }
+        public string CAMPAIGNCODE { get; set; }
+        public int CANCELLED { get; set; }
+        public int CANTCREDEDUCT { get; set; }
+        public DateTime? CAPIBLOCK_CREADEDDATE { get; set; }
+        public short? CAPIBLOCK_CREATEDBY { get; set; }
+        public short CAPIBLOCK_CREATEDHOUR { get; set; }
+        public short CAPIBLOCK_CREATEDMIN { get; set; }
+        public short CAPIBLOCK_CREATEDSEC { get; set; }
+        public short? CAPIBLOCK_MODIFIEDBY { get; set; }
+        public DateTime? CAPIBLOCK_MODIFIEDDATE { get; set; }
+        public int? CAPIBLOCK_MODIFIEDHOUR { get; set; }
+        public int? CAPIBLOCK_MODIFIEDMIN { get; set; }
+        public int? CAPIBLOCK_MODIFIEDSEC { get; set; }
+        public int CENTERREF { get; set; }
+        public double CHECKAMOUNT { get; set; }
+        public double CHECKPRICE { get; set; }
+        public double CHECKTOTAL { get; set; }
+        public int? CLIENTREF { get; set; }
+        public string CUSTORDNO { get; set; }
+        public string CYPHCODE { get; set; }
+        public DateTime? DATE_ { get; set; }
+        public int DEDUCTIONPART1 { get; set; }
+        public int DEDUCTIONPART2 { get; set; }
+        public int DEFAULTFICHE { get; set; }
+        public short? DEPARTMENT { get; set; }
+        public int DLVCLIENT { get; set; }
+        public string DOCODE { get; set; }
+        public string DOCTRACKINGNR { get; set; }
+        public int EINVOICE { get; set; }
+        public short? EINVOICETYP { get; set; }
+        public int EXTENREF { get; set; }
+        public int? FACTORYNR { get; set; }
+        public int FCSTATUSREF { get; set; }
+        public string FICHENO { get; set; }
+        public short GENEXCTYP { get; set; }
+        public string GENEXP1 { get; set; }
+        public string GENEXP2 { get; set; }
+        public string GENEXP3 { get; set; }
+        public string GENEXP4 { get; set; }
+        public string GENEXP5 { get; set; }
+        public string GENEXP6 { get; set; }
+        public string GLOBALID { get; set; }
+        public double? GROSSTOTAL { get; set; }
+        public string GUID { get; set; }
+        public short? INSTEADOFDESP { get; set; }
+        public int LASTREVISION { get; set; }
+        public int LEASINGREF { get; set; }
+        public int? LINEEXCTYP { get; set; }
+        public double? NETTOTAL { get; set; }
+        public int OFFALTREF { get; set; }
+        public int OFFERREF { get; set; }
+        public int ONLYONEPAYLINE { get; set; }
+        public int OPSTAT { get; set; }
+        public int ORGLOGICREF { get; set; }
+        public string ORGLOGOID { get; set; }
+        public int? PAYDEFREF { get; set; }
+        public short? PAYMENTTYPE { get; set; }
+        public DateTime? POFFERBEGDT { get; set; }
+        public DateTime POFFERENDDT { get; set; }
+        public int PRINTCNT { get; set; }
+        public int? PROJECTREF { get; set; }
+        public int RECSTATUS { get; set; }
+        public int? RECVREF { get; set; }
+        public double? REPORTNET { get; set; }
+        public double? REPORTRATE { get; set; }
+        public string REVISNR { get; set; }
+        public int? SALESMANREF { get; set; }
+        public int SENDCNT { get; set; }
+        public int? SHIPINFOREF { get; set; }
+        public string SHPAGNCOD { get; set; }
+        public string SHPTYPCOD { get; set; }
+        public int SITEID { get; set; }
+        public int SLSACTREF { get; set; }
+        public int SLSCUSTREF { get; set; }
+        public int SLSOPPRREF { get; set; }
+        public int? SOURCECOSTGRP { get; set; }
+        public short? SOURCEINDEX { get; set; }
+        public string SPECODE { get; set; }
+        public int? STATUS { get; set; }
+        public int TAXFREECHX { get; set; }
+        public int TEXTINC { get; set; }
+        public int TIME_ { get; set; }
+        public double? TOTALADDTAX { get; set; }
+        public double TOTALDISCOUNTED { get; set; }
+        public double TOTALDISCOUNTS { get; set; }
+        public double TOTALEXADDTAX { get; set; }
+        public double TOTALEXPENSES { get; set; }
+        public double TOTALPROMOTIONS { get; set; }
+        public double? TOTALVAT { get; set; }
+        public string TRADINGGRP { get; set; }
+        public int TRANSFERWITHPAY { get; set; }
+        public short? TRCODE { get; set; }
+        public short? TRCURR { get; set; }
+        public double? TRNET { get; set; }
+        public double? TRRATE { get; set; }
+        public int TYP { get; set; }
+        public int? UPDCURR { get; set; }
+        public int? UPDTRCURR { get; set; }
+        public int WFLOWCRDREF { get; set; }
+        public int? WFSTATUS { get; set; }
+        public int WITHPAYTRANS { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace MELVEREX.Model
+{
+    public class LG_001_BANKACC
+    {
+        [Key, DatabaseGenerated(DatabaseGeneratedOption.Identity)]
+        public int LOGICALREF { get; set; }
+        public int ACTIVE { get; set; }
+        public int? BANKREF { get; set; }
+        public string SPECODE { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace MELVEREX.Model
+{
+    public class LG_001_DISTVEHICLE
+    {
+        [Key, DatabaseGenerated(DatabaseGeneratedOption.Identity)]
+        public int LOGICALREF { get; set; }
+        public string CODE { get; set; }
+        public string DEFINITION { get; set; }
+    }
+}

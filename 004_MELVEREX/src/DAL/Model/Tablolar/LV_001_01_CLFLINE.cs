@@ -1,0 +1,11 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace MELVEREX.Model
+{
+    public class LV_001_01_CLFLINE
+    {
+        [Key, DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public int LOGICALREF { get; set; }
+    }
+}

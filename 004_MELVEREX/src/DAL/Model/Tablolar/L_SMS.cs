@@ -1,0 +1,11 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace MELVEREX.Model
+{
+    public class L_SMS
+    {
+        [Key, DatabaseGenerated(DatabaseGeneratedOption.Identity)]
+        public int LOGICALREF { get; set; }
+    }
+}

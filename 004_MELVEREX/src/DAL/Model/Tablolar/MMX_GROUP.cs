@@ -1,0 +1,11 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace MELVEREX.Model
+{
+    public class MMX_GROUP
+    {
+        [Key]
+        public int ID { get; set; }
+    }
+}

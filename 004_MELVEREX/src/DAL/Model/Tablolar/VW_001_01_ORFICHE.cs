@@ -1,0 +1,22 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace MELVEREX.Model
+{
+    public class VW_001_01_ORFICHE
+    {
+        [Key, DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public int LOGICALREF { get; set; }
+        public string CARI_UNVAN { get; set; }
+        public int CLIENTREF { get; set; }
+        public DateTime? DATE_ { get; set; }
+        public string DOCODE { get; set; }
+        public string DOCTRACKINGNR { get; set; }
+        public string FICHENO { get; set; }
+        public int SALESMANREF { get; set; }
+        public int SOURCEINDEX { get; set; }
+        public string SPECODE { get; set; }
+        public short STATUS { get; set; }
+    }
+}

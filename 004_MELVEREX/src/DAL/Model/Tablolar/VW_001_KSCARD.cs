@@ -1,0 +1,12 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace MELVEREX.Model
+{
+    public class VW_001_KSCARD
+    {
+        [Key, DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public int LOGICALREF { get; set; }
+        public short ACTIVE { get; set; }
+    }
+}

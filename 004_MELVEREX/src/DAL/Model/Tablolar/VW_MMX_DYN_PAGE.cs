@@ -1,0 +1,12 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace MELVEREX.Model
+{
+    public class VW_MMX_DYN_PAGE
+    {
+        [Key]
+        public int ID { get; set; }
+        public string PAGE_CODE { get; set; }
+    }
+}

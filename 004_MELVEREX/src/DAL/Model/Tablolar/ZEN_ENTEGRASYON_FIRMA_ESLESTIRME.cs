@@ -1,0 +1,14 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace MELVEREX.Model
+{
+    public class ZEN_ENTEGRASYON_FIRMA_ESLESTIRME
+    {
+        [Key]
+        public int ID { get; set; }
+        public int ENTEGRASYON_FIRMA_ID { get; set; }
+        public string ENTEGRASYON_KOD { get; set; }
+        public string ENTEGRASYON_TUR { get; set; }
+    }
+}

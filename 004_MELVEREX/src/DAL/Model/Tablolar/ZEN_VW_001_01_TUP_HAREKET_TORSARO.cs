@@ -1,0 +1,11 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace MELVEREX.Model
+{
+    public class ZEN_VW_001_01_TUP_HAREKET_TORSARO
+    {
+        [Key, DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public int LOGICALREF { get; set; }
+    }
+}

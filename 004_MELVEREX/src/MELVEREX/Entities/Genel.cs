@@ -1,0 +1,6 @@
+namespace MELVEREX.Entities
+{
+    public class Genel
+    {
+    }
+}

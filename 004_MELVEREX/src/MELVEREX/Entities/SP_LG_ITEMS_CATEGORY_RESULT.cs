@@ -1,0 +1,6 @@
+namespace MELVEREX.Entities
+{
+    public class SP_LG_ITEMS_CATEGORY_RESULT
+    {
+    }
+}
