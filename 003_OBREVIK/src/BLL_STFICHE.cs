@@ -1,5 +1,4 @@
 using MELVEREX;
-using MELVEREX.Context;
 using MELVEREX.Model;
 using System.Collections.Generic;
 using System.Data;

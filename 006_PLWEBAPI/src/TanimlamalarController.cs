@@ -1,11 +1,7 @@
 using MELVEREX.Entities;
-using MELVEREX.Entities.MetaModels;
 using MELVEREX.Entities.Objects;
 using MELVEREX.Model;
 using MELVEREX.Modeller;
-using MELVEREX.SP;
-using MELVEREX.View;
-using MELVEREX.View.MetaModels;
 using OBREVIK;
 using OBREVIK.SP;
 using OBREVIK.View;

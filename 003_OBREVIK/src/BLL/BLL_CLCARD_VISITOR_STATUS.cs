@@ -1,4 +1,3 @@
-using ZEN.DAL;
 
 namespace OBREVIK
 {

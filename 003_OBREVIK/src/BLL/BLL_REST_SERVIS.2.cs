@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
-using ZEN.DAL;
 using System.Linq;
-using MELVEREX.Entities.RestServisMalzemeFisiEntity;
+using static MELVEREX.Entities.RestServisMalzemeFisiEntity;
 using System.IO;
 using System.Net.Http;
 using Newtonsoft.Json;
@@ -14,15 +13,7 @@ using MELVEREX;
 using MELVEREX.Entities.Objects;
 using MELVEREX.Entities;
 using System.Data.SqlClient;
-using MELVEREX.Entities.RestServisCariKartEntity;
-using MELVEREX.Entities.RestSevisIsYeriTeslimatKuralıEntity;
-using MELVEREX.Entities.RestSevisUlkeEntity;
-using MELVEREX.Entities.RestSevisSubeEntity;
-using MELVEREX.Entities.RestSevisSehirEntity;
-using MELVEREX.Entities.RestSevisIlceEntity;
-using MELVEREX.Entities.RestSevisSevkAdresiSiparisEntity;
 using System.Security.Cryptography.X509Certificates;
-using MELVEREX.Entities.RestSevisDepoEntity;
 using MELVEREX.Model;
 namespace OBREVIK
 {

@@ -5,7 +5,9 @@ using System.Linq;
 using System.Linq.Expressions;
 using MELVEREX.Entities;
 using MELVEREX.Entities.Objects;
+using MELVEREX;
 using MELVEREX.Model;
+using OBREVIK.RestServis;
 
 namespace OBREVIK
 {

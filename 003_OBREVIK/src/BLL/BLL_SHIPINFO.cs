@@ -1,3 +1,4 @@
+using MELVEREX;
 using MELVEREX.Model;
 using System.Linq;
 namespace OBREVIK

@@ -1,4 +1,3 @@
-using static OBREVIK.belreFen.PostBoxServiceClient;
 using System.ServiceModel;
 using MELVEREX.Entities;
 

@@ -11,7 +11,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Mail;
-using OBVOTIX.Store;
 using ZENLIB;
 
 namespace OBREVIK

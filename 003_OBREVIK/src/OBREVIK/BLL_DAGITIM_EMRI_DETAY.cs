@@ -1,6 +1,5 @@
 using OBREVIK.View;
 using MELVEREX.Modeller;
-using MELVEREX.Store;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
 using MELVEREX.Modeller;
-using MELVEREX.Store;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,7 @@
 using MELVEREX.Entities;
 using MELVEREX.Entities.Objects;
 using MELVEREX.Model;
+using OBREVIK.RestServis;
 using NReco.PdfGenerator;
 using System;
 using System.Collections.Generic;
@@ -10,7 +11,7 @@ using System.Web.Script.Serialization;
 
 namespace OBREVIK
 {
-    public class BLL_REST_SERVIS
+    public partial class BLL_REST_SERVIS
     {
         public BelgeKayitSonuc FaturaKaydet(List<_ORDERFICHE_WITH_DETAILS> siparisVeDetaylari)
         {

@@ -1,7 +1,7 @@
-using MELVEREX.BaseRepository;
+using static MELVEREX.BaseRepository;
 using MELVEREX.Entities;
 using MELVEREX.Entities.Objects;
-using MELVEREX.Entities.RestServisMalzemeFisiEntity;
+using static MELVEREX.Entities.RestServisMalzemeFisiEntity;
 using MELVEREX.Model;
 using Newtonsoft.Json;
 using System;

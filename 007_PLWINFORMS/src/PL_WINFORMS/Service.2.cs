@@ -6,20 +6,18 @@ using SuperWebSocket;
 
 
 using MELVEREX.Entities.Objects;
-using MELVEREX.Entities.Objects.MalTeslimFisi;
+using static MELVEREX.Entities.Objects.MalTeslimFisi;
 using System.Globalization;
 
 
 
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using MELVEREX.Entities.Enums;
 using MELVEREX.Model;
 using OBREVIK.View.VELVETRA;
 using System.Linq.Expressions;
 using OBREVIK.DorsaRel;
 using MELVEREX.Entities;
-using OBREVIK.Tup;
 using System.Data.SqlClient;
 using PL_WINFORMS.classes;
 using PL_WINFORMS.barkod;
@@ -30,12 +28,9 @@ using System.Configuration;
 using Newtonsoft.Json.Linq;
 
 using Hugin.POS.CompactPrinter;
-using DevExpress.XtraSplashScreen;
 using Hugin.POS.CompactPrinter.FP300;
 using Newtonsoft.Json;
-using MELVEREX.BaseEntity;
 using OBREVIK.VELVETRA;
-using DevExpress.XtraReports.UserDesigner;
 using Plugin.Pos.Hugin;
 
 namespace PL_WINFORMS

@@ -1,14 +1,11 @@
-using SmartX.LS.SERVICE;
 using MELVEREX;
 using MELVEREX.Entities;
 using MELVEREX.Entities.Objects;
 using MELVEREX.Model;
-using LS_MOBILE_SERVICE.SRV.SV_BLL;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using ZenDesk;
 
 namespace OBREVIK
 {

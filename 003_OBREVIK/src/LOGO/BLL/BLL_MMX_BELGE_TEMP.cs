@@ -1,15 +1,12 @@
-using SmartX.LS.SERVICE;
 using MELVEREX;
 using MELVEREX.Entities;
 using MELVEREX.Entities.Objects;
 using MELVEREX.Model;
-using LS_MOBILE_SERVICE.SRV.SV_BLL;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using ZenDesk;
 
 namespace OBREVIK
 {

@@ -1,15 +1,12 @@
-using SmartX.LS.SERVICE;
 using MELVEREX;
 using MELVEREX.Entities;
 using MELVEREX.Model;
-using LS_MOBILE_SERVICE.SRV.SV_BLL;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Web;
-using ZenDesk;
 using System.Net.Http;
 using System.Text;
 using System.Net;

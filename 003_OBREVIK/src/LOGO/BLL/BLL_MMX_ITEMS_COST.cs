@@ -1,11 +1,8 @@
-using SmartX.LS.SERVICE;
 using MELVEREX;
 using MELVEREX.Model;
-using LS_MOBILE_SERVICE.SRV.SV_BLL;
 using Newtonsoft.Json;
 using System.Linq;
 using System.Web;
-using ZenDesk;
 using System.Net.Http;
 
 namespace OBREVIK

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using MELVEREX.Entities;
-using ZenDesk;
 using Newtonsoft.Json;
 using System.Data.SqlClient;
 using MELVEREX;

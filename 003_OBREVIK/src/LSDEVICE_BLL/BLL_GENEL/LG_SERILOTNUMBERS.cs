@@ -1,5 +1,4 @@
 using System.Linq.Expressions;
-using MELVEREX.Context;
 using MELVEREX.Model;
 
 namespace OBREVIK

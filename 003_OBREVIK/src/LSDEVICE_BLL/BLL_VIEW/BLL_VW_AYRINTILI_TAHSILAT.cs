@@ -1,5 +1,4 @@
 using EntityFramework.Utilities;
-using MELVEREX.Context;
 using MELVEREX.Model;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Data.Entity;
 
-using MELVEREX.Context;
 using MELVEREX.Model;
 using MELVEREX.Entities;
 using OBREVIK.DorsaRel;

@@ -2,7 +2,6 @@ using System;
 
 using System.Data.Entity;
 
-using MELVEREX.Context;
 using MELVEREX.Model;
 using MELVEREX.Entities;
 using OBREVIK.DorsaRel;

@@ -2,7 +2,6 @@ using System;
 
 using System.Data.Entity;
 
-using MELVEREX.Context;
 using MELVEREX.Model;
 using MELVEREX.Entities;
 using OBREVIK.DorsaRel;
@@ -10,7 +9,7 @@ using OBREVIK.Base;
 
 namespace OBREVIK
 {
- public class BLL_CLFLINE : BllBaseAbstract<LG_001_01_CLFLINE>
+ public partial class BLL_CLFLINE : BllBaseAbstract<LG_001_01_CLFLINE>
  {
   /// <summary>
   /// Cari hareket ekler.

@@ -1,6 +1,5 @@
 using System.Data.Entity;
 
-using MELVEREX.Context;
 using MELVEREX.Model;
 using MELVEREX.Entities;
 using OBREVIK.DorsaRel;

@@ -1,6 +1,5 @@
 using OBREVIK.Base;
 using MELVEREX.Model;
-using MELVEREX.Repository;
 
 namespace OBREVIK.View
 {

@@ -1,6 +1,5 @@
 using EntityFramework.Utilities;
 using MELVEREX;
-using MELVEREX.Entities.Class;
 using MELVEREX.Entities.Objects;
 using MELVEREX.Model;
 using Newtonsoft.Json;

@@ -1,9 +1,7 @@
 using EntityFramework.Utilities;
 using MELVEREX;
-using MELVEREX.Entities.Class;
 using MELVEREX.Entities.Objects;
 using MELVEREX.Model;
-using MELVEREX.Model.PartialClass;
 using System.Linq;
 
 namespace OBREVIK

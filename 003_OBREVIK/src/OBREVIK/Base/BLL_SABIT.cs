@@ -7,7 +7,7 @@ using System.Web;
 
 namespace OBREVIK.Base
 {
-    public class BLL_SABIT
+    public partial class BLL_SABIT
     {
         public static List<WsMmxClient> OturumListesi = new List<WsMmxClient>();
         public static List<GenelBildirimler> GenelBildirimler = new List<GenelBildirimler>();

@@ -7,7 +7,6 @@ using MELVEREX;
 using MELVEREX.Entities;
 using OBREVIK;
 using MELVEREX.Model;
-using OBREVIK.Entity;
 using OBREVIK.View;
 
 namespace OBREVIK.SP

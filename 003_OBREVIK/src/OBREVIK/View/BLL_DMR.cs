@@ -2,8 +2,6 @@ using MELVEREX;
 using MELVEREX.Model;
 using System.Linq.Expressions;
 using OBREVIK.Base.Base;
-using OBREVIK.stockDataSetTableAdapters;
-using OBREVIK.Report;
 
 namespace OBREVIK.View
 {

@@ -1,5 +1,4 @@
 using MELVEREX.Model;
-using MELVEREX.SP;
 
 namespace OBREVIK.View
 {

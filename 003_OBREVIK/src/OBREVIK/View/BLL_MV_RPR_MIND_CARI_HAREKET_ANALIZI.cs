@@ -4,7 +4,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Transactions;
 using MELVEREX.Model;
-using MELVEREX.SP;
 
 namespace OBREVIK.View
 {

@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using System.Transactions;
 using MELVEREX;
 using MELVEREX.Model;
-using MELVEREX.SP;
 
 namespace OBREVIK.View
 {

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace OBREVIK
 {
-    public class BLL_JALRILIO_ISLEMLER
+    public partial class BLL_JALRILIO_ISLEMLER
     {
         public object GelenGidenBelgeDetay(string faturaGuid, int faturaTuru, bool irsaliye)
         {

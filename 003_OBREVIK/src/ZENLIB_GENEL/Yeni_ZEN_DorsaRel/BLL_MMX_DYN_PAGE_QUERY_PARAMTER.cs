@@ -1,4 +1,3 @@
-using OBREVIK.DorsaRel.TSEntity;
 using MELVEREX.Entities;
 using MELVEREX.Model;
 using System.Linq.Expressions;

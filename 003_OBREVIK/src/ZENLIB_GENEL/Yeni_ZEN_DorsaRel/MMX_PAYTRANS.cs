@@ -1,4 +1,3 @@
-using OBREVIK.DorsaRel.TSEntity;
 using MELVEREX;
 using MELVEREX.Model;
 using System;

@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace OBREVIK.VELVETRA
 {
-    public class BLL_TUP_YASAM_DONGUSU : BllBaseAbstract<ZEN_TUP_YASAM_DONGUSU>
+    public partial class BLL_TUP_YASAM_DONGUSU : BllBaseAbstract<ZEN_TUP_YASAM_DONGUSU>
     {
         public ZEN_TUP_YASAM_DONGUSU Ekle(string tupBarkod, string tydAciklama, short hareketTipi, string islemNo, string islemPartiNo, int stokHareketID, int teslimEdenCari, int teslimAlanCari, int tkkID, int cariID, short islemHedefDepoID, short islemKaynakDepoID, double sonIslemFiyati, int? islemiYapanKullaniciID, short? depozitoDurumu, short? satisTipi, int? sonGirisGazMiktarBirimDetayID, double? sonGirisGazMiktari, bool tupDurumGuncelle = true)
         {
@@ -133,7 +133,7 @@ namespace OBREVIK.VELVETRA
 
                 if (tupDurumGuncelle)
                 {
-                    new BLL_TUP_KIMLIK_KARTI().EkleGuncelle(tkk, bakiyeGuncellensinmi);
+                    new BLL_TUP_KIMLIK_KARTI().EkleGuncelle(tkk, bakiyeGuncellensinmi, true);
                 }
             }
 

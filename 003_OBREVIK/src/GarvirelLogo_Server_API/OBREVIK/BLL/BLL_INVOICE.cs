@@ -1,4 +1,4 @@
-using MELVEREX.BaseRepository;
+using static MELVEREX.BaseRepository;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,10 +7,8 @@ using System.Data.Entity;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using MELVEREX.Entities;
-using static OBREVIK.DorsaRel;
-using static MELVEREX.Entities.Enums;
+using OBREVIK.DorsaRel;
 using MELVEREX.Entities.Objects;
-using MELVEREX.Data;
 
 namespace OBREVIK
 {

@@ -1,25 +1,19 @@
-using OBREVIK.Types;
 using MELVEREX;
-using MELVEREX.Context;
 using MELVEREX.Entities;
 using MELVEREX.Model;
-using MELVEREX.Models.SP_MODELS;
 using System;
 using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
-using OBREVIK.Managers;
 using Newtonsoft.Json.Linq;
-using OBREVIK.DEPO_TRANSFERI.Managers;
 using System.Transactions;
 using System.Data.Entity.Migrations.Model;
 using MELVEREX.Entities.Objects;
 using Newtonsoft.Json;
-using static OBREVIK.BLL_STOKLAR;
 
 namespace OBREVIK
 {
-    public class BLL_STFICHE : BllBaseAbstract<LG_001_01_STFICHE>
+    public partial class BLL_STFICHE : BllBaseAbstract<LG_001_01_STFICHE>
     {
         public List<int> DepoTransferi(List<_ORDERFICHE_WITH_DETAILS> fisVeDetaylari, Int16 grpCode, Int16 kaynakDepo, Int16 hedefDepo)
         {

@@ -1,6 +1,5 @@
 using OBREVIK.Base;
 using MELVEREX.Model;
-using MELVEREX.Repository;
 namespace OBREVIK.View
 {
     #region VW_001_01_STLINE_V2 

@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using MELVEREX.Model;
 using OBREVIK.Base;
-using MELVEREX.Repository;
 using System.Linq.Expressions;
 using System.Data.Entity;
 using EntityFramework.Utilities;
 using MELVEREX;
-using MELVEREX.Base;
 using System.Data.Entity.Validation;
 using System.ComponentModel.DataAnnotations;
 namespace OBREVIK.View

@@ -1,6 +1,5 @@
 using OBREVIK.Base;
 using MELVEREX.Model;
-using MELVEREX.Repository;
 using System;
 using System.Collections.Generic;
 using System.Linq;

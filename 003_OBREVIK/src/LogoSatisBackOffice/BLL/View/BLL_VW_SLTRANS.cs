@@ -1,4 +1,3 @@
-using OBREVIK.Abstract;
 using MELVEREX.Model;
 using System.Data.Common;
 using System.Linq;
@@ -9,7 +8,6 @@ using System.Linq.Expressions;
 using System.Data.Entity.Infrastructure;
 using System.Data.SqlClient;
 using EntityFrameworkExtras.EF6;
-using OBREVIK.T;
 
 namespace OBREVIK.View
 {

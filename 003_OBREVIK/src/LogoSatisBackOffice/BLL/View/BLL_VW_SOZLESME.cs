@@ -1,4 +1,3 @@
-using OBREVIK.Abstract;
 using MELVEREX.Model;
 using System;
 using System.Data.Common;
@@ -10,7 +9,6 @@ using System.Linq.Expressions;
 using System.Data.Entity.Infrastructure;
 using System.Data.SqlClient;
 using EntityFrameworkExtras.EF6;
-using OBREVIK.T;
 
 namespace OBREVIK.View
 {

@@ -1,11 +1,8 @@
-using IntegratedSales.Utils;
 using MELVEREX.Model;
 using System.IO.Compression;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Net.WebSockets;
-using GALROTRO.Static;
-using OBVOTIX.Static;
 
 namespace OBREVIK
 {

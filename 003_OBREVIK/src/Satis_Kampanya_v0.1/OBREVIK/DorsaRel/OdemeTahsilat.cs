@@ -5,10 +5,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Transactions;
 using MELVEREX.Entities;
-using OBREVIK.LS_Muhasebe;
 
 using Newtonsoft.Json;
-using OBREVIK.LS_Malzeme;
 using MELVEREX.Model;
 using System.ServiceModel;
 

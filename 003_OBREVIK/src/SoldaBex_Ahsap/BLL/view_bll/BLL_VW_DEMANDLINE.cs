@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace OBREVIK.View
 {
-    public class BLL_VW_DEMANDLINE: BllBaseAbstract<VW_001_01_DEMANDLINE>
+    public partial class BLL_VW_DEMANDLINE: BllBaseAbstract<VW_001_01_DEMANDLINE>
     {
         public List<VW_001_01_DEMANDLINE> FisBazliTalepHareketleri(int fisID)
         {

@@ -13,13 +13,13 @@ namespace OBREVIK.VELVETRA
 
             var fatura_sonuc = new MELVEREX.Entities.BelgeKayitSonuc();
             var sonuc = new MELVEREX.Entities.IslemSonucu();
-            var kiraStok = new OBREVIK.VELVETRA.BLL_ITEMS().GetAll(a=>a.SPECODE== "KIRA").FirstOrDefault();
+            var kiraStok = new OBREVIK.BLL_ITEMS().GetAll(a=>a.SPECODE== "KIRA").FirstOrDefault();
             if (kiraStok != null)
             {
                 int stokID = kiraStok.LOGICALREF;
 
 
-                var stoGenelBirim = new OBREVIK.VELVETRA.BLL_ITMUNITA()
+                var stoGenelBirim = new OBREVIK.BLL_ITMUNITA()
                     .GetAll(a=>a.ITEMREF== stokID).FirstOrDefault();
 
                 List<MELVEREX.Entities.TUP_KIRA_SERI_GRUP_ENT>
@@ -29,7 +29,7 @@ namespace OBREVIK.VELVETRA
                     _ORDERFICHE_WITH_DETAILSs_list = new List<MELVEREX.Entities.Objects._ORDERFICHE_WITH_DETAILS>();
 
                 var cariIDListesi = musteriBazliKiraListesi.Select(a => a.CARI_ID).ToList();
-                var cariListesi = new OBREVIK.VELVETRA.BLL_CLCARD().GetAll(a=> cariIDListesi.Contains(a.LOGICALREF)).ToList();
+                var cariListesi = new OBREVIK.BLL_CLCARD().GetAll(a=> cariIDListesi.Contains(a.LOGICALREF)).ToList();
 
                 
                 foreach (var uygulanacakMusteriBazliKira in musteriBazliKiraListesi)
@@ -135,11 +135,11 @@ namespace OBREVIK.VELVETRA
 
                 if (MELVEREX.BaseRepository.sistemAyarlari.VELVETRA_AYARLARI.KIRA_GONDERIM_SEKLI == 1)
                 {
-                    fatura_sonuc = new OBREVIK.VELVETRA.BLL_INVOICE().FaturaKaydet(_ORDERFICHE_WITH_DETAILSs_list);
+                    fatura_sonuc = new OBREVIK.BLL_INVOICE().FaturaKaydet(_ORDERFICHE_WITH_DETAILSs_list);
                 }
                 else
                 {
-                    fatura_sonuc = new OBREVIK.VELVETRA.BLL_STFICHE().IrsaliyeKaydet(_ORDERFICHE_WITH_DETAILSs_list, false);
+                    fatura_sonuc = new OBREVIK.BLL_STFICHE().IrsaliyeKaydet(_ORDERFICHE_WITH_DETAILSs_list, false);
                 }
                 sonuc.Sonuc = 1;
                 fatura_sonuc.RestSonuc = sonuc;
@@ -180,7 +180,7 @@ namespace OBREVIK.VELVETRA
                         tblTKOE.CARI_ID = det.CARI_ID;
                         tblTKOE.ODENEN_GUN = det.TOPLAM_KIRA_GUN_SAYISI;
                         new
-                        OBREVIK.VELVETRA.BLL_ZEN_TUP_KIRA_ODENEN_GUN().Add(tblTKOE);
+                        OBREVIK.BLL_ZEN_TUP_KIRA_ODENEN_GUN().Add(tblTKOE);
                     }
                 }
 

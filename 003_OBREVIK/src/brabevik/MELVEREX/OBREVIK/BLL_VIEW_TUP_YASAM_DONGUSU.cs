@@ -244,14 +244,14 @@ namespace OBREVIK.View.VELVETRA
 
         public List<ZEN_VW_001_01_TUP_YASAM_DONGUSU> M120Son10TupYasamDungusu(int cariID)
         {
-            A_MODEL db = new A_MODEL(BaseRepository.conStr);
+            A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr);
             short[] hareketTurleri = new short[] { 8, 9, 10, 11 };
             return db.ZEN_VW_001_01_TUP_YASAM_DONGUSU.Where(a => a.ISLEM_YAPILAN_CARI_ID == cariID && hareketTurleri.Contains((short)a.HAREKET_TIPI)).OrderByDescending(a=>a.ISLEM_TARIHI).Take(10).ToList();
         }
 
         public List<ZEN_VW_001_01_TUP_YASAM_DONGUSU> M120TkkHareketler(int tkkID, int cariID)
         {
-            A_MODEL db = new A_MODEL(BaseRepository.conStr);
+            A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr);
             short[] hareketTurleri = new short[] { 8, 9, 10, 11,12 };
             return db.ZEN_VW_001_01_TUP_YASAM_DONGUSU.Where(a => a.TUP_KIMLIK_KART_ID == tkkID && hareketTurleri.Contains((short)a.HAREKET_TIPI)).ToList();
         }

@@ -6,7 +6,6 @@ using Newtonsoft.Json;
 using PL_WEB_API.Controllers;
 using PL_WEB_API.Controllers.BASE_CONTROLLER;
 using PL_WEB_API.Models.DYN_SAYFA;
-using PL_WEB_API.Models.HATA;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,6 @@ using OBREVIK.View;
 using MELVEREX.Model;
 using Newtonsoft.Json;
 using PL_WEB_API.Controllers.BASE_CONTROLLER;
-using PL_WEB_API.Models.HATA;
 using System;
 using System.Linq;
 using System.Web;

@@ -1,10 +1,10 @@
 using OBREVIK;
 using OBREVIK.Base;
-using OBREVIK.SP.Parametre.CHARASSGN;
-using OBREVIK.SP.Parametre.CHARCODE;
-using OBREVIK.SP.Parametre.CHARVAL;
-using OBREVIK.SP.Parametre.VARIANT;
-using OBREVIK.SP.Parametre.VARIANT_CHARASSGN;
+using static OBREVIK.SP.Parametre.CHARASSGN;
+using static OBREVIK.SP.Parametre.CHARCODE;
+using static OBREVIK.SP.Parametre.CHARVAL;
+using static OBREVIK.SP.Parametre.VARIANT;
+using static OBREVIK.SP.Parametre.VARIANT_CHARASSGN;
 using OBREVIK.View;
 using MELVEREX.Entities;
 using MELVEREX.Model;

@@ -2,7 +2,7 @@ using OBREVIK;
 using MELVEREX;
 using MELVEREX.Entities;
 using PL_WEB_API.svcNetTahsilat;
-using PL_WEB_API.aspx.Sanalpos.Tosla.ToslaEntity;
+using static PL_WEB_API.aspx.Sanalpos.Tosla.ToslaEntity;
 using SanalPosEntities;
 using System;
 using System.Collections.Generic;
@@ -548,7 +548,7 @@ namespace PL_WEB_API.aspx.Sanalpos
                 ent.Hash = CreateHash(ent);
 
                 System.Net.Http.HttpClient client = new System.Net.Http.HttpClient();
-                var pp = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Post, "https://entegrasyon.tosla.com/api/Payment/threeDPayment");
+                var pp = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Post, m120Ayarlari.sanalPos.tosla.odemeUrl + "/api/Payment/threeDPayment");
                 var json = Newtonsoft.Json.JsonConvert.SerializeObject(ent);
                 var data = new System.Net.Http.StringContent(json, null, "application/json");
                 pp.Content = data;
@@ -560,7 +560,7 @@ namespace PL_WEB_API.aspx.Sanalpos
                 ToslaPreResult prer = Newtonsoft.Json.JsonConvert.DeserializeObject<ToslaPreResult>(result);
                 if (prer.Code == 0)
                 {
-                    pp = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Post, "https://entegrasyon.tosla.com/api/Payment/ProcessCardForm");
+                    pp = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Post, m120Ayarlari.sanalPos.tosla.odemeUrl + "/api/Payment/ProcessCardForm");
                     System.Net.Http.MultipartFormDataContent form = new System.Net.Http.MultipartFormDataContent();
                     form.Add(new System.Net.Http.StringContent(cardnumber.Value), "CardNo");
                     form.Add(new System.Net.Http.StringContent(pExpDate), "ExpireDate");

@@ -14,7 +14,7 @@ namespace PL_WEB_API.aspx.Sanalpos
         protected global::System.Web.UI.HtmlControls.HtmlInputText cardnumber;
         protected global::System.Web.UI.HtmlControls.HtmlInputText expirationdate;
         protected global::System.Web.UI.HtmlControls.HtmlInputText securitycode;
-        protected global::System.Web.UI.HtmlControls.HtmlInputGenericControl txtAciklama;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtAciklama;
         protected global::System.Web.UI.WebControls.Literal ltrTutarAylik;
         protected global::System.Web.UI.WebControls.Literal ltrTutarToplam;
         protected global::System.Web.UI.WebControls.Button btnDevamEt;

@@ -1,5 +1,5 @@
 using MELVEREX.Entities.Objects;
-using MELVEREX.Entities.Objects.MalTeslimFisi;
+using static MELVEREX.Entities.Objects.MalTeslimFisi;
 using System;
 using System.Collections;
 using System.ComponentModel;

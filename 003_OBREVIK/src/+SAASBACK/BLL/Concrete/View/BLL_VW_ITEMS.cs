@@ -112,7 +112,7 @@ namespace OBREVIK.View
             string marka,
             string stokIdListesi,
             int tumStoklar,
-            int extaccessFlags,
+            int extaccessFlags = -1,
             List<string> turArray = null,
             string yetkiKodArray = null)
         {

@@ -1,5 +1,4 @@
 using MELVEREX.Model;
-using MELVEREX.Repository;
 using System;
 using System.Collections.Generic;
 using System.Web;

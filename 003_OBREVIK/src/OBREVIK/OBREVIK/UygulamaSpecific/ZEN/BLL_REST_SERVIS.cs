@@ -4,7 +4,6 @@ using System.Linq;
 using System.Web;
 using MELVEREX;
 using MELVEREX.Model;
-using MELVEREX.Repository;
 using OBREVIK.Base;
 using ZENLIB;
 using MELVEREX.Entities;

@@ -6,7 +6,6 @@ using System.Web.Http;
 
 using MELVEREX.Entities;
 using MELVEREX.Entities.Objects;
-using MELVEREX.BaseFactory;
 using MELVEREX.Model;
 using OBREVIK;
 using Newtonsoft.Json;

@@ -1,6 +1,5 @@
 using OBREVIK;
 using OBREVIK.Base;
-using OBREVIK.Integration;
 using OBREVIK.View.VELVETRA;
 using OBREVIK.VELVETRA;
 using MELVEREX;
@@ -20,10 +19,9 @@ using PL_WEB_API.Araclar;
 using PL_WEB_API.Enums;
 using PL_WEB_API.Models;
 using OBREVIK.SP;
-using OBREVIK.SP.Parametre.TKK;
-using OBREVIK.SP.Parametre.TUP_GAZ_KULLANIM;
-using MELVEREX.Entities.Objects.View;
-using OBREVIK.SP.Parametre.SERI_BAZLI_KIRA;
+using static OBREVIK.SP.Parametre.TKK;
+using static OBREVIK.SP.Parametre.TUP_GAZ_KULLANIM;
+using static OBREVIK.SP.Parametre.SERI_BAZLI_KIRA;
 using OBREVIK.View;
 using EntityFramework.Utilities;
 

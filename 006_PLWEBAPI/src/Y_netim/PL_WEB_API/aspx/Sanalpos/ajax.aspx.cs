@@ -1,5 +1,4 @@
 using OBREVIK;
-using OBREVIK.Sanalpos.Sipay;
 using MELVEREX;
 using MELVEREX.Entities;
 using MELVEREX.Entities.Objects;

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.Http;
-using PL_WEB_API.Classes;
 using MELVEREX.Entities;
 using OBREVIK;
 

@@ -13,7 +13,7 @@ using MELVEREX.Model;
 using PL_WEB_API.Araclar;
 using Newtonsoft.Json;
 using PL_WEB_API.Models;
-using OBREVIK.SP.Parametre.CLCARD;
+using static OBREVIK.SP.Parametre.CLCARD;
 using EntityFramework.Utilities;
 using ZENLIB;
 

@@ -1,4 +1,3 @@
-using OBREVIK.M320;
 using MELVEREX.Model;
 using System.Net.Http;
 using System.Web;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using MELVEREX.Accessories;
 using OBREVIK.DorsaRel;
 using SanalPosEntities;
 using System.Web.UI;

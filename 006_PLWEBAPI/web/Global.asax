@@ -1,0 +1,1 @@
+<%@ Application Inherits="PL_WEB_API.WebApiApplication" Language="C#" %>

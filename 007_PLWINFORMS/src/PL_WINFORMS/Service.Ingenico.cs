@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using OBREVIK.DorsaRel;
+using Plugin.Pos.Hugin;
+using GmpSampleSim;
+
+namespace PL_WINFORMS
+{
+    // The Ingenico GMP3 side the sample code calls into: interface and transaction handles, ticket start,
+    // payments (a ticket paid in full is closed), void, error display.
+    public partial class Service : Form, IBridge
+    {
+        private uint CurrentInterface;
+        private static ulong ActiveTransactionHandle;
+        private byte isBackground;
+        private int numberOfTotalDepartments;
+        private int numberOfTotalRecordsReceived;
+        private int numberOfTotalTaxRates;
+        private ST_GMP_PAIR_RESP pairingResp;
+        private string sonuc = "";
+        private ST_TAX_RATE[] stTaxRates;
+        private ST_DEPARTMENT[] stDepartments;
+        private Dictionary<uint, byte[]> TransactionUniqueIdList = new Dictionary<uint, byte[]>();
+        private Dictionary<uint, ST_DEPARTMENT[]> TransactionDepartmentList = new Dictionary<uint, ST_DEPARTMENT[]>();
+        private Dictionary<uint, ST_TAX_RATE[]> TransactionTaxRateList = new Dictionary<uint, ST_TAX_RATE[]>();
+        private Dictionary<uint, ST_EXCHANGE[]> TransactionExchangeList = new Dictionary<uint, ST_EXCHANGE[]>();
+        private List<komut> komutListesi = new List<komut>();
+
+        private uint StartTicket(TTicketType ticketType)
+        {
+            ulong transactionHandle = 0;
+            byte[] uniqueId = Guid.NewGuid().ToByteArray();
+            Array.Resize(ref uniqueId, 24);
+            uint retcode = GMPSmartDLL.FP3_Start(CurrentInterface, ref transactionHandle, isBackground, uniqueId, uniqueId.Length, null, 0, null, 0, 10000);
+            if (retcode == (uint)ERROR_TYPE.ERR_TICKET_ALREADY_OPEN)
+            {
+                // a receipt left open by an interrupted sale is voided before a new one starts
+                AddTrxHandles(CurrentInterface, transactionHandle, isBackground);
+                OnBnClickedButtonVoidAll();
+                retcode = GMPSmartDLL.FP3_Start(CurrentInterface, ref transactionHandle, isBackground, uniqueId, uniqueId.Length, null, 0, null, 0, 10000);
+            }
+            if (retcode != (uint)ERROR_TYPE.ERR_NONE)
+                return retcode;
+            AddTrxHandles(CurrentInterface, transactionHandle, isBackground);
+            TransactionUniqueIdList[CurrentInterface] = uniqueId;
+            return GMPSmartDLL.FP3_TicketHeader(CurrentInterface, transactionHandle, ticketType, 10000);
+        }
+
+        private ulong GetTransactionHandle(uint hInt)
+        {
+            if (m_treeHandleList.InvokeRequired)
+                return (ulong)m_treeHandleList.Invoke(new Func<uint, ulong>(GetTransactionHandle), hInt);
+            foreach (TreeNode n in m_treeHandleList.Nodes)
+                if ((uint)n.Tag == hInt)
+                    return n.Nodes.Count > 0 ? (ulong)n.Nodes[n.Nodes.Count - 1].Tag : 0;
+            return 0;
+        }
+
+        private void ClearTransactionUniqueId(uint hInt)
+        {
+            TransactionUniqueIdList.Remove(hInt);
+        }
+
+        private void HandleErrorCode(uint errorCode)
+        {
+            if (errorCode == (uint)ERROR_TYPE.ERR_NONE)
+                return;
+            byte[] mesaj = new byte[256];
+            GMPSmartDLL.GetErrorMessage(errorCode, mesaj);
+            Log("HATA " + errorCode.ToString("X4") + ": " + GMP_Tools.SetEncoding(mesaj));
+        }
+
+        private void DisplayTransaction(ST_TICKET ticket, bool ayrinti)
+        {
+            Log("FİŞ " + ticket.TransactionNo + " KALEM " + ticket.totalNumberOfItems + " TOPLAM " + (ticket.TotalReceiptAmount / 100m).ToString("0.00") +
+                " ÖDENEN " + (ticket.TotalReceiptPayment / 100m).ToString("0.00"));
+        }
+
+        private void OnBnClickedButtonVoidAll()
+        {
+            ulong transactionHandle = GetTransactionHandle(CurrentInterface);
+            uint retcode = GMPSmartDLL.FP3_VoidAll(CurrentInterface, transactionHandle, 10000);
+            if (retcode == (uint)ERROR_TYPE.ERR_NONE)
+                DeleteTrxHandles(CurrentInterface, transactionHandle);
+            HandleErrorCode(retcode);
+        }
+
+        // Sends the payments to the open ticket; once it is paid in full the ticket is closed.
+        private uint GetPayment(Ingenico.ST_PAYMENT_REQUEST[] paymentRequests, byte numberOfPayments)
+        {
+            ulong transactionHandle = GetTransactionHandle(CurrentInterface);
+            ST_TICKET ticket = new ST_TICKET();
+            uint retcode = Json_GMPSmartDLL.FP3_GetPayment(CurrentInterface, transactionHandle, paymentRequests, numberOfPayments, ref ticket, 100000);
+            if (retcode == (uint)ERROR_TYPE.ERR_NONE)
+            {
+                DisplayTransaction(ticket, false);
+                if (ticket.TotalReceiptPayment >= ticket.TotalReceiptAmount)
+                {
+                    retcode = GMPSmartDLL.FP3_Close(CurrentInterface, transactionHandle, 10000);
+                    if (retcode == (uint)ERROR_TYPE.ERR_NONE)
+                    {
+                        DeleteTrxHandles(CurrentInterface, transactionHandle);
+                        ClearTransactionUniqueId(CurrentInterface);
+                    }
+                }
+            }
+            HandleErrorCode(retcode);
+            return retcode;
+        }
+
+        // Card payment (payment type 1 from the browser), the bank's name goes with it.
+        private void krediOdeme(decimal tutar, string banka)
+        {
+            try
+            {
+                if (!odemeAlinacak)
+                {
+                    if (oturum != null) oturum.Send("odeme|||2");
+                    return;
+                }
+                var istek = new Ingenico.ST_PAYMENT_REQUEST
+                {
+                    typeOfPayment = EPaymentType.PAYMENT_BANK_CARD,
+                    payAmount = (uint)Math.Round(tutar * 100),
+                    description = banka
+                };
+                uint retcode = GetPayment(new[] { istek }, 0x01);
+                if (genelToplam == odenenTutar)
+                {
+                    if (oturum != null) oturum.Send(retcode == (uint)ERROR_TYPE.ERR_NONE ? "odeme|||1" : "odeme|||0");
+                    odenenTutar = 0;
+                }
+            }
+            catch (Exception ex)
+            {
+                if (oturum != null) oturum.Send("odeme|||0");
+                odenenTutar = 0;
+                HataYakala.exYaz(ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Part of the CP.VPOS stand-in (see VPOSClient.cs): the library is not served by NuGet here; only the members PL_WEB_API uses.
+namespace CP.VPOS.Enums
+{
+    public enum Country
+    {
+        Turkey = 792
+    }
+}

@@ -1,0 +1,43 @@
+using System.Linq;
+using MELVEREX;
+using MELVEREX.Model;
+using OBREVIK.View;
+using OBVOTIX.Entities;
+using Xunit;
+
+namespace OBREVIK.Tests
+{
+    /// <summary>Cari arama ekranının kullandığı BLL_VW_CLCARD.CariAra, SQL Server yerine geçen bellek içi veritabanında.</summary>
+    public class BLL_VW_CLCARDTests : IClassFixture<BLL_VW_CLCARDTests.Cariler>
+    {
+        public class Cariler
+        {
+            public Cariler()
+            {
+                // Program (PL_WINFORMS / PL_WEB_API) firma ve dönemi lisanstan doldurur; tablo adları bunlardan kurulur.
+                BaseRepository.firmaConfig = new FirmaConfig.Parametre { FirmaNo = "001", DonemNo = "01" };
+                var bll = new BLL_VW_CLCARD();
+                bll.Add(new VW_001_01_CLCARD { LOGICALREF = 1, DEFINITION_ = "AKMAN GIDA LTD", CARDTYPE = 3, ACTIVE = 0 });
+                bll.Add(new VW_001_01_CLCARD { LOGICALREF = 2, DEFINITION_ = "BEYAZ TICARET", CARDTYPE = 3, ACTIVE = 0 });
+                bll.Add(new VW_001_01_CLCARD { LOGICALREF = 3, DEFINITION_ = "AKMAN ESKI SUBE", CARDTYPE = 3, ACTIVE = 1 });
+                bll.Add(new VW_001_01_CLCARD { LOGICALREF = 4, DEFINITION_ = "AKMAN PERSONEL", CARDTYPE = 22, ACTIVE = 0 });
+            }
+        }
+
+        [Fact]
+        public void CariAra_ismi_icerenleri_buyuk_kucuk_harf_gozetmeden_bulur_pasif_ve_22_tipini_atlar()
+        {
+            var sonuc = new BLL_VW_CLCARD().CariAra("akman", -1);
+
+            Assert.Equal(new[] { 1 }, sonuc.Select(c => c.LOGICALREF).ToArray());
+        }
+
+        [Fact]
+        public void CariAra_bos_aramada_butun_etkin_carileri_dondurur()
+        {
+            var sonuc = new BLL_VW_CLCARD().CariAra(string.Empty, -1);
+
+            Assert.Equal(new[] { 1, 2 }, sonuc.Select(c => c.LOGICALREF).OrderBy(x => x).ToArray());
+        }
+    }
+}

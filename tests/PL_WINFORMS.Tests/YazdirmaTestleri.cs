@@ -1,0 +1,77 @@
+using DevExpress.XtraPrinting;
+using MELVEREX;
+using MELVEREX.Model;
+using Xunit;
+
+namespace PL_WINFORMS.Tests
+{
+    // Port 3001 print jobs: the receipt built from Y01/Y02 lines (Y05) and an invoice read from the database (Y02ONL).
+    [Collection("Servis")]
+    public class YazdirmaTestleri
+    {
+        private readonly ServisFixture servis;
+
+        public YazdirmaTestleri(ServisFixture servis)
+        {
+            this.servis = servis;
+        }
+
+        [Fact]
+        public void Y01_Y02_Y05_bilgi_fisini_perakende_yazicisina_basar()
+        {
+            string onceki = PrintTool.SonCiktiDosyasi;
+            using (var pos = new Istemci(3001))
+                pos.Gonder("Y01|||F-100|||C001|||ALİ VELİ|||1234567890|||KADIKÖY|||11111111111|||5550001|||5550002|||Adres 1|||Adres 2|||İSTANBUL|||a@b.c|||0|||KADIKÖY|||TİCARET|||150.50",
+                    "Y02|||7|||2|||10|||ELMA|||869001|||18|||10|||0|||0|||KG|||0|||STK01",
+                    "Y02|||7|||1|||5.90|||EKMEK|||869002|||8|||0|||0|||0|||ADET|||1|||STK02",
+                    "Y05|||0|||KASA1");
+            string cikti = Cikti.Sonraki(onceki);
+            Assert.Contains("ISLEM: YAZDIR", cikti);
+            Assert.Contains("YAZICI: Perakende", cikti);
+            Assert.Contains("RAPOR: siparisFisi", cikti);
+            Assert.Contains("lblFisNo: Fiş No: 7", cikti);
+            Assert.Contains("lblSatirToplam: 21.24", cikti);
+            Assert.Contains("lblSatirToplam: 5.90", cikti);
+            Assert.Contains("lblGenelToplam: 27.14", cikti);
+            Assert.Contains("lblKasiyer: Kasiyer: KASA1", cikti);
+            Assert.Contains("lblBakiye: Bakiye: 150.50", cikti);
+            Assert.Contains("SATIR SAYISI: 2", cikti);
+        }
+
+        [Fact]
+        public void Y02ONL_faturayi_veritabanindan_okuyup_fatura_tasarimiyla_basar()
+        {
+            using (var db = new A_MODEL(BaseRepository.conStr))
+            {
+                db.VW_001_01_INVOICE.Add(new VW_001_01_INVOICE { LOGICALREF = 501, GENEXP1 = "SIPARIS 77" });
+                db.ZEN_VW_001_01_STLINE.Add(new ZEN_VW_001_01_STLINE
+                {
+                    LOGICALREF = 9001, INVOICEREF = 501, STOK_KODU = "STK01", STOK_ADI = "ELMA", STOK_ADI3 = "APPLE", SPECODE2 = "A",
+                    AMOUNT = 3, PRICE = 10, VAT = 18, VATINC = 0, MBD_ADI = "KG",
+                    INDIRIM_SATIRLARI = "<root><INDIRIM_SATIRLARI><DISCPER>10</DISCPER></INDIRIM_SATIRLARI></root>"
+                });
+                db.ZEN_VW_001_01_STLINE.Add(new ZEN_VW_001_01_STLINE
+                {
+                    LOGICALREF = 9002, INVOICEREF = 501, STOK_KODU = "STK02", STOK_ADI = "EKMEK", SPECODE2 = "B",
+                    AMOUNT = 2, PRICE = 5, VAT = 8, VATINC = 0, MBD_ADI = "ADET"
+                });
+                db.ZEN_VW_001_01_STLINE.Add(new ZEN_VW_001_01_STLINE
+                {
+                    LOGICALREF = 9003, INVOICEREF = 502, STOK_KODU = "STK03", STOK_ADI = "BASKA FATURA", AMOUNT = 1, PRICE = 99, VAT = 18, VATINC = 0
+                });
+                db.SaveChanges();
+            }
+            string onceki = PrintTool.SonCiktiDosyasi;
+            using (var pos = new Istemci(3001))
+                pos.Gonder("Y02ONL|||501|||Y05F");
+            string cikti = Cikti.Sonraki(onceki);
+            Assert.Contains("RAPOR: Fatura", cikti);
+            Assert.Contains("lblAciklama: SIPARIS 77", cikti);
+            Assert.Contains("lblStokAdi: ELMA A", cikti);
+            Assert.Contains("lblStokAdi: EKMEK B", cikti);
+            Assert.DoesNotContain("BASKA FATURA", cikti);
+            Assert.Contains("lblGenelToplam: 42.66", cikti);
+            Assert.Contains("lblYaziyla: KIRKİKİ TL ALTMIŞALTI Kr.", cikti);
+        }
+    }
+}
