@@ -25,12 +25,12 @@ namespace CP.VPOS
                 response.message = "Satış bilgileri eksik";
                 return response;
             }
-            string gate;
-            if (auth.bankCode == Services.BankService.ZiraatBankasi)
-                gate = auth.testPlatform ? "https://torus-stage-ziraat.asseco-see.com.tr/fim/est3Dgate" : "https://sanalpos2.ziraatbank.com.tr/fim/est3Dgate";
-            else
+            // The bank's 3D gate address is a setting (appSettings "CPVPOS.NestPay3DGate"), so a run here points it at
+            // the gateway stand-in on loopback.
+            string gate = System.Configuration.ConfigurationManager.AppSettings["CPVPOS.NestPay3DGate"];
+            if (auth.bankCode != Services.BankService.ZiraatBankasi || string.IsNullOrEmpty(gate))
             {
-                response.message = "Banka desteklenmiyor: " + auth.bankCode;
+                response.message = string.IsNullOrEmpty(gate) ? "3D gate adresi ayarı yok: CPVPOS.NestPay3DGate" : "Banka desteklenmiyor: " + auth.bankCode;
                 return response;
             }
             if (request.payment3D == null || !request.payment3D.confirm)

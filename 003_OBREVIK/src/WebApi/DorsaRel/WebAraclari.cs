@@ -13,9 +13,6 @@ namespace OBREVIK.DorsaRel
     /// <summary>Web'den bilgi okuyan yardımcılar.</summary>
     public class WebAraclari
     {
-        /// <summary>Merkez Bankası'nın günlük kur dosyası; appSettings "MerkezBankasiKurAdresi" ile değiştirilir.</summary>
-        public const string VarsayilanKurAdresi = "https://www.tcmb.gov.tr/kurlar/today.xml";
-
         /// <summary>
         /// Merkez Bankası'nın günlük kurlarını okur: her döviz için döviz alış/satış (Forex) ve efektif alış/satış, birime
         /// bölünmüş. Döviz tipi, firmanın Logo döviz listesindeki (L_CURRENCYLIST) aynı kodlu dövizin numarasıdır;
@@ -23,7 +20,10 @@ namespace OBREVIK.DorsaRel
         /// </summary>
         public List<MMX_CURRENCY_TYPE> MerkezBankasindanKurGetir()
         {
-            string adres = ConfigurationManager.AppSettings["MerkezBankasiKurAdresi"] ?? VarsayilanKurAdresi;
+            // Merkez Bankası'nın günlük kur dosyasının adresi bir ayardır (appSettings "MerkezBankasiKurAdresi").
+            string adres = ConfigurationManager.AppSettings["MerkezBankasiKurAdresi"];
+            if (string.IsNullOrEmpty(adres))
+                throw new ConfigurationErrorsException("appSettings'te MerkezBankasiKurAdresi yok.");
             string xml;
             using (var istemci = new WebClient())
                 xml = istemci.DownloadString(adres);
