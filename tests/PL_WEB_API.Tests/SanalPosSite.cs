@@ -17,27 +17,16 @@ using Xunit;
 namespace PL_WEB_API.Tests
 {
     /// <summary>
-    /// The payment pages as they run: a copy of the whole web root (pages included) in the xsp4 stand-in, the payment
-    /// gateway stand-ins (stubs/PaymentGateways) on another loopback port, and LOGO.json plus an M120 setting whose
-    /// sanalPos section points every gateway at the stand-ins.
+    /// The payment pages as they run: the site (Site) with the payment gateway stand-ins (stubs/PaymentGateways) on
+    /// another loopback port, and LOGO.json plus an M120 setting whose sanalPos section points every gateway at them.
     /// </summary>
-    public sealed class SanalPosSite : IDisposable
+    public sealed class SanalPosSite : Site
     {
-        private readonly List<Process> surecler = new List<Process>();
-        private readonly string root;
-        private readonly HttpClient http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false });
-        public readonly string Url, Gateways;
+        private readonly HttpClient http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false }) { Timeout = TimeSpan.FromSeconds(100) };
+        public readonly string Gateways = "http://127.0.0.1:" + BosPort();
 
-        public SanalPosSite()
+        protected override JObject Seed(JObject seed)
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory, repo = bin;
-            while (!File.Exists(Path.Combine(repo, "ERP.sln")))
-                repo = Path.GetDirectoryName(repo.TrimEnd(Path.DirectorySeparatorChar));
-            root = Path.Combine(Path.GetTempPath(), "sanalpos-" + Guid.NewGuid().ToString("N"));
-            Kopyala(Path.Combine(repo, "006_PLWEBAPI", "web"), root);
-            Url = "http://127.0.0.1:" + BosPort();
-            Gateways = "http://127.0.0.1:" + BosPort();
-
             var ayar = new
             {
                 sanalPos = new
@@ -48,14 +37,9 @@ namespace PL_WEB_API.Tests
                     netTahsilat = new { altBayi = 1, apiKullaniciAdi = "nt-test", apiSifre = "nt-test-1234", bayiID = "1", returnUrl = Url, ustBayiServisAdresi = Gateways + "/nettahsilat/VendorPaymentService.svc" }
                 }
             };
-            JObject seed = JObject.Parse(File.ReadAllText(Path.Combine(bin, "LOGO.json")));
             seed["MMX_001_M120_SETTING"] = new JArray(new JObject { ["ID"] = 1, ["OZEL_ALAN1"] = "Default", ["AYAR_JSON"] = JsonConvert.SerializeObject(ayar) });
-            Directory.CreateDirectory(Path.Combine(root, "App_Data"));
-            File.WriteAllText(Path.Combine(root, "App_Data", "LOGO.json"), seed.ToString());
-
-            Baslat(Path.Combine(bin, "PaymentGateways.exe"), "--address 127.0.0.1 --port " + new Uri(Gateways).Port + " --config \"" + Path.Combine(bin, "gateways.json") + "\"");
-            Baslat(Path.Combine(bin, "xsp4.exe"), "--address 127.0.0.1 --port " + new Uri(Url).Port + " --nonstop");
-            http.Timeout = TimeSpan.FromSeconds(100);
+            Baslat("PaymentGateways.exe", "--address 127.0.0.1 --port " + new Uri(Gateways).Port + " --config \"" + Path.Combine(bin, "gateways.json") + "\"");
+            return seed;
         }
 
         /// <summary>Ödeme bağlantısının "spd" parametresi: QSPrm JSON'u, sitenin çözdüğü AES ile (YardimciMetodlar.AesCbcEncrypt).</summary>
@@ -88,14 +72,7 @@ namespace PL_WEB_API.Tests
         /// <summary>Bearer token'lı form gönderimi: /api/{controller}/{action} (sitenin kullanıcısı ahmet).</summary>
         public JToken Api(string yol, params string[] form)
         {
-            if (token == null)
-                token = (string)JObject.Parse(Post("/token", new Dictionary<string, string> { { "grant_type", "password" }, { "username", "ahmet" }, { "password", "1234" } }))["access_token"];
-            var alanlar = new List<KeyValuePair<string, string>>();
-            for (int i = 0; i + 1 < form.Length; i += 2)
-                alanlar.Add(new KeyValuePair<string, string>(form[i], form[i + 1]));
-            var req = new HttpRequestMessage(HttpMethod.Post, Url + "/api/" + yol + "?firma_donem=&client_id=1") { Content = new FormUrlEncodedContent(alanlar) };
-            req.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
-            return JToken.Parse(http.SendAsync(req).Result.Content.ReadAsStringAsync().Result);
+            return Post(yol, token ?? (token = UserToken()), 1, form).Item2;
         }
         private string token;
 
@@ -135,53 +112,6 @@ namespace PL_WEB_API.Tests
         }
 
         private string Tam(string url) { return url.StartsWith("http") ? url : Url + url; }
-
-        private void Baslat(string exe, string args)
-        {
-            var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + args)
-            {
-                WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
-            });
-            p.OutputDataReceived += (s, e) => { };
-            p.ErrorDataReceived += (s, e) => { };
-            p.BeginOutputReadLine();
-            p.BeginErrorReadLine();
-            surecler.Add(p);
-            int port = int.Parse(Regex.Match(args, "--port (\\d+)").Groups[1].Value);
-            for (int i = 0; i < 100; i++)
-            {
-                try { using (new TcpClient("127.0.0.1", port)) break; }
-                catch (SocketException) { Thread.Sleep(200); }
-            }
-        }
-
-        private static int BosPort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
-        private static void Kopyala(string kaynak, string hedef)
-        {
-            Directory.CreateDirectory(hedef);
-            foreach (string f in Directory.GetFiles(kaynak))
-                File.Copy(f, Path.Combine(hedef, Path.GetFileName(f)));
-            foreach (string d in Directory.GetDirectories(kaynak))
-                Kopyala(d, Path.Combine(hedef, Path.GetFileName(d)));
-        }
-
-        public void Dispose()
-        {
-            foreach (Process p in surecler)
-            {
-                try { if (!p.HasExited) p.Kill(); } catch (InvalidOperationException) { }
-                p.WaitForExit(5000);
-            }
-            try { Directory.Delete(root, true); } catch (IOException) { }
-        }
     }
 
     [CollectionDefinition("sanalpos")]

@@ -7,6 +7,7 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -14,59 +15,71 @@ using Xunit;
 namespace PL_WEB_API.Tests
 {
     /// <summary>
-    /// The site as it runs: a copy of the web root (Global.asax, Web.config, bin) with LOGO.json as App_Data seed,
+    /// The site as it runs: a copy of the web root (Global.asax, Web.config, pages, bin) with LOGO.json as App_Data seed,
     /// served by the xsp4 stand-in on a free loopback port, one site (one in-memory database) for the whole run.
     /// </summary>
-    public sealed class Site : IDisposable
+    public class Site : IDisposable
     {
-        private readonly Process host;
-        private readonly string root;
+        private readonly List<Process> surecler = new List<Process>();
+        protected readonly string root, bin = AppDomain.CurrentDomain.BaseDirectory;
         private readonly HttpClient http = new HttpClient();
-        public readonly string Url;
+        public readonly string Url = "http://127.0.0.1:" + BosPort();
 
         public Site()
         {
-            string repo = AppDomain.CurrentDomain.BaseDirectory;
+            string repo = bin;
             while (!File.Exists(Path.Combine(repo, "ERP.sln")))
                 repo = Path.GetDirectoryName(repo.TrimEnd(Path.DirectorySeparatorChar));
-            string web = Path.Combine(repo, "006_PLWEBAPI", "web");
-
             root = Path.Combine(Path.GetTempPath(), "plwebapi-" + Guid.NewGuid().ToString("N"));
+            Kopyala(Path.Combine(repo, "006_PLWEBAPI", "web"), root);
             Directory.CreateDirectory(Path.Combine(root, "App_Data"));
-            Directory.CreateDirectory(Path.Combine(root, "bin"));
-            File.Copy(Path.Combine(web, "Global.asax"), Path.Combine(root, "Global.asax"));
-            File.Copy(Path.Combine(web, "Web.config"), Path.Combine(root, "Web.config"));
-            foreach (string f in Directory.GetFiles(Path.Combine(web, "bin")))
-                File.Copy(f, Path.Combine(root, "bin", Path.GetFileName(f)));
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LOGO.json"), Path.Combine(root, "App_Data", "LOGO.json"));
+            File.WriteAllText(Path.Combine(root, "App_Data", "LOGO.json"), Seed(JObject.Parse(File.ReadAllText(Path.Combine(bin, "LOGO.json")))).ToString());
+            Baslat("xsp4.exe", "--address 127.0.0.1 --port " + new Uri(Url).Port + " --nonstop");
+            http.Timeout = TimeSpan.FromSeconds(100);
+        }
 
+        /// <summary>The App_Data seed (LOGO.json) a site starts from; a derived site adds its rows here.</summary>
+        protected virtual JObject Seed(JObject seed)
+        {
+            return seed;
+        }
+
+        /// <summary>Starts a program of the test's bin under mono in the web root and waits for its port.</summary>
+        protected void Baslat(string exe, string args)
+        {
+            var p = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(bin, exe) + "\" " + args)
+            {
+                WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
+            });
+            p.OutputDataReceived += (s, e) => { };
+            p.ErrorDataReceived += (s, e) => { };
+            p.BeginOutputReadLine();
+            p.BeginErrorReadLine();
+            surecler.Add(p);
+            int port = int.Parse(Regex.Match(args, "--port (\\d+)").Groups[1].Value);
+            for (int i = 0; i < 100; i++)
+            {
+                try { using (new TcpClient("127.0.0.1", port)) break; }
+                catch (SocketException) { Thread.Sleep(200); }
+            }
+        }
+
+        protected static int BosPort()
+        {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             int port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
-            Url = "http://127.0.0.1:" + port;
+            return port;
+        }
 
-            host = Process.Start(new ProcessStartInfo("mono",
-                "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xsp4.exe") + "\" --address 127.0.0.1 --port " + port + " --nonstop")
-            {
-                WorkingDirectory = root,
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true
-            });
-            host.OutputDataReceived += (s, e) => { };
-            host.ErrorDataReceived += (s, e) => { };
-            host.BeginOutputReadLine();
-            host.BeginErrorReadLine();
-            http.Timeout = TimeSpan.FromSeconds(100);
-            for (int i = 0; i < 100; i++)
-            {
-                try
-                {
-                    using (var c = new TcpClient("127.0.0.1", port)) break;
-                }
-                catch (SocketException) { Thread.Sleep(200); }
-            }
+        private static void Kopyala(string kaynak, string hedef)
+        {
+            Directory.CreateDirectory(hedef);
+            foreach (string f in Directory.GetFiles(kaynak))
+                File.Copy(f, Path.Combine(hedef, Path.GetFileName(f)));
+            foreach (string d in Directory.GetDirectories(kaynak))
+                Kopyala(d, Path.Combine(hedef, Path.GetFileName(d)));
         }
 
         /// <summary>POST /token with grant_type=password the way GALROTRO's HttpOps does; returns the status and the JSON body.</summary>
@@ -103,8 +116,11 @@ namespace PL_WEB_API.Tests
 
         public void Dispose()
         {
-            try { if (!host.HasExited) host.Kill(); } catch (InvalidOperationException) { }
-            host.WaitForExit(5000);
+            foreach (Process p in surecler)
+            {
+                try { if (!p.HasExited) p.Kill(); } catch (InvalidOperationException) { }
+                p.WaitForExit(5000);
+            }
             try { Directory.Delete(root, true); } catch (IOException) { }
         }
     }
