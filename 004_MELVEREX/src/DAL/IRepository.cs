@@ -12,12 +12,10 @@ namespace MELVEREX
         long Count<T>(Expression<Func<T, bool>> expression) where T : class;
         IList<T> GetAll<T>() where T : class;
         IList<T> GetAll<T>(Expression<Func<T, bool>> expression) where T : class;
-        T GetSingle<T>(Expression<Func<T, bool>> expression) where T : class;
         T GetByKey<T>(object keyValue) where T : class;
         int Add<T>(T entity) where T : class;
         int Update<T>(T entity) where T : class;
         int Delete<T>(T entity) where T : class;
-        int Delete<T>(Expression<Func<T, bool>> expression) where T : class;
         int Save();
     }
 }

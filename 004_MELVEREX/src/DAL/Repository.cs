@@ -43,11 +43,6 @@ namespace MELVEREX
             return _context.Set<T>().Where(expression).ToList();
         }
 
-        public T GetSingle<T>(Expression<Func<T, bool>> expression) where T : class
-        {
-            return _context.Set<T>().FirstOrDefault(expression);
-        }
-
         public T GetByKey<T>(object keyValue) where T : class
         {
             return _context.Set<T>().Find(keyValue);
@@ -86,13 +81,6 @@ namespace MELVEREX
             if (_context.Entry(entity).State == EntityState.Detached)
                 _context.Set<T>().Attach(entity);
             _context.Set<T>().Remove(entity);
-            return _context.SaveChanges();
-        }
-
-        public int Delete<T>(Expression<Func<T, bool>> expression) where T : class
-        {
-            foreach (T item in _context.Set<T>().Where(expression).ToList())
-                _context.Set<T>().Remove(item);
             return _context.SaveChanges();
         }
 

@@ -7,22 +7,16 @@ namespace OBVOTIX
 {
     public interface IRepository : IDisposable
     {
-        int GetTotalRowCount();
         JalmevexLisansEntities GetContext();
-        void ReleaseContext();
         long Count<T>() where T : class;
         long Count<T>(Expression<Func<T, bool>> expression) where T : class;
         IList<T> GetAll<T>() where T : class;
         IList<T> GetAll<T>(Expression<Func<T, bool>> expression) where T : class;
-        IList<T> GetAllPaged<T>(Expression<Func<T, object>> sortExpression, int maximumRows, int startRowIndex) where T : class;
-        IList<T> GetAllPaged<T, TKeyType>(Expression<Func<T, bool>> expression, Expression<Func<T, TKeyType>> sortExpression, SortType sortType, int maximumRows, int startRowIndex) where T : class;
-        T GetSingle<T>(Expression<Func<T, bool>> expression) where T : class;
         int Add<T>(T entity) where T : class;
         void AddOnly<T>(T entity) where T : class;
         int Update<T>(T entity) where T : class;
         void UpdateOnly<T>(T entity) where T : class;
         int Delete<T>(T entity) where T : class;
-        int Delete<T>(Expression<Func<T, bool>> expression) where T : class;
         void DeleteOnly<T>(T entity) where T : class;
         int Save();
         void Detach(object entity);

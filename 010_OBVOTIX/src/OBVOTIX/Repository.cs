@@ -14,7 +14,6 @@ namespace OBVOTIX
         #region Fields
         private readonly JalmevexLisansEntities _context;
         private bool _disposed;
-        private int totalRowCount;
         #endregion
 
         #region Constructors
@@ -42,23 +41,9 @@ namespace OBVOTIX
         }
         #endregion
 
-        public int GetTotalRowCount()
-        {
-            return totalRowCount;
-        }
-
         public JalmevexLisansEntities GetContext()
         {
             return this._context;
-        }
-
-        /// <summary>
-        /// Bağlam dışarıdan verildiği için yeniden kullanılır; takip edilen kayıtlar bırakılır.
-        /// </summary>
-        public void ReleaseContext()
-        {
-            foreach (var entry in _context.ChangeTracker.Entries().ToList())
-                entry.State = EntityState.Detached;
         }
 
         public long Count<T>() where T : class
@@ -79,28 +64,6 @@ namespace OBVOTIX
         public IList<T> GetAll<T>(Expression<Func<T, bool>> expression) where T : class
         {
             return _context.Set<T>().Where(expression).ToList();
-        }
-
-        public IList<T> GetAllPaged<T>(Expression<Func<T, object>> sortExpression, int maximumRows, int startRowIndex) where T : class
-        {
-            return _context.Set<T>().OrderBy(sortExpression)
-                .Skip(startRowIndex)
-                .Take(maximumRows)
-                .ToList();
-        }
-
-        public IList<T> GetAllPaged<T, TKeyType>(Expression<Func<T, bool>> expression, Expression<Func<T, TKeyType>> sortExpression, SortType sortType, int maximumRows, int startRowIndex) where T : class
-        {
-            IQueryable<T> sorgu = _context.Set<T>().Where(expression);
-            sorgu = sortType == SortType.Ascending ? sorgu.OrderBy(sortExpression) : sorgu.OrderByDescending(sortExpression);
-            IList<T> list = sorgu.Skip(startRowIndex).Take(maximumRows).ToList();
-            totalRowCount = (int)Count<T>(expression);
-            return list;
-        }
-
-        public T GetSingle<T>(Expression<Func<T, bool>> expression) where T : class
-        {
-            return _context.Set<T>().FirstOrDefault(expression);
         }
 
         /// <summary>
@@ -170,13 +133,6 @@ namespace OBVOTIX
         public int Delete<T>(T entity) where T : class
         {
             DeleteOnly(entity);
-            return _context.SaveChanges();
-        }
-
-        public int Delete<T>(Expression<Func<T, bool>> expression) where T : class
-        {
-            List<T> result = _context.Set<T>().Where(expression).ToList();
-            _context.Set<T>().RemoveRange(result);
             return _context.SaveChanges();
         }
 

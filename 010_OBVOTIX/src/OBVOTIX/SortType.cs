@@ -1,8 +1,0 @@
-namespace OBVOTIX
-{
-    public enum SortType
-    {
-        Ascending,
-        Descending
-    }
-}
