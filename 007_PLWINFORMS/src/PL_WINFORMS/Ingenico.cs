@@ -2,8 +2,8 @@ using System;
 
 namespace PL_WINFORMS
 {
-    // Builds the GMP3 requests of a sale: an item on a department, a cash (or account) payment.
-    // Amounts go to the device in kuruş, quantities in thousandths.
+    // Bir satışın GMP3 isteklerini kurar: bir departmandaki ürün, nakit (veya cari) ödeme.
+    // Tutarlar cihaza kuruş, miktarlar binde bir birimle gider.
     public class Ingenico
     {
         public class ST_ITEM : GmpSampleSim.ST_ITEM

@@ -10,8 +10,8 @@ using static MELVEREX.Entities.Objects.MalTeslimFisi;
 
 namespace PL_WINFORMS
 {
-    // The form's working state: the socket servers, the document being built from the browser's messages,
-    // the fiscal register settings and connection, and the scale reading.
+    // Formun çalışma durumu: soket sunucuları, tarayıcının mesajlarından kurulan belge,
+    // yazar kasa ayarları ve bağlantısı, terazinin okuduğu değer.
     public partial class Service : Form, IBridge
     {
         private WebSocketServer appServer;

@@ -118,7 +118,7 @@ namespace PL_WINFORMS
             this.tabControl1.SelectedIndex = 0;
             this.tabControl1.Size = new System.Drawing.Size(584, 400);
             //
-            // tabPVelvetra: the printer service for the browser POS (ports 3001, 3003, 3004) and the scale (3002)
+            // tabPVelvetra: tarayıcıdaki POS için yazıcı servisi (3001, 3003, 3004 portları) ve terazi (3002)
             //
             this.tabPVelvetra.Controls.Add(this.groupBox4);
             this.tabPVelvetra.Controls.Add(this.groupBox3);
@@ -152,7 +152,7 @@ namespace PL_WINFORMS
             Secim(this.cmbIrsaliyeTasarimlari, "cmbIrsaliyeTasarimlari", 48);
             Secim(this.cmbMalTeslimFisiTasarimi, "cmbMalTeslimFisiTasarimi", 76);
             Secim(this.cmbBilgiFisi, "cmbBilgiFisi", 104);
-            // the empty entry is the built-in receipt (siparisFisi); files of Tasarim/BilgiFisi follow it
+            // boş seçenek yerleşik fiştir (siparisFisi); ardından Tasarim/BilgiFisi klasörünün dosyaları gelir
             this.cmbBilgiFisi.Items.Add("");
             Secim(this.comboBox1, "comboBox1", 132);
             Dugme(this.btnYaziciBaslat, "btnYaziciBaslat", "Yazıcıyı Başlat", 16, 176, this.btnYaziciBaslat_Click);
@@ -180,7 +180,7 @@ namespace PL_WINFORMS
             Secim(this.cmbTeraziPortu, "cmbTeraziPortu", 48);
             Dugme(this.btnTeraziDinle, "btnTeraziDinle", "Terazi Dinle", 16, 80, this.btnTeraziDinle_Click);
             //
-            // tabYazarkasa: the fiscal register (Hugin FP300 / Ingenico GMP3)
+            // tabYazarkasa: yazar kasa (Hugin FP300 / Ingenico GMP3)
             //
             this.tabYazarkasa.Controls.Add(this.btnBaslat);
             this.tabYazarkasa.Controls.Add(this.btnTestSatisi);

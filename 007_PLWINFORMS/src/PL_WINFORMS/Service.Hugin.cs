@@ -7,7 +7,7 @@ using Plugin.Pos.Hugin;
 
 namespace PL_WINFORMS
 {
-    // IBridge for the Hugin FP300 sample code, and the "Başlat" button that connects the fiscal register.
+    // Hugin FP300 örnek kodu için IBridge ve yazar kasaya bağlanan "Başlat" düğmesi.
     public partial class Service : Form, IBridge
     {
         public ICompactPrinter Printer
@@ -34,8 +34,8 @@ namespace PL_WINFORMS
                 printer.FiscalRegisterNo = fiscalNo;
         }
 
-        // Hugin (YAZARKASA=1): open the line set by ConnectionType and match the printer;
-        // Ingenico (YAZARKASA=3): take the GMP3 interface and pair with it.
+        // Hugin (YAZARKASA=1): ConnectionType'ın seçtiği hattı aç ve yazıcıyla eşleş;
+        // Ingenico (YAZARKASA=3): GMP3 arayüzünü al ve onunla eşleş.
         private void btnBaslat_Click(object sender, EventArgs e)
         {
             string yazarKasaSecimi = ConfigurationManager.AppSettings["YAZARKASA"];

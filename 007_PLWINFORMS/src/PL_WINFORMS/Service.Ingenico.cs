@@ -7,8 +7,8 @@ using GmpSampleSim;
 
 namespace PL_WINFORMS
 {
-    // The Ingenico GMP3 side the sample code calls into: interface and transaction handles, ticket start,
-    // payments (a ticket paid in full is closed), void, error display.
+    // Örnek kodun çağırdığı Ingenico GMP3 tarafı: arayüz ve işlem tutamaçları, fiş başlatma,
+    // ödemeler (tamamı ödenen fiş kapanır), iptal, hata gösterimi.
     public partial class Service : Form, IBridge
     {
         private uint CurrentInterface;
@@ -35,7 +35,7 @@ namespace PL_WINFORMS
             uint retcode = GMPSmartDLL.FP3_Start(CurrentInterface, ref transactionHandle, isBackground, uniqueId, uniqueId.Length, null, 0, null, 0, 10000);
             if (retcode == (uint)ERROR_TYPE.ERR_TICKET_ALREADY_OPEN)
             {
-                // a receipt left open by an interrupted sale is voided before a new one starts
+                // yarıda kalan bir satışın açık bıraktığı fiş, yenisi başlamadan iptal edilir
                 AddTrxHandles(CurrentInterface, transactionHandle, isBackground);
                 OnBnClickedButtonVoidAll();
                 retcode = GMPSmartDLL.FP3_Start(CurrentInterface, ref transactionHandle, isBackground, uniqueId, uniqueId.Length, null, 0, null, 0, 10000);
@@ -86,7 +86,7 @@ namespace PL_WINFORMS
             HandleErrorCode(retcode);
         }
 
-        // Sends the payments to the open ticket; once it is paid in full the ticket is closed.
+        // Ödemeleri açık fişe gönderir; tamamı ödenince fiş kapatılır.
         private uint GetPayment(Ingenico.ST_PAYMENT_REQUEST[] paymentRequests, byte numberOfPayments)
         {
             ulong transactionHandle = GetTransactionHandle(CurrentInterface);
@@ -109,7 +109,7 @@ namespace PL_WINFORMS
             return retcode;
         }
 
-        // Card payment (payment type 1 from the browser), the bank's name goes with it.
+        // Kredi kartı ödemesi (tarayıcıdan ödeme tipi 1), bankanın adıyla birlikte.
         private void krediOdeme(decimal tutar, string banka)
         {
             try

@@ -8,7 +8,7 @@ using Plugin.Pos.Hugin;
 
 namespace PL_WINFORMS
 {
-    // The NCR import's last steps: the collected payments are saved, the processed sales file is put aside.
+    // NCR aktarımının son adımları: toplanan ödemeler kaydedilir, işlenen satış dosyası kenara alınır.
     public partial class Service : Form, IBridge
     {
         private int tahsilatKaydet(List<MMX_001_01_COLLECTION_PAYMENT> tahsilatlar)
@@ -23,7 +23,7 @@ namespace PL_WINFORMS
             return tahsilatlar.Count;
         }
 
-        // Copies the sales file into <program>/NCR/Islenen so the same day is not imported twice by mistake.
+        // Satış dosyasını <program>/NCR/Islenen klasörüne kopyalar; aynı gün yanlışlıkla iki kez aktarılmaz.
         private void dosyaKopyalama(string filePath, string fileName)
         {
             string hedef = Path.Combine(directory, "NCR", "Islenen");

@@ -2,7 +2,7 @@ using System;
 
 namespace Plugin.Pos.Hugin
 {
-    // Reads an FP300 answer "errorCode|statusCode|param1|param2...": ErrorCode, then the parameters one by one.
+    // FP300 cevabını "errorCode|statusCode|param1|param2..." okur: önce ErrorCode, sonra parametreler tek tek.
     public class CPResponse
     {
         private readonly string[] parametreler;

@@ -2,7 +2,7 @@ using Hugin.POS.CompactPrinter.FP300;
 
 namespace Plugin.Pos.Hugin
 {
-    // The form's side of the Hugin FP300 sample: the matched fiscal printer and the log the commands write to.
+    // Hugin FP300 örneğinin form tarafı: eşleşilen yazar kasa ve komutların yazdığı log.
     public interface IBridge
     {
         ICompactPrinter Printer { get; set; }

@@ -1,6 +1,6 @@
 namespace Plugin.Pos.Hugin
 {
-    // A line to the fiscal printer (TCP or serial) that the FP300 SDK is handed as its communication object.
+    // Yazar kasaya giden hat (TCP veya seri); FP300 SDK'sına iletişim nesnesi olarak verilir.
     public interface IConnection
     {
         bool IsOpen { get; }

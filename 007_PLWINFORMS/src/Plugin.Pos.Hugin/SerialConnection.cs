@@ -2,7 +2,7 @@ using System.IO.Ports;
 
 namespace Plugin.Pos.Hugin
 {
-    // Serial line to the fiscal printer (SERIAL_PORT, BAUD_RATE, 8N1).
+    // Yazar kasaya seri hat (SERIAL_PORT, BAUD_RATE, 8N1).
     public class SerialConnection : IConnection
     {
         private readonly SerialPort port;

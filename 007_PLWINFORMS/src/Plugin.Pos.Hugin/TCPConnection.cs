@@ -2,7 +2,7 @@ using System.Net.Sockets;
 
 namespace Plugin.Pos.Hugin
 {
-    // TCP line to the fiscal printer (IP_ADDR:TCP_PORT).
+    // Yazar kasaya TCP hattı (IP_ADDR:TCP_PORT).
     public class TCPConnection : IConnection
     {
         private readonly string ip;

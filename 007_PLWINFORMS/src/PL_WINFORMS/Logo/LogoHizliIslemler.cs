@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace PL_WINFORMS.Logo
 {
-    // The "Excel Aktarım" window of the Logo tab. Only its opening is in the source; its contents are not.
+    // Logo sekmesinin "Excel Aktarım" penceresi. Kaynakta yalnızca açılışı var; içeriği yok.
     public class LogoHizliIslemler : Form
     {
         public LogoHizliIslemler()

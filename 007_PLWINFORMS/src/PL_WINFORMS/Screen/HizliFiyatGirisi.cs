@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace PL_WINFORMS.Screen
 {
-    // The quick price entry window of the Logo tab. Only its opening is in the source; its contents are not.
+    // Logo sekmesinin hızlı fiyat girişi penceresi. Kaynakta yalnızca açılışı var; içeriği yok.
     public class HizliFiyatGirisi : Form
     {
         public HizliFiyatGirisi()

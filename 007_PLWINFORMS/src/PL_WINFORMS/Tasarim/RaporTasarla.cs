@@ -4,8 +4,8 @@ using System.Windows.Forms;
 
 namespace PL_WINFORMS.Tasarim
 {
-    // Edits the report layouts under <program>/Tasarim (the .repx files the printing jobs load): pick a file, change its
-    // XML, save it.
+    // <program>/Tasarim altındaki rapor tasarımlarını (yazdırma işlerinin yüklediği .repx dosyaları) düzenler: dosya seç,
+    // XML'ini değiştir, kaydet.
     public class RaporTasarla : Form
     {
         private readonly ListBox lstTasarimlar = new ListBox();

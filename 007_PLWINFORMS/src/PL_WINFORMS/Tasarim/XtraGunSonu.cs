@@ -4,8 +4,8 @@ using DevExpress.XtraReports.UI;
 
 namespace PL_WINFORMS.Tasarim
 {
-    // The day-end report: totals per transaction type and salesman (bindingSource1 lists them, bindingSource2 feeds
-    // the summary), and the cash, discount, card, sales, payment and credit-sale totals as parameters.
+    // Gün sonu raporu: işlem tipi ve plasiyer bazında toplamlar (bindingSource1 listeler, bindingSource2 özeti
+    // besler); nakit, iskonto, kredi kartı, satış, tahsilat ve veresiye toplamları parametre olarak.
     public class XtraGunSonu : XtraReport
     {
         public class GunSonuGroup

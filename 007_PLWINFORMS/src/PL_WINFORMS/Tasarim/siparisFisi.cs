@@ -3,8 +3,8 @@ using DevExpress.XtraReports.UI;
 
 namespace PL_WINFORMS.Tasarim
 {
-    // The built-in receipt ("bilgi fişi" without a design file): the order lines with their totals, and the
-    // parameters hesapFisiYazdir fills (sub total, discount, VAT by rate, grand total, cashier, receipt no, date).
+    // Yerleşik fiş (tasarım dosyası olmayan "bilgi fişi"): sipariş satırları toplamlarıyla ve hesapFisiYazdir'ın
+    // doldurduğu parametreler (ara toplam, iskonto, oran bazında KDV, genel toplam, kasiyer, fiş no, tarih).
     public class siparisFisi : XtraReport
     {
         public siparisFisi()

@@ -5,7 +5,7 @@ using MELVEREX.Model;
 
 namespace PL_WINFORMS.barkod
 {
-    // Prints a cylinder's identity-card label: the chosen Tasarim/TupBarkod design, as many copies as asked, on the chosen printer.
+    // Tüpün kimlik kartı etiketini basar: seçilen Tasarim/TupBarkod tasarımı, istenen adet kadar, seçilen yazıcıda.
     public class BarkodYazdirTup
     {
         public void Yazdir(ZEN_VW_001_01_TUP_KIMLIK_KARTI tupKimlikKarti, int adet, string yaziciAdi, string tasarimAdi)

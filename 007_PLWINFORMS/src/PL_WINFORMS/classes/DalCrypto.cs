@@ -6,8 +6,8 @@ using System.Text;
 
 namespace PL_WINFORMS.classes
 {
-    // The firm's config file (c:\M320\<firma>\config) holds its database parameters encrypted: AES-256-CBC, the key is the
-    // SHA-256 of the pass phrase in the DAL_CRYPTO_ANAHTAR setting, the text is Base64 of IV (16 bytes) + cipher text.
+    // Firmanın config dosyası (c:\M320\<firma>\config) veritabanı parametrelerini şifreli tutar: AES-256-CBC, anahtar
+    // DAL_CRYPTO_ANAHTAR ayarındaki parolanın SHA-256'sı, metin IV (16 bayt) + şifreli metnin Base64'üdür.
     public class DalCrypto
     {
         private static byte[] Anahtar()
@@ -36,7 +36,7 @@ namespace PL_WINFORMS.classes
             }
         }
 
-        // The counterpart that writes a firm's config file.
+        // Firmanın config dosyasını yazan karşılığı.
         public string EncryptString(string acik)
         {
             using (var aes = Aes.Create())

@@ -1,6 +1,6 @@
 namespace PL_WINFORMS.classes
 {
-    // VAT total of one VAT rate, summed over the lines of a receipt or invoice.
+    // Bir KDV oranının toplamı; fişin veya faturanın satırları üzerinden toplanır.
     public class ToplamKdvGrup
     {
         public decimal KDV_ORANI { get; set; }

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace PL_WINFORMS.forms
 {
-    // Asks which firm to work with when the registry lists more than one.
+    // Kayıt defterinde birden çok firma varsa hangisiyle çalışılacağını sorar.
     public class FirmaSec : Form
     {
         private readonly ListBox lstFirmalar = new ListBox();
