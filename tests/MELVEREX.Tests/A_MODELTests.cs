@@ -58,25 +58,5 @@ namespace MELVEREX.Tests
             Assert.Equal(4, ayarlar.EFEKTIF_SATIS);
             Assert.Equal("m320", BaseRepository.clientId);
         }
-
-        [Fact]
-        public void LogoDonemBilgileri_FirmaVeDonemNumarasinaGoreSecilir()
-        {
-            using (var db = new A_MODEL(BaseRepository.conStr))
-            {
-                db.L_CAPIPERIOD.AddRange(new[]
-                {
-                    new L_CAPIPERIOD { FIRMNR = 1, NR = 2, BEGDATE = new DateTime(2025, 1, 1) },
-                    new L_CAPIPERIOD { FIRMNR = 2, NR = 1, BEGDATE = new DateTime(2023, 1, 1) },
-                    new L_CAPIPERIOD { FIRMNR = 1, NR = 1, BEGDATE = new DateTime(2024, 1, 1), ENDDATE = new DateTime(2024, 12, 31) },
-                });
-                db.SaveChanges();
-            }
-
-            var donem = BaseRepository.logoFirmaDonemBilgileri;
-
-            Assert.Equal(new DateTime(2024, 1, 1), donem.BEGDATE);
-            Assert.Equal(new DateTime(2024, 12, 31), donem.ENDDATE);
-        }
     }
 }

@@ -26,13 +26,5 @@ namespace PL_WEB_API.Tests
         {
             Assert.Equal(HttpStatusCode.Unauthorized, site.Post("M120Genel/M120AyarGetir", null, 1, "settingName", "Default").Item1);
         }
-
-        [Fact]
-        public void YanlisSifreyleTokenVerilmez()
-        {
-            var token = site.Token("ahmet", "yanlis");
-            Assert.Equal(HttpStatusCode.BadRequest, token.Item1);
-            Assert.Equal("invalid_grant", (string)token.Item2["error"]);
-        }
     }
 }

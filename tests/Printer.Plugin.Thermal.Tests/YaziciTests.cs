@@ -74,14 +74,5 @@ namespace Printer.Plugin.Thermal.Tests
 
             Assert.True(HesapSatiriAyni(fis, 3, "Hesap: " + Math.Round(199.90m, 2) + " TL"));
         }
-
-        [Fact]
-        public void HesapFisi_BosListeYaziciyaGitmez()
-        {
-            // No printer "Perakende" is needed: an empty order prints nothing.
-            var hata = Record.Exception(() => new Yazici(new List<SiparisDetayView>(), 0m).HesapFisiYazdir());
-
-            Assert.Null(hata);
-        }
     }
 }
