@@ -466,7 +466,7 @@ namespace OBREVIK
                     string eklenecekKullanicilarJSON = JsonConvert.SerializeObject(eklenecekKullanicilar);
                     using (var httpClient = new HttpClient())
                     {
-                        string url = "https://cloud.example/api/Tanimlamalar/KullaniciBilgileriEkle";
+                        string url = (System.Configuration.ConfigurationManager.AppSettings["BulutServisAdresi"] ?? "https://cloud.example") + "/api/Tanimlamalar/KullaniciBilgileriEkle";
                         var formData = new MultipartFormDataContent();
                         formData.Add(new StringContent(BaseRepository.firmaConfig.CariID.ToString()), "musteriID");
                         formData.Add(new StringContent(eklenecekKullanicilarJSON), "kullanicilarJs");

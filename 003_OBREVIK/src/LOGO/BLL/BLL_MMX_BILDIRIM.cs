@@ -63,7 +63,7 @@ namespace OBREVIK
             {
                 using (var client = new HttpClient())
                 {
-                    string url = "http://sms.telsam.com.tr:9587/direct?cmd=sendsms&kullanici=" + username + "&sifre=" + password + "&mesaj=" + message + "&baslik=" + originator + "&gsm=" + target + "&nlss=1";
+                    string url = (System.Configuration.ConfigurationManager.AppSettings["SmsServisAdresi"] ?? "http://sms.telsam.com.tr:9587") + "/direct?cmd=sendsms&kullanici=" + username + "&sifre=" + password + "&mesaj=" + message + "&baslik=" + originator + "&gsm=" + target + "&nlss=1";
                     using (var request = new HttpRequestMessage(HttpMethod.Get, url))
                     {
                         var authenticationBytes = Encoding.UTF8.GetBytes(username + ":" + password);
