@@ -24,6 +24,9 @@ namespace PL_WEB_API.Tests
         protected readonly string root, bin = AppDomain.CurrentDomain.BaseDirectory;
         private readonly HttpClient http = new HttpClient();
         public readonly string Url = "http://127.0.0.1:" + BosPort();
+        /// <summary>The SMS / cloud list / rate file stand-in (stubs/SmsCloudRates) and the log where it writes what it gets.</summary>
+        public readonly string Sunucular = "http://127.0.0.1:" + BosPort();
+        public string SunucuGunlugu { get { return Path.Combine(root, "messages.log"); } }
 
         public Site()
         {
@@ -34,6 +37,9 @@ namespace PL_WEB_API.Tests
             Kopyala(Path.Combine(repo, "006_PLWEBAPI", "web"), root);
             Directory.CreateDirectory(Path.Combine(root, "App_Data"));
             File.WriteAllText(Path.Combine(root, "App_Data", "LOGO.json"), Seed(JObject.Parse(File.ReadAllText(Path.Combine(bin, "LOGO.json")))).ToString());
+            string config = Path.Combine(root, "Web.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:8096", Sunucular));
+            Baslat("SmsCloudRates.exe", "--port " + new Uri(Sunucular).Port + " --log \"" + SunucuGunlugu + "\"");
             Baslat("xsp4.exe", "--address 127.0.0.1 --port " + new Uri(Url).Port + " --nonstop");
             http.Timeout = TimeSpan.FromSeconds(100);
         }
