@@ -10,7 +10,7 @@
 //        of services.json.
 // Web.config's app settings SmsServisAdresi, BulutServisAdresi (http://127.0.0.1:PORT) and MerkezBankasiKurAdresi
 // (http://127.0.0.1:PORT/kurlar/today.xml) point the site at it.
-// Start: mono SmsCloudRates.exe [--address 127.0.0.1] [--port 8096] [--config services.json] [--log messages.log]
+// Start: mono SmsCloudRates.exe [--address 127.0.0.1] [--port 8097] [--config services.json] [--log messages.log]
 using System;
 using System.Collections.Specialized;
 using System.Globalization;
@@ -35,7 +35,7 @@ namespace SmsCloudRates
         {
             string adres = "127.0.0.1", config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "services.json");
             gunluk = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "messages.log");
-            int port = 8096;
+            int port = 8097;
             for (int i = 0; i < args.Length; i++)
             {
                 switch (args[i])

@@ -38,7 +38,7 @@ namespace PL_WEB_API.Tests
             Directory.CreateDirectory(Path.Combine(root, "App_Data"));
             File.WriteAllText(Path.Combine(root, "App_Data", "LOGO.json"), Seed(JObject.Parse(File.ReadAllText(Path.Combine(bin, "LOGO.json")))).ToString());
             string config = Path.Combine(root, "Web.config");
-            File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:8096", Sunucular));
+            File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:8097", Sunucular));
             Baslat("SmsCloudRates.exe", "--port " + new Uri(Sunucular).Port + " --log \"" + SunucuGunlugu + "\"");
             Baslat("xsp4.exe", "--address 127.0.0.1 --port " + new Uri(Url).Port + " --nonstop");
             http.Timeout = TimeSpan.FromSeconds(100);
