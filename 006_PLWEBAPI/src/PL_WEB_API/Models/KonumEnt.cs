@@ -10,7 +10,7 @@ namespace PL_WEB_API.Models
         public int PK_ID { get; set; }
         public int? KULLANICI_ID { get; set; }
         public int? CARI_ID { get; set; }
-        public string BASLIK { get; set; }
+        public double? BASLIK { get; set; }
         public double? ENLEM { get; set; }
         public double? BOYLAM { get; set; }
         public double? DOGRULUK { get; set; }

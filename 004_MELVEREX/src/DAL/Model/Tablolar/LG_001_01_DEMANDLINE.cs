@@ -9,7 +9,12 @@ namespace MELVEREX.Model
         public int LOGICALREF { get; set; }
         public double? AMOUNT { get; set; }
         public int DEMANDFICHEREF { get; set; }
+        public int? ITEMREF { get; set; }
         public double? MEETAMNT { get; set; }
+        public short? MEETTYPE { get; set; }
+        public short? SOURCEINDEX { get; set; }
         public short STATUS { get; set; }
+        public int? UOMREF { get; set; }
+        public int? USREF { get; set; }
     }
 }

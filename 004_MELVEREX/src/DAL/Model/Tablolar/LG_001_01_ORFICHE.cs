@@ -8,15 +8,21 @@ namespace MELVEREX.Model
     {
         [Key, DatabaseGenerated(DatabaseGeneratedOption.Identity)]
         public int LOGICALREF { get; set; }
+        public short? ACCEPTEINVPUBLIC { get; set; }
         public int ACCOUNTREF { get; set; }
+        public short? ACTRENTING { get; set; }
         public int ADDDISCOUNTS { get; set; }
+        public double? ADDDISCOUNTSVAT { get; set; }
         public int ADDEXPENSES { get; set; }
+        public double? ADDEXPENSESVAT { get; set; }
         public int ADVANCEPAYM { get; set; }
         public int AFFECTCOLLATRL { get; set; }
         public short AFFECTRISK { get; set; }
         public int ALTNR { get; set; }
         public int APPROVE { get; set; }
         public DateTime? APPROVEDATE { get; set; }
+        public string ATAXEXCEPTCODE { get; set; }
+        public string ATAXEXCEPTREASON { get; set; }
         public short? BRANCH { get; set; }
         public string CAMPAIGNCODE { get; set; }
         public int CANCELLED { get; set; }
@@ -42,7 +48,9 @@ namespace MELVEREX.Model
         public int DEDUCTIONPART1 { get; set; }
         public int DEDUCTIONPART2 { get; set; }
         public int DEFAULTFICHE { get; set; }
+        public string DELIVERYCODE { get; set; }
         public short? DEPARTMENT { get; set; }
+        public short? DEVIR { get; set; }
         public int DLVCLIENT { get; set; }
         public string DOCODE { get; set; }
         public string DOCTRACKINGNR { get; set; }
@@ -67,18 +75,24 @@ namespace MELVEREX.Model
         public int LEASINGREF { get; set; }
         public int? LINEEXCTYP { get; set; }
         public double? NETTOTAL { get; set; }
+        public int? NOTIFYCRDREF { get; set; }
         public int OFFALTREF { get; set; }
         public int OFFERREF { get; set; }
         public int ONLYONEPAYLINE { get; set; }
         public int OPSTAT { get; set; }
+        public DateTime? ORGDATE { get; set; }
         public int ORGLOGICREF { get; set; }
         public string ORGLOGOID { get; set; }
         public int? PAYDEFREF { get; set; }
+        public string PAYERID { get; set; }
+        public short? PAYERTYPE { get; set; }
         public short? PAYMENTTYPE { get; set; }
         public DateTime? POFFERBEGDT { get; set; }
         public DateTime POFFERENDDT { get; set; }
         public int PRINTCNT { get; set; }
+        public DateTime? PRINTDATE { get; set; }
         public int? PROJECTREF { get; set; }
+        public int? PUBLICBNACCREF { get; set; }
         public int RECSTATUS { get; set; }
         public int? RECVREF { get; set; }
         public double? REPORTNET { get; set; }
@@ -105,6 +119,7 @@ namespace MELVEREX.Model
         public double TOTALDISCOUNTS { get; set; }
         public double TOTALEXADDTAX { get; set; }
         public double TOTALEXPENSES { get; set; }
+        public double? TOTALEXPENSESVAT { get; set; }
         public double TOTALPROMOTIONS { get; set; }
         public double? TOTALVAT { get; set; }
         public string TRADINGGRP { get; set; }
@@ -116,6 +131,8 @@ namespace MELVEREX.Model
         public int TYP { get; set; }
         public int? UPDCURR { get; set; }
         public int? UPDTRCURR { get; set; }
+        public string VATEXCEPTCODE { get; set; }
+        public string VATEXCEPTREASON { get; set; }
         public int WFLOWCRDREF { get; set; }
         public int? WFSTATUS { get; set; }
         public int WITHPAYTRANS { get; set; }

@@ -91,6 +91,7 @@ namespace MELVEREX.Model
         public string CODE { get; set; }
         public int COLLECTINVOICING { get; set; }
         public int CONSCODEREF { get; set; }
+        public string COUNTRY { get; set; }
         public string COUNTRYCODE { get; set; }
         public int CRATEDIFFPROC { get; set; }
         public int CURRATETYPE { get; set; }
@@ -137,6 +138,7 @@ namespace MELVEREX.Model
         public int DEGCURR { get; set; }
         public string DELIVERYFIRM { get; set; }
         public string DELIVERYMETHOD { get; set; }
+        public double? DISCRATE { get; set; }
         public int DISCTYPE { get; set; }
         public string DISTRICTCODE { get; set; }
         public string DSPSENDEMAILADDR { get; set; }
@@ -224,6 +226,7 @@ namespace MELVEREX.Model
         public int LTRSENDFORMAT { get; set; }
         public int LTRSENDMETHOD { get; set; }
         public string MAPID { get; set; }
+        public string NAME { get; set; }
         public string OFFSENDEMAILADDR { get; set; }
         public string OFFSENDFAXNR { get; set; }
         public int OFFSENDFORMAT { get; set; }
@@ -276,6 +279,7 @@ namespace MELVEREX.Model
         public string STORECREDITCARDNO { get; set; }
         public string SUBSCRIBEREXT { get; set; }
         public int SUBSCRIBERSTAT { get; set; }
+        public string SURNAME { get; set; }
         public string TAXNR { get; set; }
         public string TAXOFFCODE { get; set; }
         public string TAXOFFICE { get; set; }

@@ -13,6 +13,7 @@ namespace MELVEREX.Model
         public short FIRMNR { get; set; }
         public string LATITUTE { get; set; }
         public string LONGITUDE { get; set; }
+        public string NAME { get; set; }
         public short? NR { get; set; }
         public int SITEID { get; set; }
     }

@@ -11,7 +11,10 @@ namespace MELVEREX.Model
         public int CLCARD_ID { get; set; }
         public int CREATOR_SLSMAN_ID { get; set; }
         public string DESCR { get; set; }
+        public int? INC_SLSMAN_ID { get; set; }
         public DateTime? OP_DATE { get; set; }
+        public int? REFERENCE_SOURCE_REF { get; set; }
+        public int? REFERENCE_TYPE { get; set; }
         public string SPEC_FIELD1 { get; set; }
         public string SPEC_FIELD2 { get; set; }
         public string SPEC_FIELD3 { get; set; }

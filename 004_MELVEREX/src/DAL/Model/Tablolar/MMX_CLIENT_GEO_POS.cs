@@ -8,7 +8,7 @@ namespace MELVEREX.Model
     {
         [Key]
         public int ID { get; set; }
-        public string BASLIK { get; set; }
+        public double? BASLIK { get; set; }
         public string BELGE_NO { get; set; }
         public double? BOYLAM { get; set; }
         public int? CARI_ID { get; set; }
@@ -21,5 +21,6 @@ namespace MELVEREX.Model
         public int? KULLANICI_ID { get; set; }
         public double? RAKIM { get; set; }
         public double? RAKIM_DOGRULUK { get; set; }
+        public double? ZAMAN_DAMGASI { get; set; }
     }
 }

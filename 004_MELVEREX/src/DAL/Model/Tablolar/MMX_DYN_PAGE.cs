@@ -7,5 +7,6 @@ namespace MELVEREX.Model
     {
         [Key]
         public int ID { get; set; }
+        public string PAGE_CODE { get; set; }
     }
 }

@@ -8,6 +8,7 @@ namespace MELVEREX.Model
     {
         [Key]
         public int ID { get; set; }
+        public int? CARI_ID { get; set; }
         public DateTime? ISLEM_TARIHI { get; set; }
         public int KULLANICI_ID { get; set; }
         public short LOG_TURU { get; set; }

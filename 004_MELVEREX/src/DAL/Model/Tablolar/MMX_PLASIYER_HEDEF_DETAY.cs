@@ -7,6 +7,8 @@ namespace MELVEREX.Model
     {
         [Key]
         public int ID { get; set; }
+        public double? HEDEFLENEN_TUTAR { get; set; }
         public int HEDEF_ID { get; set; }
+        public int? MODUL { get; set; }
     }
 }

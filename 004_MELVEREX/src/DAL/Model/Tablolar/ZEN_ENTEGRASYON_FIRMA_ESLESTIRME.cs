@@ -9,6 +9,7 @@ namespace MELVEREX.Model
         public int ID { get; set; }
         public int ENTEGRASYON_FIRMA_ID { get; set; }
         public string ENTEGRASYON_KOD { get; set; }
-        public string ENTEGRASYON_TUR { get; set; }
+        public short? ENTEGRASYON_TUR { get; set; }
+        public int? KAYNAK_REF { get; set; }
     }
 }

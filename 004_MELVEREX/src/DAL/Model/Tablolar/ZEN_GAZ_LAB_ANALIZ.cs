@@ -9,8 +9,10 @@ namespace MELVEREX.Model
         [Key]
         public int ID { get; set; }
         public int? DOLUM_ISLEM_ID { get; set; }
-        public int ISLEM_SONUCU { get; set; }
+        public int? GAZ_STOK_ID { get; set; }
+        public short? ISLEM_SONUCU { get; set; }
         public DateTime? ISLEM_TARIHI { get; set; }
+        public string TEST_SONUC_JSON { get; set; }
         public int? TUP_KIMLIK_KART_ID { get; set; }
     }
 }

@@ -8,5 +8,6 @@ namespace MELVEREX.Model
         [Key]
         public int ID { get; set; }
         public int GAZ_STOK_ID { get; set; }
+        public string REFERANS_JSON { get; set; }
     }
 }

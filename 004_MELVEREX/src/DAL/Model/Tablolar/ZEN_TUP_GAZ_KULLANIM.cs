@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
@@ -7,13 +8,18 @@ namespace MELVEREX.Model
     {
         [Key]
         public int ID { get; set; }
-        public string ADR_AKTIF { get; set; }
-        public string ANA_BIRIM_DEGER_CF2 { get; set; }
-        public string BIRIM_DEGER_CF1 { get; set; }
+        public short? ADR_AKTIF { get; set; }
+        public double? ANA_BIRIM_DEGER_CF2 { get; set; }
+        public double? BIRIM_DEGER_CF1 { get; set; }
         public int GAZ_BIRIM_SET_ID { get; set; }
-        public string KULLANIM_MIKTARI { get; set; }
-        public string LOGO_CARPANI_KULLAN { get; set; }
-        public string SIRA { get; set; }
+        public double? KULLANIM_MIKTARI { get; set; }
+        public short? LOGO_CARPANI_KULLAN { get; set; }
+        public string OZEL_ALAN1 { get; set; }
+        public string OZEL_ALAN2 { get; set; }
+        public short? OZEL_ALAN3 { get; set; }
+        public DateTime? OZEL_ALAN4 { get; set; }
+        public double? OZEL_ALAN5 { get; set; }
+        public int? SIRA { get; set; }
         public int TUP_BIRIM_SET_ID { get; set; }
     }
 }

@@ -10,7 +10,7 @@ namespace MELVEREX.Model
         public int ID { get; set; }
         public string ACIKLAMA { get; set; }
         public int AKTIF { get; set; }
-        public int BARKOD_BASILDI { get; set; }
+        public short? BARKOD_BASILDI { get; set; }
         public int DEGISIM_FIRMA_ID { get; set; }
         public int DEGISIM_TUPU { get; set; }
         public short? DEPOZITO_DURUMU { get; set; }
@@ -27,12 +27,15 @@ namespace MELVEREX.Model
         public string SERI_NO { get; set; }
         public string SERI_NO_TORSARO { get; set; }
         public string SERI_NO_URETICI { get; set; }
+        public short? SIFIR_KULLANILMIS { get; set; }
         public short? SON_DURUM_DEPO_ID { get; set; }
         public int SON_DURUM_MUSTERI_ID { get; set; }
         public double? SON_GIRIS_GAZ_MIKTAR { get; set; }
         public int? SON_GIRIS_GAZ_MIKTAR_BIRIM_DETAY_ID { get; set; }
         public DateTime? SON_TEST_TARIHI { get; set; }
+        public string SON_TEST_YAPAN_KURULUS { get; set; }
         public double SON_VERILIS_FIYATI { get; set; }
+        public string STANDART_NO { get; set; }
         public string TEST_BASINCI { get; set; }
         public int TORSARO_AKTIF { get; set; }
         public int TORSARO_GONDERILDI { get; set; }

@@ -10,7 +10,7 @@ namespace MELVEREX.Model
         public int ID { get; set; }
         public string ACIKLAMA { get; set; }
         public int DOLUM_ISLEM_ID { get; set; }
-        public int HAREKET_TIPI { get; set; }
+        public short? HAREKET_TIPI { get; set; }
         public int? ISLEMI_YAPAN_KULLANICI_ID { get; set; }
         public short ISLEM_HEDEF_DEPO { get; set; }
         public short ISLEM_KAYNAK_DEPO { get; set; }
