@@ -38,9 +38,9 @@ namespace MELVEREX.Model
         public int? CAPIBLOCK_MODIFIEDMIN { get; set; }
         public int? CAPIBLOCK_MODIFIEDSEC { get; set; }
         public int CENTERREF { get; set; }
-        public double CHECKAMOUNT { get; set; }
-        public double CHECKPRICE { get; set; }
-        public double CHECKTOTAL { get; set; }
+        public short? CHECKAMOUNT { get; set; }
+        public short? CHECKPRICE { get; set; }
+        public short? CHECKTOTAL { get; set; }
         public int? CLIENTREF { get; set; }
         public string CUSTORDNO { get; set; }
         public string CYPHCODE { get; set; }
