@@ -23,7 +23,7 @@ namespace OBREVIK.Base
         public KullaniciVeDepo KullaniciVeDepoGetir()
         {
             int clientID = -1;
-            if (HttpContext.Current.Request.QueryString.Get("client_id") != null)
+            if (HttpContext.Current?.Request.QueryString.Get("client_id") != null)
             {
                 clientID = int.Parse(HttpContext.Current.Request.QueryString.Get("client_id"));
             }
