@@ -34,15 +34,15 @@ namespace PL_WINFORMS
 
             raporOlustur.bindingSource2.DataSource = gunsonuGroup;
             raporOlustur.bindingSource1.DataSource = gunsonuGroup;
-            var nakitTuru = gunsonuGroup.Where(a => a.ISLEM_TIPI == "Nakit Tahsilat")?.FirstOrDefault()?.ISLEM_TUTARI;
-            var iadeNakitTurut = gunsonuGroup.Where(a => a.ISLEM_TIPI == "Kredi Kartı Fişi")?.FirstOrDefault()?.ISLEM_TUTARI;
-            var tumSatis = (gunsonuGroup.Where(a => a.ISLEM_TIPI == "Perakende Satış Faturası")?.FirstOrDefault()?.ISLEM_TUTARI ?? 0) + (gunsonuGroup.Where(a => a.ISLEM_TIPI == "Toptan Satış Faturası")?.FirstOrDefault()?.ISLEM_TUTARI ?? 0);
+            var nakitTuru = gunsonuGroup.Where(a => a.ISLEM_TIPI == "Nakit Tahsilat").Sum(a => a.ISLEM_TUTARI);
+            var iadeNakitTurut = gunsonuGroup.Where(a => a.ISLEM_TIPI == "Kredi Kartı Fişi").Sum(a => a.ISLEM_TUTARI);
+            var tumSatis = gunsonuGroup.Where(a => a.ISLEM_TIPI == "Perakende Satış Faturası").Sum(a => a.ISLEM_TUTARI) + gunsonuGroup.Where(a => a.ISLEM_TIPI == "Toptan Satış Faturası").Sum(a => a.ISLEM_TUTARI);
 
-            raporOlustur.Parameters["Nakit"].Value = gunsonuGroup.Where(a => a.ISLEM_TIPI == "Nakit Tahsilat")?.FirstOrDefault()?.ISLEM_TUTARI;
-            raporOlustur.Parameters["Indirim"].Value = gunsonuGroup.Where(a => a.ISLEM_TIPI == "Indirim")?.FirstOrDefault()?.ISLEM_TUTARI;
-            raporOlustur.Parameters["Pos"].Value = gunsonuGroup.Where(a => a.ISLEM_TIPI == "Kredi Kartı Fişi")?.FirstOrDefault()?.ISLEM_TUTARI;
-            raporOlustur.Parameters["Satis"].Value = (gunsonuGroup.Where(a => a.ISLEM_TIPI == "Perakende Satış Faturası")?.FirstOrDefault()?.ISLEM_TUTARI ?? 0) + (gunsonuGroup.Where(a => a.ISLEM_TIPI == "Toptan Satış Faturası")?.FirstOrDefault()?.ISLEM_TUTARI ?? 0);
-            raporOlustur.Parameters["Odeme"].Value = gunsonuGroup.Where(a => a.ISLEM_TIPI == "Nakit Ödeme")?.FirstOrDefault()?.ISLEM_TUTARI;
+            raporOlustur.Parameters["Nakit"].Value = gunsonuGroup.Where(a => a.ISLEM_TIPI == "Nakit Tahsilat").Sum(a => a.ISLEM_TUTARI);
+            raporOlustur.Parameters["Indirim"].Value = gunsonuGroup.Where(a => a.ISLEM_TIPI == "Indirim").Sum(a => a.ISLEM_TUTARI);
+            raporOlustur.Parameters["Pos"].Value = gunsonuGroup.Where(a => a.ISLEM_TIPI == "Kredi Kartı Fişi").Sum(a => a.ISLEM_TUTARI);
+            raporOlustur.Parameters["Satis"].Value = gunsonuGroup.Where(a => a.ISLEM_TIPI == "Perakende Satış Faturası").Sum(a => a.ISLEM_TUTARI) + gunsonuGroup.Where(a => a.ISLEM_TIPI == "Toptan Satış Faturası").Sum(a => a.ISLEM_TUTARI);
+            raporOlustur.Parameters["Odeme"].Value = gunsonuGroup.Where(a => a.ISLEM_TIPI == "Nakit Ödeme").Sum(a => a.ISLEM_TUTARI);
             raporOlustur.Parameters["Veresiye"].Value = tumSatis - ((nakitTuru == null ? 0 : nakitTuru) + (iadeNakitTurut == null ? 0 : iadeNakitTurut));
             raporOlustur.ShowPrintMarginsWarning = false;
             raporOlustur.CreateDocument();
