@@ -58,6 +58,8 @@ namespace PL_WINFORMS.Tests
             arayuz.IsBackground = true;
             arayuz.Start();
             Assert.True(hazir.Wait(60000), "Service açılmadı");
+            // the waybill design is picked in its combo before the printer service starts (Y05I prints the invoice model)
+            Arayuzde(() => Alan<ComboBox>("cmbIrsaliyeTasarimlari").SelectedItem = "FaturadanIrsaliye.repx");
             Tikla("btnYaziciBaslat");
         }
 

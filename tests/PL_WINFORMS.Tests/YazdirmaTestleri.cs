@@ -5,7 +5,8 @@ using Xunit;
 
 namespace PL_WINFORMS.Tests
 {
-    // Port 3001 print jobs: the receipt built from Y01/Y02 lines (Y05) and an invoice read from the database (Y02ONL).
+    // Port 3001 print jobs: the receipt built from Y01/Y02 lines (Y05), the waybill of those lines with the invoice design
+    // (Y05I) and an invoice read from the database (Y02ONL).
     [Collection("Servis")]
     public class YazdirmaTestleri
     {
@@ -20,8 +21,9 @@ namespace PL_WINFORMS.Tests
         public void Y01_Y02_Y05_bilgi_fisini_perakende_yazicisina_basar()
         {
             string onceki = PrintTool.SonCiktiDosyasi;
-            using (var pos = new Istemci(3001))
-                pos.Gonder("Y01|||F-100|||C001|||ALİ VELİ|||1234567890|||KADIKÖY|||11111111111|||5550001|||5550002|||Adres 1|||Adres 2|||İSTANBUL|||a@b.c|||0|||KADIKÖY|||TİCARET|||150.50",
+            // the client stays connected until the output comes: websocket-sharp drops the messages still queued when it closes
+            using var pos = new Istemci(3001);
+            pos.Gonder("Y01|||F-100|||C001|||ALİ VELİ|||1234567890|||KADIKÖY|||11111111111|||5550001|||5550002|||Adres 1|||Adres 2|||İSTANBUL|||a@b.c|||0|||KADIKÖY|||TİCARET|||150.50",
                     "Y02|||7|||2|||10|||ELMA|||869001|||18|||10|||0|||0|||KG|||0|||STK01",
                     "Y02|||7|||1|||5.90|||EKMEK|||869002|||8|||0|||0|||0|||ADET|||1|||STK02",
                     "Y05|||0|||KASA1");
@@ -35,6 +37,25 @@ namespace PL_WINFORMS.Tests
             Assert.Contains("lblGenelToplam: 27.14", cikti);
             Assert.Contains("lblKasiyer: Kasiyer: KASA1", cikti);
             Assert.Contains("lblBakiye: Bakiye: 150.50", cikti);
+            Assert.Contains("SATIR SAYISI: 2", cikti);
+        }
+
+        [Fact]
+        public void Y05I_irsaliyeyi_fatura_modeliyle_secilen_tasarimdan_basar()
+        {
+            string onceki = PrintTool.SonCiktiDosyasi;
+            using var pos = new Istemci(3001);
+            pos.Gonder("Y01|||F-200|||C001|||ALİ VELİ|||1234567890|||KADIKÖY|||11111111111|||5550001|||5550002|||Adres 1|||Adres 2|||İSTANBUL|||a@b.c|||0",
+                    "Y02|||8|||2.5|||10|||ELMA|||869001|||18|||0|||0|||0|||KG|||0|||STK01",
+                    "Y02|||8|||3|||5.90|||EKMEK|||869002|||8|||0|||0|||0|||ADET|||1|||STK02",
+                    "Y05I");
+            string cikti = Cikti.Sonraki(onceki);
+            Assert.Contains("RAPOR: FaturadanIrsaliye", cikti);
+            Assert.Contains("lblBelgeNo: F-200", cikti);
+            Assert.Contains("lblStokAdi: ELMA", cikti);
+            Assert.Contains("lblMiktar: 2.5", cikti);
+            Assert.Contains("lblStokAdi: EKMEK", cikti);
+            Assert.Contains("lblMiktar: 3", cikti);
             Assert.Contains("SATIR SAYISI: 2", cikti);
         }
 
