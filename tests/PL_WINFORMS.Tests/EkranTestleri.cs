@@ -1,0 +1,29 @@
+using Xunit;
+
+namespace PL_WINFORMS.Tests
+{
+    // Port 3004: a customer display connected there gets the lines a POS sends on 3001 as EKRAN|||<display's ip>|||...
+    // The form shows a "Test" message box before it sends them on; the fixture closes it as a user would.
+    [Collection("Servis")]
+    public class EkranTestleri
+    {
+        private readonly ServisFixture servis;
+
+        public EkranTestleri(ServisFixture servis)
+        {
+            this.servis = servis;
+        }
+
+        [Fact]
+        public void EKRAN_satirlari_3004_ekranina_gider()
+        {
+            using (var ekran = new Istemci(3004))
+            using (var pos = new Istemci(3001))
+            {
+                pos.Gonder("EKRAN|||127.0.0.1|||ELMA|||23.60");
+                Assert.Equal("ELMA|||23.60", ekran.Bekle());
+            }
+            Assert.Contains(servis.Mesajlar, m => m.EndsWith(": Test"));
+        }
+    }
+}
