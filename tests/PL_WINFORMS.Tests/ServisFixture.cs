@@ -59,7 +59,7 @@ namespace PL_WINFORMS.Tests
             arayuz.Start();
             Assert.True(hazir.Wait(60000), "Service açılmadı");
             // the waybill design is picked in its combo before the printer service starts (Y05I prints the invoice model)
-            Arayuzde(() => Alan<ComboBox>("cmbIrsaliyeTasarimlari").SelectedItem = "FaturadanIrsaliye.repx");
+            Arayuzde(() => Alan<ComboBox>("cmbIrsaliyeTasarimlari").SelectedItem = "IrsaliyeFatura.repx");
             Tikla("btnYaziciBaslat");
         }
 

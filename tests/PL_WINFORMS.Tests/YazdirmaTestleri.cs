@@ -50,7 +50,7 @@ namespace PL_WINFORMS.Tests
                     "Y02|||8|||3|||5.90|||EKMEK|||869002|||8|||0|||0|||0|||ADET|||1|||STK02",
                     "Y05I");
             string cikti = Cikti.Sonraki(onceki);
-            Assert.Contains("RAPOR: FaturadanIrsaliye", cikti);
+            Assert.Contains("RAPOR: IrsaliyeFatura", cikti);
             Assert.Contains("lblBelgeNo: F-200", cikti);
             Assert.Contains("lblStokAdi: ELMA", cikti);
             Assert.Contains("lblMiktar: 2.5", cikti);
