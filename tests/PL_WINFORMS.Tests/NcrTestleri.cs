@@ -100,7 +100,7 @@ namespace PL_WINFORMS.Tests
                 Assert.Equal(cari, hareket.CLIENTREF);
                 Assert.Equal(47.20, hareket.AMOUNT.Value, 2);
                 Assert.Equal(cari, db.LG_001_01_PAYTRANS.Single(a => a.FICHEREF == cariFatura.LOGICALREF).CARDREF);
-                Assert.Equal(1, db.LG_001_01_STLINE.Count(a => a.INVOICEREF == cariFatura.LOGICALREF));
+                Assert.Equal(db.LG_001_ITEMS.Single(a => a.CODE == "STK01").LOGICALREF, db.LG_001_01_STLINE.Single(a => a.INVOICEREF == cariFatura.LOGICALREF).STOCKREF);
             }
         }
     }

@@ -313,6 +313,7 @@ namespace PL_WINFORMS
 									if (urun != null)
 									{
 										var uom = db.LG_001_ITMUNITA.Where(a => a.LINENR == 1 && a.ITEMREF == urun.LOGICALREF).FirstOrDefault();
+										det.STOCKREF = urun.LOGICALREF;
 										det.USREF = urun.UNITSETREF;
 										det.UOMREF = uom.UNITLINEREF;
 										det.UINFO1 = uom.CONVFACT1;
