@@ -6,12 +6,11 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.IO;
+using System.Collections.Specialized;
 using System.Linq;
-using System.Net;
-using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using PaymentGateways;
 
 namespace LogoIntegrationApi
 {
@@ -37,30 +36,29 @@ namespace LogoIntegrationApi
             veri = LogoVerisi.Oku(veriDosyasi);
         }
 
-        public void Isle(HttpListenerContext ctx)
+        public void Isle(Istek istek)
         {
-            string yol = ctx.Request.Url.AbsolutePath.TrimEnd('/').ToLowerInvariant();
-            Dictionary<string, string> form;
-            using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8))
-                form = Form(r.ReadToEnd());
+            string yol = istek.Yol.TrimEnd('/').ToLowerInvariant();
+            // gövde her durumda form olarak okunur (HttpOps /token'a form gövdeyi application/json diye gönderir)
+            NameValueCollection form = istek.Form();
             if (yol == "/token")
             {
-                Token(ctx, form);
+                Token(istek, form);
                 return;
             }
-            string baslik = ctx.Request.Headers["Authorization"] ?? "";
+            string baslik = istek.Ctx.Request.Headers["Authorization"] ?? "";
             if (!baslik.StartsWith("Bearer ", StringComparison.OrdinalIgnoreCase) || !tokenlar.ContainsKey(baslik.Substring(7).Trim()))
             {
-                Yaz(ctx, 401, new { Message = "Authorization has been denied for this request." });
+                istek.Json(new { Message = "Authorization has been denied for this request." }, 401);
                 return;
             }
             lock (kilit)
             {
-                switch (ctx.Request.HttpMethod + " " + yol)
+                switch (istek.Ctx.Request.HttpMethod + " " + yol)
                 {
                     case "GET /api/sistem/sifirla":
                         veri = LogoVerisi.Oku(veriDosyasi);
-                        Yaz(ctx, 200, new { Sonuc = 0, SonucJSON = (object)null, SonucMesaji = "Önbellek sıfırlandı" });
+                        istek.Json(new { Sonuc = 0, SonucJSON = (object)null, SonucMesaji = "Önbellek sıfırlandı" });
                         break;
                     case "GET /api/malzeme/stokkartlari":
                         var kartlar = new JObject();
@@ -73,75 +71,52 @@ namespace LogoIntegrationApi
                             kartlar[t.liste + "_NON_INTEGRATION"] = new JArray(giden.Where(s => !isaretler.ContainsKey(Anahtar(t.tablo, s))));
                             kartlar[t.liste + "_UPDATED"] = new JArray(giden.Where(s => isaretler.ContainsKey(Anahtar(t.tablo, s))));
                         }
-                        Yaz(ctx, 200, new { Sonuc = 0, SonucJSON = kartlar });
+                        istek.Json(new { Sonuc = 0, SonucJSON = kartlar });
                         break;
                     case "POST /api/malzeme/stokmmxoperations":
                         var islenen = new JObject();
                         foreach (var t in tablolar)
                             foreach (string islem in new[] { "mmx_add_", "mmx_update_" })
                             {
-                                if (!form.TryGetValue(islem + t.tablo, out string deger)) continue;
+                                string deger = form[islem + t.tablo];
+                                if (deger == null) continue;
                                 var refler = new HashSet<string>(JsonConvert.DeserializeObject<List<string>>(deger));
                                 var satirlar = t.satirlar(veri).Where(s => refler.Contains((string)s["LOGICALREF"])).ToList();
                                 foreach (JObject s in satirlar)
                                     isaretler[Anahtar(t.tablo, s)] = s.ToString(Formatting.None);
                                 islenen[islem + t.tablo] = satirlar.Count;
                             }
-                        Yaz(ctx, 200, new { Sonuc = 0, SonucJSON = islenen });
+                        istek.Json(new { Sonuc = 0, SonucJSON = islenen });
                         break;
                     case "GET /api/tanimlamalar/miktarbirimlerivedetaylari":
-                        Yaz(ctx, 200, new { Sonuc = 0, SonucJSON = new { MiktarBirimleri = veri.unitSets, MiktarBirimDetaylari = veri.unitSetLines } });
+                        istek.Json(new { Sonuc = 0, SonucJSON = new { MiktarBirimleri = veri.unitSets, MiktarBirimDetaylari = veri.unitSetLines } });
                         break;
                     default:
-                        Yaz(ctx, 404, new { Message = "No HTTP resource was found that matches the request URI." });
+                        istek.Json(new { Message = "No HTTP resource was found that matches the request URI." }, 404);
                         break;
                 }
             }
         }
 
         /// <summary>POST /token, grant_type=password: verideki kullanıcıya bir access_token verir.</summary>
-        private void Token(HttpListenerContext ctx, Dictionary<string, string> form)
+        private void Token(Istek istek, NameValueCollection form)
         {
-            form.TryGetValue("username", out string ad);
-            form.TryGetValue("password", out string sifre);
-            if (ctx.Request.HttpMethod != "POST" || !form.TryGetValue("grant_type", out string tur) || tur != "password")
-                Yaz(ctx, 400, new { error = "unsupported_grant_type" });
+            string ad = form["username"], sifre = form["password"];
+            if (istek.Ctx.Request.HttpMethod != "POST" || form["grant_type"] != "password")
+                istek.Json(new { error = "unsupported_grant_type" }, 400);
             else if (!veri.users.Any(k => k.userName == ad && k.password == sifre))
-                Yaz(ctx, 400, new { error = "invalid_grant", error_description = "The user name or password is incorrect." });
+                istek.Json(new { error = "invalid_grant", error_description = "The user name or password is incorrect." }, 400);
             else
             {
                 string token = Guid.NewGuid().ToString("N");
                 tokenlar[token] = ad;
-                Yaz(ctx, 200, new { access_token = token, token_type = "bearer", expires_in = 86399, userName = ad });
+                istek.Json(new { access_token = token, token_type = "bearer", expires_in = 86399, userName = ad });
             }
         }
 
         private static string Anahtar(string tablo, JObject satir)
         {
             return tablo + "|" + (string)satir["LOGICALREF"];
-        }
-
-        /// <summary>Gövde her durumda form olarak okunur (HttpOps /token'a form gövdeyi application/json diye gönderir).</summary>
-        private static Dictionary<string, string> Form(string govde)
-        {
-            var sonuc = new Dictionary<string, string>();
-            foreach (string cift in govde.Split('&'))
-            {
-                int i = cift.IndexOf('=');
-                if (cift.Length > 0)
-                    sonuc[WebUtility.UrlDecode(i < 0 ? cift : cift.Substring(0, i))] = i < 0 ? "" : WebUtility.UrlDecode(cift.Substring(i + 1));
-            }
-            return sonuc;
-        }
-
-        public static void Yaz(HttpListenerContext ctx, int durum, object icerik)
-        {
-            byte[] b = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(icerik));
-            ctx.Response.StatusCode = durum;
-            ctx.Response.ContentType = "application/json; charset=utf-8";
-            ctx.Response.ContentLength64 = b.Length;
-            ctx.Response.OutputStream.Write(b, 0, b.Length);
-            ctx.Response.Close();
         }
     }
 }

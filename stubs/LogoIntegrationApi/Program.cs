@@ -14,6 +14,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Threading;
+using PaymentGateways;
 
 namespace LogoIntegrationApi
 {
@@ -45,15 +46,16 @@ namespace LogoIntegrationApi
                 HttpListenerContext ctx = dinleyici.GetContext();
                 ThreadPool.QueueUserWorkItem(_ =>
                 {
+                    var istek = new Istek(ctx, ctx.Request.Url.AbsolutePath);
                     try
                     {
-                        servis.Isle(ctx);
+                        servis.Isle(istek);
                         Console.WriteLine(ctx.Request.HttpMethod + " " + ctx.Request.Url.AbsolutePath + " -> " + ctx.Response.StatusCode);
                     }
                     catch (Exception ex)
                     {
                         Console.Error.WriteLine(ctx.Request.Url.AbsolutePath + ": " + ex);
-                        try { LogoServisi.Yaz(ctx, 500, new { Message = ex.Message }); } catch (Exception) { }
+                        try { istek.Json(new { Message = ex.Message }, 500); } catch (Exception) { }
                     }
                 });
             }

@@ -81,7 +81,7 @@ namespace SmsCloudRates
 
         private static void Sms(Istek istek)
         {
-            NameValueCollection q = Sorgu(istek.Ctx.Request.Url.Query);
+            NameValueCollection q = istek.Ctx.Request.QueryString;
             if (q["cmd"] != "sendsms") { istek.Yaz(400, "text/plain", "unknown cmd"); return; }
             if (!ayar.smsUsers.Any(h => h.user == q["kullanici"] && h.password == q["sifre"])) { istek.Yaz(401, "text/plain", "wrong user or password"); return; }
             if (string.IsNullOrEmpty(q["gsm"]) || string.IsNullOrEmpty(q["mesaj"])) { istek.Yaz(400, "text/plain", "gsm and mesaj required"); return; }
@@ -111,18 +111,6 @@ namespace SmsCloudRates
         }
 
         private static string Sayi(decimal d) { return d.ToString("0.0000", CultureInfo.InvariantCulture); }
-
-        private static NameValueCollection Sorgu(string sorgu)
-        {
-            var sonuc = new NameValueCollection();
-            foreach (string cift in sorgu.TrimStart('?').Split('&'))
-            {
-                if (cift.Length == 0) continue;
-                int i = cift.IndexOf('=');
-                sonuc.Add(WebUtility.UrlDecode(i < 0 ? cift : cift.Substring(0, i)), i < 0 ? "" : WebUtility.UrlDecode(cift.Substring(i + 1)));
-            }
-            return sonuc;
-        }
 
         private static void Yaz(string satir)
         {
