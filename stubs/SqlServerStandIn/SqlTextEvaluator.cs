@@ -57,6 +57,13 @@ namespace SqlServerStandIn
             return new StandInDataReader(last.Names.ToArray(), new Type[last.Names.Count], last.Rows, affected);
         }
 
+        /// <summary>A view's rows as its query gives them now: the column names and the rows.</summary>
+        public KeyValuePair<List<string>, List<object[]>> View(QueryExpression query)
+        {
+            var r = Query(query, null);
+            return new KeyValuePair<List<string>, List<object[]>>(r.Names, r.Rows);
+        }
+
         Result Run(TSqlStatement statement, out int affected)
         {
             affected = -1;
@@ -85,6 +92,7 @@ namespace SqlServerStandIn
                     var t = _db.Table(s.SchemaObjectName.BaseIdentifier.Value);
                     foreach (var c in s.Definition.ColumnDefinitions) { t.AddColumn(c.ColumnIdentifier.Value); if (c.IdentityOptions != null) t.IdentityColumn = c.ColumnIdentifier.Value; }
                     return null;
+                case ViewStatementBody s: _db.Views[s.SchemaObjectName.BaseIdentifier.Value] = s.SelectStatement.QueryExpression; return null;
                 case TruncateTableStatement s: _db.Table(s.TableName.BaseIdentifier.Value).Rows.Clear(); return null;
                 case PredicateSetStatement _: case BeginTransactionStatement _: case CommitTransactionStatement _: case RollbackTransactionStatement _: return null;
                 default: throw new NotSupportedException("The SQL Server stand-in can't run a " + statement.GetType().Name);
@@ -154,7 +162,31 @@ namespace SqlServerStandIn
                 if (spec.TopRowFilter.Percent) top = Math.Ceiling(result.Rows.Count * top / 100);
                 result.Rows = result.Rows.Take((int)top).ToList();
             }
+            if (q is QuerySpecification xs && xs.ForClause is XmlForClause xml) result = Xml(result, xml);
             return result;
+        }
+
+        /// <summary>FOR XML PATH('row'), ROOT('root'): one text of the rows, each column an element (NULL ones left out); no rows give NULL.</summary>
+        static Result Xml(Result r, XmlForClause clause)
+        {
+            string Option(XmlForClauseOptions kind, string otherwise) =>
+                clause.Options.Where(o => o.OptionKind == kind).Select(o => o.Value?.Value ?? otherwise).DefaultIfEmpty(null).First();
+            var row = Option(XmlForClauseOptions.Path, "row");
+            var root = Option(XmlForClauseOptions.Root, "root");
+            if (row == null) throw new NotSupportedException("The SQL Server stand-in only runs FOR XML PATH");
+            var text = new System.Text.StringBuilder();
+            foreach (var values in r.Rows)
+            {
+                if (row != "") text.Append('<').Append(row).Append('>');
+                for (int i = 0; i < r.Names.Count; i++)
+                    if (values[i] != null)
+                        text.Append('<').Append(r.Names[i]).Append('>')
+                            .Append(System.Security.SecurityElement.Escape(values[i] is DateTime d ? d.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture) : Convert.ToString(values[i], CultureInfo.InvariantCulture)))
+                            .Append("</").Append(r.Names[i]).Append('>');
+                if (row != "") text.Append("</").Append(row).Append('>');
+            }
+            var value = r.Rows.Count == 0 ? null : root == null ? text.ToString() : "<" + root + ">" + text + "</" + root + ">";
+            return new Result { Names = new List<string> { "XML_F52E2B61-18A1-11d1-B105-00805F49916B" }, Rows = new List<object[]> { new object[] { value } } };
         }
 
         Result Select(QuerySpecification s, Ctx outer, out List<Ctx> contexts)
@@ -209,7 +241,9 @@ namespace SqlServerStandIn
                 foreach (var e in s.SelectElements)
                     if (e is SelectScalarExpression se) result.Names.Add(se.ColumnName?.Value ?? (se.Expression as ColumnReferenceExpression)?.MultiPartIdentifier?.Identifiers.Last().Value ?? "");
                     else if (e is SelectStarExpression star)
-                        foreach (var t in Tables(s.FromClause?.TableReferences)) result.Names.AddRange(t.Value.Columns);
+                        foreach (var t in Tables(s.FromClause?.TableReferences))
+                            if (star.Qualifier == null || string.Equals(t.Key ?? t.Value.Name, star.Qualifier.Identifiers.Last().Value, StringComparison.OrdinalIgnoreCase))
+                                result.Names.AddRange(t.Value.Columns);
             if (s.UniqueRowFilter == UniqueRowFilter.Distinct)
             {
                 var seen = new HashSet<object>(Values.KeyComparer.Instance);
@@ -238,7 +272,7 @@ namespace SqlServerStandIn
             foreach (var r in refs ?? new List<TableReference>())
                 switch (r)
                 {
-                    case NamedTableReference n: yield return new KeyValuePair<string, StandInTable>(n.Alias?.Value, _db.Table(n.SchemaObject.BaseIdentifier.Value)); break;
+                    case NamedTableReference n: yield return new KeyValuePair<string, StandInTable>(n.Alias?.Value, _db.Read(n.SchemaObject.BaseIdentifier.Value)); break;
                     case JoinTableReference j: foreach (var t in Tables(new[] { j.FirstTableReference, j.SecondTableReference })) yield return t; break;
                 }
         }
@@ -269,7 +303,7 @@ namespace SqlServerStandIn
                     }).ToList();
                 case NamedTableReference n:
                     {
-                        var table = _db.Table(n.SchemaObject.BaseIdentifier.Value);
+                        var table = _db.Read(n.SchemaObject.BaseIdentifier.Value);
                         var alias = n.Alias?.Value ?? table.Name;
                         return table.Rows.Select(row => left.Concat(new[] { new Src { Alias = alias, Table = table, Row = row } }).ToList()).ToList();
                     }
@@ -325,7 +359,7 @@ namespace SqlServerStandIn
         {
             switch (r)
             {
-                case NamedTableReference n: var t = _db.Table(n.SchemaObject.BaseIdentifier.Value); return new[] { new Src { Alias = n.Alias?.Value ?? t.Name, Table = t } };
+                case NamedTableReference n: var t = _db.Read(n.SchemaObject.BaseIdentifier.Value); return new[] { new Src { Alias = n.Alias?.Value ?? t.Name, Table = t } };
                 case TableReferenceWithAlias a: return new[] { new Src { Alias = a.Alias?.Value } };
                 case JoinTableReference j: return Nulls(j.FirstTableReference).Concat(Nulls(j.SecondTableReference));
                 case JoinParenthesisTableReference p: return Nulls(p.Join);
@@ -335,9 +369,12 @@ namespace SqlServerStandIn
 
         // ---- INSERT, UPDATE, DELETE ----
 
-        StandInTable Target(TableReference r) =>
-            r is NamedTableReference n ? _db.Table(n.SchemaObject.BaseIdentifier.Value)
-            : throw new NotSupportedException("The SQL Server stand-in can only change a named table");
+        StandInTable Target(TableReference r)
+        {
+            if (!(r is NamedTableReference n)) throw new NotSupportedException("The SQL Server stand-in can only change a named table");
+            _db.NotAView(n.SchemaObject.BaseIdentifier.Value);
+            return _db.Table(n.SchemaObject.BaseIdentifier.Value);
+        }
 
         static object Store(StandInTable t, string column, object value) =>
             t.Types.TryGetValue(column, out var type) ? Values.ConvertTo(value, type) : value;

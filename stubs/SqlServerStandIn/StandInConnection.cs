@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Linq;
 
 namespace SqlServerStandIn
 {
@@ -23,16 +24,22 @@ namespace SqlServerStandIn
             var b = new DbConnectionStringBuilder();
             try { b.ConnectionString = _connectionString; } catch (ArgumentException) { return null; }
             foreach (var n in names) if (b.TryGetValue(n, out var v) && v != null && v.ToString() != "") return v.ToString();
+            // a program that builds its connection string from a server address alone (SqlConnectionStringBuilder.DataSource)
+            // is given the stand-in's keys after the server's name: Data Source="standin;Schema Script=..."
+            if (b.TryGetValue("Data Source", out var ds) && ds is string s && s.Contains("=") && !names.Contains("Data Source"))
+                return new StandInConnection(s.Substring(s.IndexOf(';') + 1)).Key(names);
             return null;
         }
 
         public override string Database => Key("Initial Catalog", "Database") ?? Key("AttachDbFilename") ?? "master";
         public override string DataSource => Key("Data Source", "Server", "Address") ?? "standin";
         public string SeedFile => Key("AttachDbFilename", "Extended Properties", "Initial File Name");
+        /// <summary>A T-SQL script (the views' CREATE VIEW statements) run when the database first opens.</summary>
+        public string ScriptFile => Key("Schema Script");
         public override string ServerVersion => "10.00.1600";
         public override ConnectionState State => _state;
 
-        internal StandInDatabase Db => StandInStore.Get(Database, SeedFile);
+        internal StandInDatabase Db => StandInStore.Get(Database, SeedFile, ScriptFile);
 
         public override void Open()
         {

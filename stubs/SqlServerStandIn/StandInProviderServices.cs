@@ -58,7 +58,7 @@ namespace SqlServerStandIn
         /// <summary>EF asks this first for each context: the stand-in learns the context's tables (columns, types, identity) here.</summary>
         protected override bool DbDatabaseExists(DbConnection connection, int? commandTimeout, Lazy<StoreItemCollection> storeItemCollection)
         {
-            var db = StandInStore.Get(Name(connection), (connection as StandInConnection)?.SeedFile);
+            var db = StandInStore.Get(Name(connection), (connection as StandInConnection)?.SeedFile, (connection as StandInConnection)?.ScriptFile);
             var items = storeItemCollection?.Value;
             if (items != null) lock (db) db.Register(items);
             return true;
@@ -66,7 +66,7 @@ namespace SqlServerStandIn
 
         protected override void DbCreateDatabase(DbConnection connection, int? commandTimeout, StoreItemCollection storeItemCollection)
         {
-            var db = StandInStore.Get(Name(connection), (connection as StandInConnection)?.SeedFile);
+            var db = StandInStore.Get(Name(connection), (connection as StandInConnection)?.SeedFile, (connection as StandInConnection)?.ScriptFile);
             lock (db) db.Register(storeItemCollection);
         }
 

@@ -106,6 +106,32 @@ namespace SqlServerStandIn
 
         public bool HasTable(string name) => _tables.ContainsKey(name);
 
+        /// <summary>The views a script created: each is its query, evaluated over the tables each time the view is read.</summary>
+        public Dictionary<string, Microsoft.SqlServer.TransactSql.ScriptDom.QueryExpression> Views { get; } =
+            new Dictionary<string, Microsoft.SqlServer.TransactSql.ScriptDom.QueryExpression>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>What a read of that name sees: a view's rows as its query gives them now, else the table.</summary>
+        public StandInTable Read(string name)
+        {
+            if (!Views.TryGetValue(name, out var query)) return Table(name);
+            var result = new SqlTextEvaluator(this, new StandInParameterCollection()).View(query);
+            var view = new StandInTable(name);
+            view.Columns.AddRange(result.Key);
+            foreach (var values in result.Value)
+            {
+                var row = StandInTable.NewRow();
+                for (int i = values.Length - 1; i >= 0; i--) row[result.Key[i]] = values[i];
+                view.Rows.Add(row);
+            }
+            return view;
+        }
+
+        /// <summary>The error SQL Server gives for a change through a view that the stand-in does not carry to its tables.</summary>
+        public void NotAView(string name)
+        {
+            if (Views.ContainsKey(name)) throw new StandInException(4405, "View or function '" + name + "' is not updatable: write its base table.");
+        }
+
         internal Dictionary<string, StandInTable> Snapshot() =>
             _tables.ToDictionary(p => p.Key, p => p.Value.Copy(), StringComparer.OrdinalIgnoreCase);
 
@@ -134,6 +160,7 @@ namespace SqlServerStandIn
             if (data == null) return;
             foreach (var tp in data)
             {
+                if (Views.ContainsKey(tp.Key)) throw new StandInException(4405, "The seed " + Path.GetFileName(path) + " has rows for the view '" + tp.Key + "': seed its base tables.");
                 var table = Table(tp.Key);
                 foreach (var item in (tp.Value as IEnumerable) ?? new object[0])
                 {
@@ -152,21 +179,31 @@ namespace SqlServerStandIn
     {
         static readonly Dictionary<string, StandInDatabase> Databases = new Dictionary<string, StandInDatabase>(StringComparer.OrdinalIgnoreCase);
 
-        public static StandInDatabase Get(string name, string seedFile = null)
+        /// <summary>The database of that name; on its first open the script (views) runs, then the seed fills its tables.</summary>
+        public static StandInDatabase Get(string name, string seedFile = null, string scriptFile = null)
         {
             lock (Databases)
             {
                 if (Databases.TryGetValue(name ?? "", out var db)) return db;
                 db = new StandInDatabase(name ?? "");
-                if (!string.IsNullOrEmpty(seedFile))
+                var script = FullPath(scriptFile);
+                if (script != null)
                 {
-                    var path = seedFile.Replace("|DataDirectory|", (AppDomain.CurrentDomain.GetData("DataDirectory") as string ?? AppDomain.CurrentDomain.BaseDirectory) + Path.DirectorySeparatorChar);
-                    if (!Path.IsPathRooted(path)) path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path);
-                    if (File.Exists(path)) db.Seed(path);
+                    if (!File.Exists(script)) throw new FileNotFoundException("The schema script of database " + name + " is not there", script);
+                    new SqlTextEvaluator(db, new StandInParameterCollection()).Execute(File.ReadAllText(script));
                 }
+                var seed = FullPath(seedFile);
+                if (seed != null && File.Exists(seed)) db.Seed(seed);
                 Databases[name ?? ""] = db;
                 return db;
             }
+        }
+
+        static string FullPath(string file)
+        {
+            if (string.IsNullOrEmpty(file)) return null;
+            var path = file.Replace("|DataDirectory|", (AppDomain.CurrentDomain.GetData("DataDirectory") as string ?? AppDomain.CurrentDomain.BaseDirectory) + Path.DirectorySeparatorChar);
+            return Path.IsPathRooted(path) ? path : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path);
         }
 
         public static bool Exists(string name) { lock (Databases) return Databases.ContainsKey(name ?? ""); }

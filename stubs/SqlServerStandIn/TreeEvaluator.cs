@@ -76,6 +76,7 @@ namespace SqlServerStandIn
         StandInDataReader Insert(DbInsertCommandTree tree)
         {
             var set = ((DbScanExpression)tree.Target.Expression).Target;
+            _db.NotAView(TableOf(set));
             var table = _db.Table(TableOf(set));
             foreach (var m in set.ElementType.Members) table.AddColumn(m.Name);
             var row = StandInTable.NewRow();
@@ -114,6 +115,7 @@ namespace SqlServerStandIn
         List<Dictionary<string, object>> Matching(DbExpressionBinding target, DbExpression predicate, out EntitySetBase set, out StandInTable table)
         {
             var s = set = ((DbScanExpression)target.Expression).Target;
+            _db.NotAView(TableOf(set));
             table = _db.Table(TableOf(set));
             return table.Rows.Where(r => Values.Truth(WithVar(target.VariableName, RowRec(s, r), () => Eval(predicate))) == true).ToList();
         }
@@ -201,7 +203,11 @@ namespace SqlServerStandIn
                         var set = ((DbScanExpression)e).Target;
                         var shape = new Shape(set.ElementType.Members.Select(m => m.Name));
                         var types = set.ElementType.Members.Select(m => Clr(m.TypeUsage)).ToArray();
-                        return _db.Table(TableOf(set)).Rows.Select(r => (object)new Rec(shape, shape.Names.Select((n, i) =>
+                        var table = _db.Read(TableOf(set));
+                        if (_db.Views.ContainsKey(table.Name))
+                            foreach (var n in shape.Names.Where(n => !table.Columns.Contains(n, StringComparer.OrdinalIgnoreCase)))
+                                throw new StandInException(207, "Invalid column name '" + n + "' (view " + table.Name + ").");
+                        return table.Rows.Select(r => (object)new Rec(shape, shape.Names.Select((n, i) =>
                             r.TryGetValue(n, out var v) ? Values.ConvertTo(v, types[i]) : null).ToArray())).ToList();
                     }
                 case DbExpressionKind.Filter:
