@@ -16,11 +16,12 @@ namespace OBREVIK.Tests
             {
                 // Program (PL_WINFORMS / PL_WEB_API) firma ve dönemi lisanstan doldurur; tablo adları bunlardan kurulur.
                 BaseRepository.firmaConfig = new FirmaConfig.Parametre { FirmaNo = "001", DonemNo = "01" };
-                var bll = new BLL_VW_CLCARD();
-                bll.Add(new VW_001_01_CLCARD { LOGICALREF = 1, DEFINITION_ = "AKMAN GIDA LTD", CARDTYPE = 3, ACTIVE = 0 });
-                bll.Add(new VW_001_01_CLCARD { LOGICALREF = 2, DEFINITION_ = "BEYAZ TICARET", CARDTYPE = 3, ACTIVE = 0 });
-                bll.Add(new VW_001_01_CLCARD { LOGICALREF = 3, DEFINITION_ = "AKMAN ESKI SUBE", CARDTYPE = 3, ACTIVE = 1 });
-                bll.Add(new VW_001_01_CLCARD { LOGICALREF = 4, DEFINITION_ = "AKMAN PERSONEL", CARDTYPE = 22, ACTIVE = 0 });
+                // cari kartlar tabloya yazılır (BLL_CLCARD); arama onları VW_001_01_CLCARD görünümünden okur
+                var bll = new BLL_CLCARD();
+                bll.Add(new LG_001_CLCARD { DEFINITION_ = "AKMAN GIDA LTD", CARDTYPE = 3, ACTIVE = 0 });
+                bll.Add(new LG_001_CLCARD { DEFINITION_ = "BEYAZ TICARET", CARDTYPE = 3, ACTIVE = 0 });
+                bll.Add(new LG_001_CLCARD { DEFINITION_ = "AKMAN ESKI SUBE", CARDTYPE = 3, ACTIVE = 1 });
+                bll.Add(new LG_001_CLCARD { DEFINITION_ = "AKMAN PERSONEL", CARDTYPE = 22, ACTIVE = 0 });
             }
         }
 
@@ -29,7 +30,7 @@ namespace OBREVIK.Tests
         {
             var sonuc = new BLL_VW_CLCARD().CariAra("akman", -1);
 
-            Assert.Equal(new[] { 1 }, sonuc.Select(c => c.LOGICALREF).ToArray());
+            Assert.Equal(new[] { "AKMAN GIDA LTD" }, sonuc.Select(c => c.DEFINITION_).ToArray());
         }
 
         [Fact]
@@ -37,7 +38,7 @@ namespace OBREVIK.Tests
         {
             var sonuc = new BLL_VW_CLCARD().CariAra(string.Empty, -1);
 
-            Assert.Equal(new[] { 1, 2 }, sonuc.Select(c => c.LOGICALREF).OrderBy(x => x).ToArray());
+            Assert.Equal(new[] { "AKMAN GIDA LTD", "BEYAZ TICARET" }, sonuc.Select(c => c.DEFINITION_).OrderBy(x => x).ToArray());
         }
     }
 }

@@ -42,7 +42,7 @@ namespace PL_WINFORMS.Tests
             string firma = JsonConvert.DeserializeObject<OBVOTIX.Entities.FirmaConfig.FirmaBilgi>(firmaBilgi).FirmaKodu;
             string parametre = JsonConvert.SerializeObject(new OBVOTIX.Entities.FirmaConfig.Parametre
             {
-                VeritabaniAdresi = "standin", VeritabaniAdi = Veritabani, VeritabaniKullaniciAdi = "sa", VeritabaniSifre = "", FirmaNo = "001", DonemNo = "01"
+                VeritabaniAdresi = "standin;Schema Script=Gorunumler.sql", VeritabaniAdi = Veritabani, VeritabaniKullaniciAdi = "sa", VeritabaniSifre = "", FirmaNo = "001", DonemNo = "01"
             });
             File.WriteAllText("c:\\M320\\" + firma + "\\config", new DalCrypto().EncryptString(parametre));
 

@@ -62,29 +62,31 @@ namespace PL_WINFORMS.Tests
         [Fact]
         public void Y02ONL_faturayi_veritabanindan_okuyup_fatura_tasarimiyla_basar()
         {
+            // the invoice and its lines as an invoice is saved (LG_001_01_INVOICE, LG_001_01_STLINE); the program reads them
+            // through the views VW_001_01_INVOICE and ZEN_VW_001_01_STLINE (item names, the discount line under ELMA)
+            int faturaId;
             using (var db = new A_MODEL(BaseRepository.conStr))
             {
-                db.VW_001_01_INVOICE.Add(new VW_001_01_INVOICE { LOGICALREF = 501, GENEXP1 = "SIPARIS 77" });
-                db.ZEN_VW_001_01_STLINE.Add(new ZEN_VW_001_01_STLINE
-                {
-                    LOGICALREF = 9001, INVOICEREF = 501, STOK_KODU = "STK01", STOK_ADI = "ELMA", STOK_ADI3 = "APPLE", SPECODE2 = "A",
-                    AMOUNT = 3, PRICE = 10, VAT = 18, VATINC = 0, MBD_ADI = "KG",
-                    INDIRIM_SATIRLARI = "<root><INDIRIM_SATIRLARI><DISCPER>10</DISCPER></INDIRIM_SATIRLARI></root>"
-                });
-                db.ZEN_VW_001_01_STLINE.Add(new ZEN_VW_001_01_STLINE
-                {
-                    LOGICALREF = 9002, INVOICEREF = 501, STOK_KODU = "STK02", STOK_ADI = "EKMEK", SPECODE2 = "B",
-                    AMOUNT = 2, PRICE = 5, VAT = 8, VATINC = 0, MBD_ADI = "ADET"
-                });
-                db.ZEN_VW_001_01_STLINE.Add(new ZEN_VW_001_01_STLINE
-                {
-                    LOGICALREF = 9003, INVOICEREF = 502, STOK_KODU = "STK03", STOK_ADI = "BASKA FATURA", AMOUNT = 1, PRICE = 99, VAT = 18, VATINC = 0
-                });
+                var elma = new LG_001_ITEMS { CODE = "FTR01", NAME = "ELMA", NAME3 = "APPLE" };
+                var ekmek = new LG_001_ITEMS { CODE = "FTR02", NAME = "EKMEK" };
+                var baska = new LG_001_ITEMS { CODE = "FTR03", NAME = "BASKA FATURA" };
+                var fatura = new LG_001_01_INVOICE { GENEXP1 = "SIPARIS 77" };
+                var digerFatura = new LG_001_01_INVOICE { GENEXP1 = "SIPARIS 78" };
+                db.LG_001_ITEMS.AddRange(new[] { elma, ekmek, baska });
+                db.LG_001_01_INVOICE.AddRange(new[] { fatura, digerFatura });
+                db.SaveChanges();
+                faturaId = fatura.LOGICALREF;
+                var elmaSatiri = new LG_001_01_STLINE { INVOICEREF = faturaId, STOCKREF = elma.LOGICALREF, LINETYPE = 0, SPECODE2 = "A", AMOUNT = 3, PRICE = 10, VAT = 18, VATINC = 0 };
+                db.LG_001_01_STLINE.Add(elmaSatiri);
+                db.LG_001_01_STLINE.Add(new LG_001_01_STLINE { INVOICEREF = faturaId, STOCKREF = ekmek.LOGICALREF, LINETYPE = 0, SPECODE2 = "B", AMOUNT = 2, PRICE = 5, VAT = 8, VATINC = 0 });
+                db.LG_001_01_STLINE.Add(new LG_001_01_STLINE { INVOICEREF = digerFatura.LOGICALREF, STOCKREF = baska.LOGICALREF, LINETYPE = 0, AMOUNT = 1, PRICE = 99, VAT = 18, VATINC = 0 });
+                db.SaveChanges();
+                db.LG_001_01_STLINE.Add(new LG_001_01_STLINE { INVOICEREF = faturaId, PARENTLNREF = elmaSatiri.LOGICALREF, LINETYPE = 2, DISCPER = 10 });
                 db.SaveChanges();
             }
             string onceki = PrintTool.SonCiktiDosyasi;
             using (var pos = new Istemci(3001))
-                pos.Gonder("Y02ONL|||501|||Y05F");
+                pos.Gonder("Y02ONL|||" + faturaId + "|||Y05F");
             string cikti = Cikti.Sonraki(onceki);
             Assert.Contains("RAPOR: Fatura", cikti);
             Assert.Contains("lblAciklama: SIPARIS 77", cikti);
