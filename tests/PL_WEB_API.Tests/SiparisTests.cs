@@ -11,7 +11,7 @@ namespace PL_WEB_API.Tests
         private readonly Site site;
         public SiparisTests(Site site) { this.site = site; }
 
-        private static string Siparis()
+        private static string Siparis(int pkId = 501)
         {
             return JsonConvert.SerializeObject(new[]
             {
@@ -19,7 +19,7 @@ namespace PL_WEB_API.Tests
                 {
                     ORDER_FICHE = new
                     {
-                        PK_ID = 501, M_TYPE = 1, TRCODE = 1, FICHENO = "WEB-000501", DATE_ = "2026-06-10T10:15:00",
+                        PK_ID = pkId, M_TYPE = 1, TRCODE = 1, FICHENO = "WEB-000" + pkId, DATE_ = "2026-06-10T10:15:00",
                         CLIENTREF = 10, SALESMANREF = 1, SOURCEINDEX = 0, STATUS = 4, SPECODE = "MOBIL"
                     },
                     ORDER_DETAILS = new[]
@@ -52,6 +52,24 @@ namespace PL_WEB_API.Tests
             var tekrar = site.Post("Belge/SiparisKaydet", token, 1, "eklenecek_siparisler", Siparis()).Item2;
             Assert.Equal(2, (int)tekrar["Sonuc"]);
             Assert.Equal("501", (string)tekrar["SonucMesaji"]);
+        }
+
+        [Fact]
+        public void DetayiOlmayanSiparisSilinirSatirliSiparisKalir()
+        {
+            string token = site.UserToken();
+            Assert.Equal(1, (int)site.Post("Belge/SiparisKaydet", token, 1, "eklenecek_siparisler", Siparis(502)).Item2["Sonuc"]);
+
+            // seed'deki WEB-000900 satırları yazılamamış bir sipariş: VW_001_01_HAREKETI_OLMAYAN_SIPARISLER'de satır sayısı 0
+            var silinen = site.Get("Belge/DetayiOlmayanSiparisleriDuzelt", token, 1)["SonucJSON"].Select(f => (string)f).ToArray();
+            Assert.Contains("WEB-000900", silinen);
+            Assert.DoesNotContain("WEB-000502", silinen);
+
+            var liste = site.Post("Belge/LogoSiparisListesi", token, 1, "tarih1", "2026-06-01", "tarih2", "2026-06-30", "aranan", "",
+                "slsman_ref", "-1", "status", "-1", "specode", "", "cari_id", "-1", "skip", "0", "take", "50").Item2["SonucJSON"]
+                .Select(f => (string)f["FICHENO"]).ToArray();
+            Assert.Contains("WEB-000502", liste);
+            Assert.DoesNotContain("WEB-000900", liste);
         }
     }
 }

@@ -114,6 +114,14 @@ namespace PL_WEB_API.Tests
             return Tuple.Create(res.StatusCode, body.Length == 0 ? (JToken)JValue.CreateNull() : JToken.Parse(body));
         }
 
+        /// <summary>GET /api/{controller}/{action}?firma_donem=&amp;client_id=N with a bearer token; returns the JSON body.</summary>
+        public JToken Get(string path, string token, int clientId)
+        {
+            var req = new HttpRequestMessage(HttpMethod.Get, Url + "/api/" + path + "?firma_donem=&client_id=" + clientId);
+            req.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
+            return JToken.Parse(http.SendAsync(req).Result.Content.ReadAsStringAsync().Result);
+        }
+
         /// <summary>A token for the seeded field user.</summary>
         public string UserToken()
         {
