@@ -11,6 +11,6 @@ namespace MELVEREX.Model
         public string ADI { get; set; }
         public DateTime? BASLANGIC_TARIHI { get; set; }
         public DateTime? BITIS_TARIHI { get; set; }
-        public int PARENT_ID { get; set; }
+        public int? PARENT_ID { get; set; }
     }
 }
