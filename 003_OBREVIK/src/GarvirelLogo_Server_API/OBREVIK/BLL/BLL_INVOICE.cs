@@ -817,7 +817,7 @@ namespace OBREVIK
                                 _ekBilgi.CURR_RATE = record.TRRATE ?? 1;
                                 _ekBilgi.CURRENCY = record.TRCURR ?? 0;
 
-                                new BLL_CLFLINE().CariHareketEkle((double)record.NETTOTAL, (int)record.CLIENTREF, ESTATUS, record.LOGICALREF, record.FICHENO, record.GENEXP4, (short)DBCommons.TransactionSourceType.SALES_INVOICE, "", 0, 0, FROMUDFFICHE, 0, salesManRef, docDate: DateTime.Now, ekBilgi: _ekBilgi, trNet: record.TRNET, affectRisk: record.AFFECTRISK, authorizeUser: (short)record.CAPIBLOCK_CREATEDBY);
+                                new BLL_CLFLINE().CariHareketEkle((double)record.NETTOTAL, (int)record.CLIENTREF, ESTATUS, record.LOGICALREF, record.FICHENO, record.GENEXP4, (short)DBCommons.TransactionSourceType.SALES_INVOICE, "", 0, 0, FROMUDFFICHE, 0, salesManRef, docDate: DateTime.Now, ekBilgi: _ekBilgi, trNet: record.TRNET, affectRisk: record.AFFECTRISK, authorizeUser: record.CAPIBLOCK_CREATEDBY ?? 1);
 
                                 new BLL_PAYTRANS().OdemeHareketEkle((int)record.CLIENTREF, (short)DBCommons.TransactionSourceType.SALES_INVOICE, ENTEGSET, (double)record.NETTOTAL, record.LOGICALREF, 0, 0, 0, "", FROMUDFFICHE, record.TRRATE == null ? 1 : (double)record.TRRATE, 1, DateTime.Now, DateTime.Now, record.TRCURR);
                             }
