@@ -55,6 +55,22 @@ namespace PL_WEB_API.Tests
         }
 
         [Fact]
+        public void TalepFisiSatirlariMalzemeVeMiktariylaListelenir()
+        {
+            string token = site.UserToken();
+            Assert.Equal(1, (int)site.Post("Belge/TalepFisiOlustur", token, 1,
+                "talepFisi", JsonConvert.SerializeObject(new { FICHENO = "TLP-000001", DATE_ = "2026-06-11T09:00:00", SOURCEINDEX = 0, STATUS = 1 }),
+                "talepFisHareketleri", JsonConvert.SerializeObject(new[] { new { ITEMREF = 101, AMOUNT = 5.0, UOMREF = 1, USREF = 1, MEETTYPE = 0, SOURCEINDEX = 0, STATUS = 1 } })).Item2["Sonuc"]);
+
+            // talep satırları VW_001_01_DEMANDLINE'dan fişin numarası ve tarihiyle okunur
+            var satir = site.Post("Belge/TalepListele", token, 1, "tarih1", "2026-06-11", "tarih2", "2026-06-11", "aranan", "TLP-000001",
+                "talepEdenAmbar", "-1", "karsilayanAmbar", "-1", "karsilamaTuru", "-1").Item2["SonucJSON"].Single();
+            Assert.Equal(101, (int)satir["ITEMREF"]);
+            Assert.Equal(5.0, (double)satir["AMOUNT"]);
+            Assert.Single(site.Post("Belge/FisbazliTalepHareketleri", token, 1, "fisID", (string)satir["DEMANDFICHEREF"]).Item2["SonucJSON"]);
+        }
+
+        [Fact]
         public void DetayiOlmayanSiparisSilinirSatirliSiparisKalir()
         {
             string token = site.UserToken();
