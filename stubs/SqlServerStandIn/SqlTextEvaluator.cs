@@ -57,11 +57,19 @@ namespace SqlServerStandIn
             return new StandInDataReader(last.Names.ToArray(), new Type[last.Names.Count], last.Rows, affected);
         }
 
-        /// <summary>A view's rows as its query gives them now: the column names and the rows.</summary>
-        public KeyValuePair<List<string>, List<object[]>> View(QueryExpression query)
+        /// <summary>A view's rows as its query gives them now, as a table of that name (the first of two same-named columns wins).</summary>
+        internal StandInTable View(string name, QueryExpression query)
         {
             var r = Query(query, null);
-            return new KeyValuePair<List<string>, List<object[]>>(r.Names, r.Rows);
+            var view = new StandInTable(name);
+            view.Columns.AddRange(r.Names);
+            foreach (var values in r.Rows)
+            {
+                var row = StandInTable.NewRow();
+                for (int i = values.Length - 1; i >= 0; i--) row[r.Names[i]] = values[i];
+                view.Rows.Add(row);
+            }
+            return view;
         }
 
         Result Run(TSqlStatement statement, out int affected)

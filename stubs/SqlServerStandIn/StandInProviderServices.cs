@@ -52,13 +52,15 @@ namespace SqlServerStandIn
 
         static string Name(DbConnection c) => (c as StandInConnection)?.Database ?? c.Database;
 
+        static StandInDatabase Db(DbConnection c) => (c as StandInConnection)?.Db ?? StandInStore.Get(Name(c));
+
         /// <summary>Always there: an unknown database starts empty, as a freshly created one.</summary>
         protected override bool DbDatabaseExists(DbConnection connection, int? commandTimeout, StoreItemCollection storeItemCollection) => true;
 
         /// <summary>EF asks this first for each context: the stand-in learns the context's tables (columns, types, identity) here.</summary>
         protected override bool DbDatabaseExists(DbConnection connection, int? commandTimeout, Lazy<StoreItemCollection> storeItemCollection)
         {
-            var db = StandInStore.Get(Name(connection), (connection as StandInConnection)?.SeedFile, (connection as StandInConnection)?.ScriptFile);
+            var db = Db(connection);
             var items = storeItemCollection?.Value;
             if (items != null) lock (db) db.Register(items);
             return true;
@@ -66,7 +68,7 @@ namespace SqlServerStandIn
 
         protected override void DbCreateDatabase(DbConnection connection, int? commandTimeout, StoreItemCollection storeItemCollection)
         {
-            var db = StandInStore.Get(Name(connection), (connection as StandInConnection)?.SeedFile, (connection as StandInConnection)?.ScriptFile);
+            var db = Db(connection);
             lock (db) db.Register(storeItemCollection);
         }
 

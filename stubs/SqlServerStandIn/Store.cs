@@ -111,20 +111,8 @@ namespace SqlServerStandIn
             new Dictionary<string, Microsoft.SqlServer.TransactSql.ScriptDom.QueryExpression>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>What a read of that name sees: a view's rows as its query gives them now, else the table.</summary>
-        public StandInTable Read(string name)
-        {
-            if (!Views.TryGetValue(name, out var query)) return Table(name);
-            var result = new SqlTextEvaluator(this, new StandInParameterCollection()).View(query);
-            var view = new StandInTable(name);
-            view.Columns.AddRange(result.Key);
-            foreach (var values in result.Value)
-            {
-                var row = StandInTable.NewRow();
-                for (int i = values.Length - 1; i >= 0; i--) row[result.Key[i]] = values[i];
-                view.Rows.Add(row);
-            }
-            return view;
-        }
+        public StandInTable Read(string name) =>
+            Views.TryGetValue(name, out var query) ? new SqlTextEvaluator(this, new StandInParameterCollection()).View(name, query) : Table(name);
 
         /// <summary>The error SQL Server gives for a change through a view that the stand-in does not carry to its tables.</summary>
         public void NotAView(string name)
