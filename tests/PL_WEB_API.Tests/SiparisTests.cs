@@ -52,6 +52,21 @@ namespace PL_WEB_API.Tests
             var tekrar = site.Post("Belge/SiparisKaydet", token, 1, "eklenecek_siparisler", Siparis()).Item2;
             Assert.Equal(2, (int)tekrar["Sonuc"]);
             Assert.Equal("501", (string)tekrar["SonucMesaji"]);
+
+            // satış irsaliyesi (M_TYPE 5), satırı PRCURR'sız: satırları VW_001_01_STLINE'dan okunur
+            string irsaliye = JsonConvert.SerializeObject(new[]
+            {
+                new
+                {
+                    ORDER_FICHE = new { PK_ID = 601, M_TYPE = 5, TRCODE = 8, FICHENO = "IRS-000601", DATE_ = "2026-06-12T10:00:00", CLIENTREF = 10, SALESMANREF = 1, SOURCEINDEX = 0 },
+                    ORDER_DETAILS = new[] { new { PK_ID = 1, STOCKREF = 101, LINETYPE = 0, AMOUNT = 2.0, PRICE = 50.0, VAT = 20.0, VATINC = 0, UOMREF = 1, USREF = 1, TRCODE = 8, DATE_ = "2026-06-12T10:00:00" } }
+                }
+            });
+            Assert.Equal(601, (int)site.Post("Belge/SiparisKaydet", token, 1, "eklenecek_siparisler", irsaliye).Item2["SonucJSON"].Single());
+            var fis = site.Post("Belge/FaturalanmamisIrsaliyeler", token, 1, "cari_id", "10").Item2["SonucJSON"].Single(f => (string)f["FICHENO"] == "IRS-000601");
+            var hareket = site.Post("Belge/LogoStokFisHareketleri", token, 1, "stok_fis_id", (string)fis["LOGICALREF"]).Item2["SonucJSON"].Single();
+            Assert.Equal(101, (int)hareket["STOCKREF"]);
+            Assert.Equal(0, (int)hareket["PRCURR"]);
         }
 
         [Fact]

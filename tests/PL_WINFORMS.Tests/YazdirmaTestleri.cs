@@ -63,20 +63,21 @@ namespace PL_WINFORMS.Tests
         public void Y02ONL_faturayi_veritabanindan_okuyup_fatura_tasarimiyla_basar()
         {
             // the invoice and its lines as an invoice is saved (LG_001_01_INVOICE, LG_001_01_STLINE); the program reads them
-            // through the views VW_001_01_INVOICE and ZEN_VW_001_01_STLINE (item names, the discount line under ELMA)
+            // through the views VW_001_01_INVOICE and ZEN_VW_001_01_STLINE (item names, ELMA's unit, the discount line under ELMA)
             int faturaId;
             using (var db = new A_MODEL(BaseRepository.conStr))
             {
                 var elma = new LG_001_ITEMS { CODE = "FTR01", NAME = "ELMA", NAME3 = "APPLE" };
                 var ekmek = new LG_001_ITEMS { CODE = "FTR02", NAME = "EKMEK" };
                 var baska = new LG_001_ITEMS { CODE = "FTR03", NAME = "BASKA FATURA" };
+                var kg = db.LG_001_UNITSETL.Add(new LG_001_UNITSETL { CODE = "KG" });
                 var fatura = new LG_001_01_INVOICE { GENEXP1 = "SIPARIS 77" };
                 var digerFatura = new LG_001_01_INVOICE { GENEXP1 = "SIPARIS 78" };
                 db.LG_001_ITEMS.AddRange(new[] { elma, ekmek, baska });
                 db.LG_001_01_INVOICE.AddRange(new[] { fatura, digerFatura });
                 db.SaveChanges();
                 faturaId = fatura.LOGICALREF;
-                var elmaSatiri = new LG_001_01_STLINE { INVOICEREF = faturaId, STOCKREF = elma.LOGICALREF, LINETYPE = 0, SPECODE2 = "A", AMOUNT = 3, PRICE = 10, VAT = 18, VATINC = 0 };
+                var elmaSatiri = new LG_001_01_STLINE { INVOICEREF = faturaId, STOCKREF = elma.LOGICALREF, UOMREF = kg.LOGICALREF, LINETYPE = 0, SPECODE2 = "A", AMOUNT = 3, PRICE = 10, VAT = 18, VATINC = 0 };
                 db.LG_001_01_STLINE.Add(elmaSatiri);
                 db.LG_001_01_STLINE.Add(new LG_001_01_STLINE { INVOICEREF = faturaId, STOCKREF = ekmek.LOGICALREF, LINETYPE = 0, SPECODE2 = "B", AMOUNT = 2, PRICE = 5, VAT = 8, VATINC = 0 });
                 db.LG_001_01_STLINE.Add(new LG_001_01_STLINE { INVOICEREF = digerFatura.LOGICALREF, STOCKREF = baska.LOGICALREF, LINETYPE = 0, AMOUNT = 1, PRICE = 99, VAT = 18, VATINC = 0 });
@@ -91,6 +92,7 @@ namespace PL_WINFORMS.Tests
             Assert.Contains("RAPOR: Fatura", cikti);
             Assert.Contains("lblAciklama: SIPARIS 77", cikti);
             Assert.Contains("lblStokAdi: ELMA A", cikti);
+            Assert.Contains("lblBirim: KG", cikti);
             Assert.Contains("lblStokAdi: EKMEK B", cikti);
             Assert.DoesNotContain("BASKA FATURA", cikti);
             Assert.Contains("lblGenelToplam: 42.66", cikti);

@@ -7,5 +7,12 @@ namespace MELVEREX.Model
     {
         [Key, DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int LOGICALREF { get; set; }
+        public int ID { get; set; }
+        public string Aktif { get; set; }
+        public double? DovizAlisForex { get; set; }
+        public double? DovizSatisForex { get; set; }
+        public short DovizTipi { get; set; }
+        public double? EfektifAlis { get; set; }
+        public double? EfektifSatis { get; set; }
     }
 }
