@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
@@ -7,6 +8,10 @@ namespace MELVEREX.Model
     {
         [Key, DatabaseGenerated(DatabaseGeneratedOption.Identity)]
         public int LOGICALREF { get; set; }
+        public short? ACTIVE { get; set; }
+        public DateTime? BEGDATE { get; set; }
         public string CODE { get; set; }
+        public DateTime? ENDDATE { get; set; }
+        public short? PRIORITY { get; set; }
     }
 }

@@ -8,5 +8,6 @@ namespace MELVEREX.Model
         [Key, DatabaseGenerated(DatabaseGeneratedOption.Identity)]
         public int LOGICALREF { get; set; }
         public int CAMPCARDREF { get; set; }
+        public short? LINENR { get; set; }
     }
 }
