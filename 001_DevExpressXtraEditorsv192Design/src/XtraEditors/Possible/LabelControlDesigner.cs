@@ -13,7 +13,7 @@ using System.Windows.Forms.Design.Behavior;
 namespace DevExpress.XtraEditors.Design {
 	public class LabelControlDesigner : DevExpress.Utils.Design.BaseControlDesigner {
 		protected override bool CanUseComponentSmartTags { get { return true; } }
-		private LabelControlDesigner() {
+		public LabelControlDesigner() {
 			this.AutoResizeHandles = true;
 		}
 		public override void Initialize(IComponent component) {
