@@ -419,10 +419,9 @@ namespace OBREVIK.View
             VW_001_KATEGORI vW_005_02_STORE_PRODUCT_SELECTION = bLL_VW_KATEGORI.GetirID(parentID);
             urunIDleri.AddRange(Newtonsoft.Json.JsonConvert.DeserializeObject<List<int>>(vW_005_02_STORE_PRODUCT_SELECTION.URUNLER ?? "[]"));
 
-            var kategori = bLL_VW_KATEGORI.GetAll(a => a.PARENT_ID == vW_005_02_STORE_PRODUCT_SELECTION.ID).FirstOrDefault();
-            if(kategori != null)
+            foreach (var kategori in bLL_VW_KATEGORI.GetAll(a => a.PARENT_ID == vW_005_02_STORE_PRODUCT_SELECTION.ID).ToList())
             {
-                return AltKategoriUrunIdleriGetir(kategori.ID, urunIDleri);
+                urunIDleri = AltKategoriUrunIdleriGetir(kategori.ID, urunIDleri);
             }
             return urunIDleri;
         }
