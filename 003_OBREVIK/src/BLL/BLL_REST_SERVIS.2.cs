@@ -258,7 +258,7 @@ namespace OBREVIK
                 }
                 //JSON Şeklinde Kaydedelim
                 string jsonFinal = JsonConvert.SerializeObject(ex, Formatting.Indented);
-                StreamWriter jsonWriter = new StreamWriter(new FileStream("c:\\M320\\HataKodlari\\ExRest_" + DateTime.Now.ToShortDateString() + ".JSON", FileMode.OpenOrCreate, FileAccess.Write));
+                StreamWriter jsonWriter = new StreamWriter(new FileStream("c:\\M320\\HataKodlari\\ExRest_" + DateTime.Now.ToShortDateString() + ".JSON", FileMode.Append, FileAccess.Write));
                 jsonWriter.Write(jsonFinal);
                 jsonWriter.Close();
             }
