@@ -58,8 +58,9 @@ namespace OBREVIK.View
                     }
                     else
                     {
-                        sorgu1 += " TELNRS2 LIKE '%' + @telefonNo + '%'";
+                        sorgu1 += " TELNRS2 LIKE '%' + @telefonNo + '%' and " + str2 + " = @sifre and " + str2 + " != ''";
                         parametreler.Add(new SqlParameter("@telefonNo", telefonNo));
+                        parametreler.Add(new SqlParameter("@sifre", sifre ?? ""));
                     }
                     var sonuclar = db.Database.SqlQuery<VW_001_01_CLCARD>("select * from VW_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_CLCARD where " + sorgu1, parametreler.ToArray()).ToList();
                     if (sonuclar.Count > 0)
