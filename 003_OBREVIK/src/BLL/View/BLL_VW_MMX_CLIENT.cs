@@ -9,7 +9,7 @@ namespace OBREVIK.View
     {
         public VW_001_MMX_CLIENT KullaniciGetir(string kullaniciAdi, string sifre)
         {
-            var gelen = GetAll(a => a.SLSMAN_USERNAME == kullaniciAdi).FirstOrDefault();
+            var gelen = GetAll(a => a.SLSMAN_USERNAME == kullaniciAdi && a.SLSMAN_PASSWORD == sifre).FirstOrDefault();
             if (gelen != null)
             {
                 gelen.SLSMAN_PASSWORD = "";
