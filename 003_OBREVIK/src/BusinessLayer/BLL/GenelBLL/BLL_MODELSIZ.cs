@@ -17,8 +17,9 @@ namespace OBREVIK
             {
                 year = DateTime.Now.Year;
             }
-            A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr);
-            var cmd = db.Database.Connection.CreateCommand();
+            using (A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr))
+            using (var cmd = db.Database.Connection.CreateCommand())
+            {
             if (cmd.Connection.State != System.Data.ConnectionState.Open)
             {
                 cmd.Connection.Open();
@@ -39,7 +40,7 @@ namespace OBREVIK
             cmd.CommandText = "select * from VW_" + MELVEREX.BaseRepository.firmaConfig.FirmaNo + "_" + MELVEREX.BaseRepository.firmaConfig.DonemNo + "_PLASIYER_AYLARA_GORE_TAHSILAT" + whereSorgusu;
 
             var list = new List<dynamic>();
-            var reader = cmd.ExecuteReader();
+            using (var reader = cmd.ExecuteReader())
             while (reader.Read())
             {
                 IDictionary<string, object> o = new ExpandoObject();
@@ -50,12 +51,14 @@ namespace OBREVIK
                 list.Add(o);
             }
             return list;
+            }
         }
 
         public List<dynamic> SeriLotSayimRaporlari(string aranan,int rapor)
         {
-            A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr);
-            var cmd = db.Database.Connection.CreateCommand();
+            using (A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr))
+            using (var cmd = db.Database.Connection.CreateCommand())
+            {
             if (cmd.Connection.State != System.Data.ConnectionState.Open)
             {
                 cmd.Connection.Open();
@@ -81,7 +84,7 @@ namespace OBREVIK
             cmd.CommandText = "select * from VW_" + MELVEREX.BaseRepository.firmaConfig.FirmaNo + "_" + MELVEREX.BaseRepository.firmaConfig.DonemNo + view + whereSorgusu;
 
             var list = new List<dynamic>();
-            var reader = cmd.ExecuteReader();
+            using (var reader = cmd.ExecuteReader())
             while (reader.Read())
             {
                 IDictionary<string, object> o = new ExpandoObject();
@@ -92,6 +95,7 @@ namespace OBREVIK
                 list.Add(o);
             }
             return list;
+            }
         }
 
         public List<dynamic> PlasiyerZamanRaporu(string tarih1, string tarih2, int satisElemaniId, List<int> satisElemanIdList = null)
@@ -100,8 +104,9 @@ namespace OBREVIK
             {
                 satisElemanIdList = new List<int>();
             }
-            A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr);
-            var cmd = db.Database.Connection.CreateCommand();
+            using (A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr))
+            using (var cmd = db.Database.Connection.CreateCommand())
+            {
             if (cmd.Connection.State != System.Data.ConnectionState.Open)
             {
                 cmd.Connection.Open();
@@ -132,7 +137,7 @@ namespace OBREVIK
             cmd.CommandText = "select * from VW_" + MELVEREX.BaseRepository.firmaConfig.FirmaNo + "_" + MELVEREX.BaseRepository.firmaConfig.DonemNo + "_PLASIYER_ZAMAN_RAPORU" + whereSorgusu;
 
             var list = new List<dynamic>();
-            var reader = cmd.ExecuteReader();
+            using (var reader = cmd.ExecuteReader())
             while (reader.Read())
             {
                 IDictionary<string, object> o = new ExpandoObject();
@@ -143,12 +148,14 @@ namespace OBREVIK
                 list.Add(o);
             }
             return list;
+            }
         }
 
         public List<dynamic> GenelRaporlar(string view, string whereSorgusu, int? take = -1)
         {
-            A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr);
-            var cmd = db.Database.Connection.CreateCommand();
+            using (A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr))
+            using (var cmd = db.Database.Connection.CreateCommand())
+            {
             if (cmd.Connection.State != System.Data.ConnectionState.Open)
             {
                 cmd.Connection.Open();
@@ -160,7 +167,7 @@ namespace OBREVIK
                 cmd.CommandText = cmd.CommandText.Replace( "select *" , " select top "+take.ToString()+" *" );
             }
             var list = new List<dynamic>();
-            var reader = cmd.ExecuteReader();
+            using (var reader = cmd.ExecuteReader())
             while (reader.Read())
             {
                 IDictionary<string, object> o = new ExpandoObject();
@@ -171,6 +178,7 @@ namespace OBREVIK
                 list.Add(o);
             }
             return list;
+            }
         }
     }
 }
