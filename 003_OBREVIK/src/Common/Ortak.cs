@@ -12,6 +12,8 @@ namespace OBREVIK
     {
         public static IRepository repository = new MELVEREX.Repository(new MELVEREX.Model.A_MODEL());
         public static string accessToken = "";
+        [ThreadStatic]
+        private static bool yenidenDeneniyor;
         public static void Refresh()
         {
             System.Web.HttpContext.Current.Response.Redirect(System.Web.HttpContext.Current.Request.Url.ToString());
@@ -91,7 +93,7 @@ namespace OBREVIK
 
         public static DateTime TarihGetir(DateTime tarih)
         {
-            return DateTime.Parse(tarih.ToString(), ProjeKulturu);
+            return DateTime.Parse(tarih.ToString(ProjeKulturu), ProjeKulturu);
         }
 
         public static int ZamanGetir(DateTime tarih)
@@ -272,8 +274,19 @@ namespace OBREVIK
                     if (resp.StatusCode == HttpStatusCode.Unauthorized)
                     {
                         restSonuc.Sonuc = 2; // Yetki Verilen Servislerden Değil.
-                        getAccessToken(BaseRepository.sistemAyarlari.REST_SERVIS_AYARLARI.SERVIS_ADRESI + "/api/v1/token", BaseRepository.sistemAyarlari.REST_SERVIS_AYARLARI.LOGO_KULLANICI_ADI, BaseRepository.sistemAyarlari.REST_SERVIS_AYARLARI.LOGO_SIFRE, BaseRepository.firmaConfig.FirmaNo);
-                        restSonuc = HttpPost(url, param);
+                        if (!yenidenDeneniyor)
+                        {
+                            yenidenDeneniyor = true;
+                            try
+                            {
+                                if (!string.IsNullOrEmpty(getAccessToken(BaseRepository.sistemAyarlari.REST_SERVIS_AYARLARI.SERVIS_ADRESI + "/api/v1/token", BaseRepository.sistemAyarlari.REST_SERVIS_AYARLARI.LOGO_KULLANICI_ADI, BaseRepository.sistemAyarlari.REST_SERVIS_AYARLARI.LOGO_SIFRE, BaseRepository.firmaConfig.FirmaNo)))
+                                    restSonuc = HttpPost(url, param);
+                            }
+                            finally
+                            {
+                                yenidenDeneniyor = false;
+                            }
+                        }
                     }
                     else
                     {
@@ -331,8 +344,19 @@ namespace OBREVIK
                     if (resp.StatusCode == HttpStatusCode.Unauthorized)
                     {
                         restSonuc.Sonuc = 2; // Yetki Verilen Servislerden Değil.
-                        getAccessToken(BaseRepository.sistemAyarlari.REST_SERVIS_AYARLARI.SERVIS_ADRESI + "/api/v1/token", BaseRepository.sistemAyarlari.REST_SERVIS_AYARLARI.LOGO_KULLANICI_ADI, BaseRepository.sistemAyarlari.REST_SERVIS_AYARLARI.LOGO_SIFRE, BaseRepository.firmaConfig.FirmaNo);
-                        restSonuc = HttpGet(url);
+                        if (!yenidenDeneniyor)
+                        {
+                            yenidenDeneniyor = true;
+                            try
+                            {
+                                if (!string.IsNullOrEmpty(getAccessToken(BaseRepository.sistemAyarlari.REST_SERVIS_AYARLARI.SERVIS_ADRESI + "/api/v1/token", BaseRepository.sistemAyarlari.REST_SERVIS_AYARLARI.LOGO_KULLANICI_ADI, BaseRepository.sistemAyarlari.REST_SERVIS_AYARLARI.LOGO_SIFRE, BaseRepository.firmaConfig.FirmaNo)))
+                                    restSonuc = HttpGet(url);
+                            }
+                            finally
+                            {
+                                yenidenDeneniyor = false;
+                            }
+                        }
                     }
                     else
                     {
@@ -383,6 +407,7 @@ namespace OBREVIK
             }
             catch (Exception)
             {
+                return string.Empty;
             }
             return accessToken;
         }
