@@ -16,7 +16,7 @@ namespace OBREVIK
                 else if (System.Web.HttpContext.Current.Session[key] != null)
                 {
                     System.Web.HttpContext.Current.Cache[System.Web.HttpContext.Current.Session.SessionID + "~" + key] = System.Web.HttpContext.Current.Session[key];
-                    Add(System.Web.HttpContext.Current.Session.SessionID + "~" + key, System.Web.HttpContext.Current.Cache[System.Web.HttpContext.Current.Session.SessionID + "~" + key]);
+                    Dictionary[System.Web.HttpContext.Current.Session.SessionID + "~" + key] = System.Web.HttpContext.Current.Cache[System.Web.HttpContext.Current.Session.SessionID + "~" + key];
                     return System.Web.HttpContext.Current.Session[key];
                 }
                 return null;
@@ -25,7 +25,7 @@ namespace OBREVIK
             {
                 System.Web.HttpContext.Current.Cache[System.Web.HttpContext.Current.Session.SessionID + "~" + key] = value;
                 System.Web.HttpContext.Current.Session[key] = value;
-                Add(System.Web.HttpContext.Current.Session.SessionID + "~" + key, value);
+                Dictionary[System.Web.HttpContext.Current.Session.SessionID + "~" + key] = value;
             }
         }
 
@@ -39,6 +39,8 @@ namespace OBREVIK
                 if (keysToRemove[i].ToString().IndexOf(sessionID + "~") == 0)
                 {
                     System.Web.HttpContext.Current.Cache.Remove(keysToRemove[i].ToString());
+                    System.Web.HttpContext.Current.Session.Remove(keysToRemove[i].ToString().Substring(sessionID.Length + 1));
+                    Dictionary.Remove(keysToRemove[i]);
                 }
             }
         }
