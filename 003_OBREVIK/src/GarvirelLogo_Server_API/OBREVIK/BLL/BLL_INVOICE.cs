@@ -633,6 +633,7 @@ namespace OBREVIK
                         }
                         catch (Exception)
                         {
+                            sonuc.EklenemeyenKayitlar.Add(Fatura.ORDER_FICHE.PK_ID);
                             transaction.Rollback();
                             transaction.Dispose();
                         }
@@ -835,7 +836,7 @@ namespace OBREVIK
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
     }
