@@ -106,7 +106,7 @@ namespace OBREVIK.WebSocket
                     data.KULLANICI_BILGI = JsonConvert.SerializeObject(mevcutOturum);
                     new WsServerProvider().SendToClients(target, JsonConvert.SerializeObject(data));
 
-                    foreach (VW_001_MMX_CLIENT item in BLL_SABIT.kullaniciListesi.Where(a => !BLL_SABIT.m320OturumListesi.Select(b => b.ID).Contains(a.ID)).ToList())
+                    foreach (VW_001_MMX_CLIENT item in BLL_SABIT.kullaniciListesi.Where(a => kullaniciIDList.Contains(a.ID) && !BLL_SABIT.m320OturumListesi.Select(b => b.ID).Contains(a.ID)).ToList())
                     {
                         GenelBildirimler gb = new GenelBildirimler();
                         gb.GUID = Guid.NewGuid().ToString();
@@ -128,6 +128,7 @@ namespace OBREVIK.WebSocket
             else if (mode == 3)
             {
                 var d = data.MESAJ;
+                d.GONDEREN_KULLANICI_ID = kullaniciID;
                 MMX_SOHBET sohbet = JsonConvert.DeserializeObject<MMX_SOHBET>(JsonConvert.SerializeObject(d));
 
                 int alanKullaniciID = (int)sohbet.ALAN_KULLANICI_ID;
