@@ -99,10 +99,13 @@ namespace OBREVIK
                 {
                     if (myDetail.DogrulamaKodu == dogrulamaKodu)
                     {
+                        telefonDogrulamaList.Remove(myDetail);
                         return "1";
                     }
                     else
                     {
+                        if (++myDetail.HataliDeneme >= 3)
+                            telefonDogrulamaList.Remove(myDetail);
                         return "-1";
                     }
                 }

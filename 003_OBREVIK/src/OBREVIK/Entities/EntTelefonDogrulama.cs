@@ -7,5 +7,6 @@ namespace OBREVIK
     {
         public string Telefon { get; set; }
         public string DogrulamaKodu { get; set; }
+        public int HataliDeneme { get; set; }
     }
 }
