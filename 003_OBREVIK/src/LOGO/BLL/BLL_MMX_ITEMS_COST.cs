@@ -19,6 +19,7 @@ namespace OBREVIK
             }
             else
             {
+                data.ID = tahChecks[0].ID;
                 Update(data);
             }
             return data;
