@@ -22,6 +22,7 @@ namespace OBREVIK
                 try
                 {
                     var pkIdler = new List<int>();
+                    Int16 varsayilanKaynakDepo = kaynakDepo;
 
                     foreach (var fisVeDetay in fisVeDetaylari)
                     {
@@ -30,6 +31,7 @@ namespace OBREVIK
                             fisVeDetay.ORDER_FICHE.CLIENTREF = 0;
                         }
 
+                        kaynakDepo = varsayilanKaynakDepo;
                         if (fisVeDetay.ORDER_FICHE.SOURCEINDEX != null)
                         {
                             kaynakDepo = (Int16)fisVeDetay.ORDER_FICHE.SOURCEINDEX;
@@ -135,6 +137,8 @@ namespace OBREVIK
             BLL_STLINE bLL_STLINE = new BLL_STLINE();
             List<LG_001_01_STLINE> ozetStoklar = new List<LG_001_01_STLINE>();
 
+            using (var transactionScope = new TransactionScope())
+            {
             foreach (var fisVeDetay in fisVeDetaylari)
             {
                 Int16 islemYonu = 1;   // TRANSFER İSE DEBİTED  : 1
@@ -176,7 +180,7 @@ namespace OBREVIK
                             bu_fis.LOGICALREF,          // SLIPREF
                             0,                          // MEASUREREF
                             0,                          // BarkodNo
-                            fisVeDetay.ORDER_FICHE.CLIENTREF.Value,    // CUSTOMERREF
+                            fisVeDetay.ORDER_FICHE.CLIENTREF.GetValueOrDefault(),    // CUSTOMERREF
                             0,                          // INUSE
                             0,                          // GENEXP1
                             (Int16)fisVeDetay.ORDER_FICHE.TRCODE,                // TRCODE                        
@@ -195,6 +199,9 @@ namespace OBREVIK
                 }
 
                 pkIdler.Add(fisVeDetay.ORDER_FICHE.PK_ID);
+            }
+
+            transactionScope.Complete();
             }
 
             return pkIdler;
