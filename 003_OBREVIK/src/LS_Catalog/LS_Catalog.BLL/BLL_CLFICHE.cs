@@ -35,10 +35,10 @@ namespace OBREVIK
    clfiche.DATE_ = docTime;
    clfiche.DOCODE = "";
    clfiche.TRCODE = trCode;
-   clfiche.SPECCODE = ekBilgi.SPECODE;
+   clfiche.SPECCODE = ekBilgi != null ? ekBilgi.SPECODE : "";
 
    clfiche.CYPHCODE = depo.Kullanici.CYPHCODE == null ? "" : depo.Kullanici.CYPHCODE;
-   if (ekBilgi.CYPHCODE != "")
+   if (ekBilgi != null && ekBilgi.CYPHCODE != "")
     clfiche.CYPHCODE = ekBilgi.CYPHCODE;
 
    clfiche.BRANCH = 0;
@@ -94,7 +94,7 @@ namespace OBREVIK
    clfiche.CANCELLEDACC = 0;
    clfiche.ACCFICHEREF = 0;
    clfiche.GENEXCTYP = 1;
-   clfiche.LINEEXCTYP = ekBilgi.LINEEXCTYP;
+   clfiche.LINEEXCTYP = ekBilgi != null ? ekBilgi.LINEEXCTYP : clfiche.LINEEXCTYP;
 
    clfiche.TEXTINC = 0;
    clfiche.SITEID = 0;
@@ -126,7 +126,7 @@ namespace OBREVIK
    clfiche.AFFECTRISK = affectRisk;
 
    clfiche.POSTERMINALNR = 0;
-   clfiche.POSTERMINALNUM = ekBilgi.POSTERMINALNUM==null? "" : ekBilgi.POSTERMINALNUM;
+   clfiche.POSTERMINALNUM = ekBilgi == null || ekBilgi.POSTERMINALNUM==null? "" : ekBilgi.POSTERMINALNUM;
    clfiche.APPROVE = 0;
 
    clfiche.SALESMANREF = salesManRef;
