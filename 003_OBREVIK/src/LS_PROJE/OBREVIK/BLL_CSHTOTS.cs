@@ -23,6 +23,8 @@ namespace OBREVIK
 
                 if (islemTipi == 1)
                 kasaGunlukTahsilat.DEBIT = kasaGunlukTahsilat.DEBIT + tutar;
+                else if (islemTipi == 2)
+                kasaGunlukTahsilat.CREDIT = kasaGunlukTahsilat.CREDIT + tutar;
 
                 new BLL_CSHTOTS().Update(kasaGunlukTahsilat);
             }
@@ -53,6 +55,8 @@ namespace OBREVIK
 
                 if (islemTipi == 1)
                     kasaGunlukTahsilatGenel.DEBIT = kasaGunlukTahsilatGenel.DEBIT + tutar;
+                else if (islemTipi == 2)
+                    kasaGunlukTahsilatGenel.CREDIT = kasaGunlukTahsilatGenel.CREDIT + tutar;
 
                 new BLL_CSHTOTS().Update(kasaGunlukTahsilatGenel);
             }
@@ -82,6 +86,8 @@ namespace OBREVIK
 
                 if (islemTipi == 1)
                     kasaGunlukBakiye.DEBIT = kasaGunlukBakiye.DEBIT + tutar;
+                else if (islemTipi == 2)
+                    kasaGunlukBakiye.CREDIT = kasaGunlukBakiye.CREDIT + tutar;
 
                 new BLL_CSHTOTS().Update(kasaGunlukBakiye);
             }
