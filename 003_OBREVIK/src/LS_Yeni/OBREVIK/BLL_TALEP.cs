@@ -83,6 +83,7 @@ namespace OBREVIK
         public void FisDurumGuncelle(int dlRef)
         {
             LG_001_01_DEMANDLINE ilkTd = new BLL_TALEP_HAREKET().GetAll(a => a.LOGICALREF == dlRef).FirstOrDefault();
+            if (ilkTd == null) return;
             LG_001_01_DEMANDFICHE fisTeklif = GetAll(a => a.LOGICALREF == ilkTd.DEMANDFICHEREF).FirstOrDefault();
 
             if (fisTeklif!=null)
@@ -96,8 +97,8 @@ namespace OBREVIK
 
                 foreach (var sh in talepHareketi)
                 {
-                    talepToplam = talepToplam + sh.AMOUNT.Value;
-                    teklifToplam = teklifToplam + sh.MEETAMNT.Value;
+                    talepToplam = talepToplam + sh.AMOUNT.GetValueOrDefault();
+                    teklifToplam = teklifToplam + sh.MEETAMNT.GetValueOrDefault();
                 }
 
                 if (talepToplam-teklifToplam<=0)
