@@ -31,7 +31,7 @@ namespace OBREVIK
             {
                 short talepDurum = 2;
 
-                td.MEETAMNT = td.MEETAMNT + siparisDetay.AMOUNT.GetValueOrDefault();
+                td.MEETAMNT = td.MEETAMNT.GetValueOrDefault() + siparisDetay.AMOUNT.GetValueOrDefault();
                    
                 if (td.MEETAMNT > td.AMOUNT)
                 {
