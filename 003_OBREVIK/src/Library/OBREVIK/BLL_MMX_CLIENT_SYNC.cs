@@ -24,7 +24,7 @@ namespace OBREVIK
 
                 var bllObj = new BLL_MMX_CLIENT_SYNC();
                 syncs[i].IS_DB_SYNC = false;
-                bllObj.Delete(syncs[i]);
+                bllObj.Update(syncs[i]);
             }
         }
 
