@@ -35,7 +35,7 @@ namespace OBREVIK.VELVETRA
                     if (splitPartiNo.Length > 1)
                         Int32.TryParse(splitPartiNo[splitPartiNo.Count() - 1], out sayi);
 
-                    partiNoYeni = seriNoEk + splitPartiNo[1] + "-" + (sayi + 1);
+                    partiNoYeni = seriNoEk + DateTime.Now.Day + DateTime.Now.Month + DateTime.Now.Year + "-" + (sayi + 1);
                 }
                 else
                     partiNoYeni = seriNoEk + DateTime.Now.Day + DateTime.Now.Month + DateTime.Now.Year + "-1";
