@@ -587,7 +587,7 @@ namespace OBREVIK
         //StokHareketSeriLotEkle
         void SeriLotHareketEkle(MELVEREX.Entities.Objects.LS_SiparisDetay detay, short? trCode, int stFisRef, List<EntSeriLotBelge> seriLotBelgeListesi, short ioCode = 4, short invenNo = -1)
         {
-            if (seriLotBelgeListesi.Count > 0)//seri lot varsa
+            if (seriLotBelgeListesi != null && seriLotBelgeListesi.Count > 0)//seri lot varsa
             {
                 foreach (EntSeriLotBelge seriLotItem in seriLotBelgeListesi)
                 {
