@@ -92,7 +92,13 @@ namespace OBREVIK.WebSocket
 
                 foreach (var kullanici in kullaniciListesi)
                 {
-                    host.Sessions.SendTo(text, kullanici.SESSION_ID);
+                    try
+                    {
+                        host.Sessions.SendTo(text, kullanici.SESSION_ID);
+                    }
+                    catch (Exception)
+                    {
+                    }
                 }
             }
             catch (Exception)
