@@ -320,7 +320,7 @@ namespace OBREVIK
             }
             catch (Exception)
             {  
-                
+                throw;
             }           
             return stokBarkod;
         }
