@@ -170,7 +170,7 @@ namespace OBREVIK
             {
                 var mk = ReceteMaliyetCalc(item.LOGICALREF);
                 var anaMamul = mk.Lines.FirstOrDefault(a => a.LINETYPE == 4);
-                double receteMiktar = anaMamul.AMOUNT ?? 1;
+                double receteMiktar = anaMamul?.AMOUNT ?? 1;
                 recetes.Add(new URUN_RECETE { BOMASTER = item, LINES = mk.Lines, TOPLAM_MAALIYET = mk.Total, BIRIM_MAALIYET = mk.Total / receteMiktar });
             }
 
