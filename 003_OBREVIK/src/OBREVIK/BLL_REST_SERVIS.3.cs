@@ -15,6 +15,7 @@ namespace OBREVIK
         public List<int> MalzemeFisiKaydet(List<_ORDERFICHE_WITH_DETAILS> fisVeDetaylari, short grpCode, short kaynakDepo, short hedefDepo, int? hizliUretimId = null)
         {
             List<int> idler = new List<int>();
+            short varsayilanKaynak = kaynakDepo;
 
             foreach (_ORDERFICHE_WITH_DETAILS detay in fisVeDetaylari)
             {
@@ -28,10 +29,10 @@ namespace OBREVIK
                 if ((fis.FICHENO ?? "").Length > 1)
                     no = fis.FICHENO;
 
+                kaynakDepo = detay.ORDER_FICHE.SOURCEINDEX ?? varsayilanKaynak;
+
                 L_CAPIWHOUSE kaynakD = depoGetir(kaynakDepo);
                 L_CAPIWHOUSE hedefD = depoGetir(hedefDepo);
-
-                kaynakDepo = detay.ORDER_FICHE.SOURCEINDEX ?? kaynakDepo;
 
                 mf.TYPE = (int)detay.ORDER_FICHE.TRCODE.Value;
                 mf.NUMBER = no;
@@ -89,10 +90,10 @@ namespace OBREVIK
                     item.QUANTITY = ODetail.AMOUNT ?? 0;
                     item.PRICE = ODetail.PRICE ?? 0;
                     double kalan1 = 100 - 100 * ((ODetail.DISCOUNT1 ?? 0) / 100);
-                    double kalan2 = (100 - kalan1) - (100 - kalan1) * ((ODetail.DISCOUNT2 ?? 0) / 100);
-                    double ara = (100 - kalan1) - kalan2;
+                    double kalan2 = kalan1 - kalan1 * ((ODetail.DISCOUNT2 ?? 0) / 100);
+                    double ara = kalan2;
                     double kalan3 = ara - ara * ((ODetail.DISCOUNT3 ?? 0) / 100);
-                    double iskonto = (100 - (100 - (ara - kalan3))) * 100;
+                    double iskonto = 100 - kalan3;
                     item.DISCOUNT_PERC = iskonto;
                     item.ITEM_REFERENCE = ODetail.STOCKREF.Value;
                     item.UNIT_CODE = new BLL_UNITSET_L().GetAll(a => a.LOGICALREF == ODetail.UOMREF.Value).Select(a => a.CODE).FirstOrDefault();
