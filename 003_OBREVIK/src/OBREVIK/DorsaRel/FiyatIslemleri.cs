@@ -40,7 +40,7 @@ namespace OBREVIK.DorsaRel
             Iskonto_3 = (next * (iskonto3 / 100));
             Toplam_Iskonto = Iskonto_1 + Iskonto_2 + Iskonto_3;
             ToplamIskontolu = Toplam - Toplam_Iskonto;
-            KdvTutari = (ToplamIskontolu * kdv) / 100;
+            KdvTutari = islemTipi == 3 ? (ToplamIskontolu * kdv) / (100 + kdv) : (ToplamIskontolu * kdv) / 100;
             GenelToplam = 0;
             if (islemTipi == 1)
             {
