@@ -35,7 +35,7 @@ namespace OBREVIK.SP
             try
             {
                 SP.Parametre.CATEGORY.Parametre parametre = new SP.Parametre.CATEGORY.Parametre()
-                { PRM_CARI_ID = cariID, PRM_MMX_CLIENT_ID = -1, PRM_ARANAN = "" };
+                { PRM_CARI_ID = cariID, PRM_MMX_CLIENT_ID = clientID, PRM_ARANAN = aranan };
                 
                 List<SP_LG_M120_ITEMS_CATEGORY_RESULT> list = new List<SP_LG_M120_ITEMS_CATEGORY_RESULT>();
                 if (BaseRepository.conStr == string.Empty) BaseRepository.conStrDoldur();
