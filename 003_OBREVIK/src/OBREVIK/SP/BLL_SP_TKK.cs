@@ -47,7 +47,7 @@ namespace OBREVIK.SP
 
 
 
-                return new List<ZEN_SP_TUP_KIMLIK_KARTI_Result>();
+                throw;
             }
         }
 
