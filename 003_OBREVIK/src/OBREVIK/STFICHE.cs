@@ -186,7 +186,7 @@ namespace OBREVIK
                 if (hizliUretimID <= 0)
                     continue;
 
-                var maliyeFisi = GetAll(a => a.QPRODFCREF == hizliUretimID).FirstOrDefault();
+                var maliyeFisi = GetAll(a => a.QPRODFCREF == hizliUretimID && a.TRCODE == 12).FirstOrDefault();
                 if (maliyeFisi == null)
                     continue;
 
