@@ -9,7 +9,7 @@ namespace OBREVIK
     {
         public List<LG_001_DISTVEHICLE> Listele(string aranan)
         {
-            aranan = aranan.ToLower();
+            aranan = aranan?.ToLower();
             List<LG_001_DISTVEHICLE> araclar = new List<LG_001_DISTVEHICLE>();
 
             araclar = GetAll(a => (!string.IsNullOrEmpty(aranan) ? (a.CODE.ToLower().Contains(aranan) || a.DEFINITION.ToLower().Contains(aranan)) : true)).ToList();
