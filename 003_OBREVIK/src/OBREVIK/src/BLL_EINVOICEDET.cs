@@ -64,7 +64,8 @@ namespace OBREVIK
             // DriverInfo için dinamik özellikleri ata
             for (int i = 0; i < Math.Min(driverInfo.Length, 9); i++)
             {
-                string propertyName = $"DRIVERNAME{(i / 3) + 1}";
+                string[] fieldNames = { "DRIVERNAME", "DRIVERSURNAME", "DRIVERTCKNO" };
+                string propertyName = $"{fieldNames[i % 3]}{(i / 3) + 1}";
                 var prop = typeof(LG_001_01_EINVOICEDET).GetProperty(propertyName);
 
                 if (prop != null)
