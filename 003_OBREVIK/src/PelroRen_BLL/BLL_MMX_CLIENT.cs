@@ -116,7 +116,10 @@ namespace OBREVIK
                 }
                 else
                 {
-                    new BLL_SLSMAN().Add(satisElemaniKaydi);
+                    var kullaniciAdi = kullanici.SLS_USER_NAME;
+                    var kullaniciID = kullanici.ID;
+                    if (new BLL_MMX_CLIENT().GetAll(a => a.SLS_USER_NAME == kullaniciAdi && a.ID != kullaniciID).FirstOrDefault() == null)
+                        new BLL_SLSMAN().Add(satisElemaniKaydi);
                 }
 
                 kullanici.CLIENT_SLSMAN_REF = satisElemaniKaydi.LOGICALREF;
