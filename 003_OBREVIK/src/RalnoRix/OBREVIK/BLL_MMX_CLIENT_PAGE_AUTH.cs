@@ -48,7 +48,7 @@ namespace OBREVIK
                 }
             }
 
-            foreach (var item in MELVEREX.BaseRepository.firmaConfig.UygulamaSayfalari.Where(a => !yetkilisayfalar.Contains(a.SAYFA_ID.Value)).ToList())
+            foreach (var item in MELVEREX.BaseRepository.firmaConfig.UygulamaSayfalari.Where(a => a.CULTURE == culture && !yetkilisayfalar.Contains(a.SAYFA_ID.Value)).ToList())
             {
                 sayfaYetkiTS.Add(new MELVEREX.Entities.SP_MMX_CLIENT_PAGE_AUTH_Result
                 {
