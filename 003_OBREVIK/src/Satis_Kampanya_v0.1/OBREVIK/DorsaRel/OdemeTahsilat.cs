@@ -27,6 +27,8 @@ namespace OBREVIK.DorsaRel
                     .GetAll(a => a.FICHENO == fisNo).ToList().Count;
                 if (toplam < 1)
                 {
+                    using (TransactionScope scope = new TransactionScope())
+                    {
                     double CurrencyDegerDovizli = (!ekBilgi.CURR_RATE.HasValue) ? tutar : tutar / ekBilgi.CURR_RATE.Value;
                     LG_001_01_KSLINES kaynakEvrak = new BLL_KSLINE().KasaHareketEkle(kasaID, 21, baslik, tutar, -1, aciklama, fisNo, salesManRef,
                         1, trdGrp, faturaFisNumarasi, ekBilgi, CurrencyDegerDovizli, branch, department, DateTime.Now, kayitBilgisi, "");
@@ -36,6 +38,8 @@ namespace OBREVIK.DorsaRel
 
                     kaynakEvrak.TRANSREF = hedefEvrak.LOGICALREF;
                     new BLL_KSLINE().Update(kaynakEvrak);
+                    scope.Complete();
+                    }
 
                     islemSonucu.Sonuc = 1;
                     islemSonucu.SonucMesaji = "İşlem başarılı";
@@ -388,7 +392,7 @@ namespace OBREVIK.DorsaRel
 
 
                                         new BLL_PAYTRANS().OdemeHareketEkle(cariID, 6, cekSenetTip,
-                                        tutar, csRollKayit.LOGICALREF, csTransKayit.LOGICALREF, 0, cekSenetFisTipi,
+                                        Convert.ToDouble(item.TOTAL), csRollKayit.LOGICALREF, csTransKayit.LOGICALREF, 0, cekSenetFisTipi,
                                         aciklama, 1, (ekBilgi.CURR_RATE != null) ? ekBilgi.CURR_RATE.Value : 1, 0,
                                         DateTime.Now, DateTime.Now, ekBilgi.CURRENCY);
                                     }
