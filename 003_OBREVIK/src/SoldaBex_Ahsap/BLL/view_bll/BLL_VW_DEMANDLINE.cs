@@ -17,7 +17,7 @@ namespace OBREVIK.View
             tarih1 = DateTime.Parse(tarih1.ToShortDateString());
             tarih2 = DateTime.Parse(tarih2.ToShortDateString()).AddDays(1);
 
-            return this.GetAll(a => a.DATE_ >= tarih1 && a.DATE_ <= tarih2 &&
+            return this.GetAll(a => a.DATE_ >= tarih1 && a.DATE_ < tarih2 &&
                                    (aranan == string.Empty ? true : a.FICHENO.ToLower().Contains(aranan.ToLower())) &&
                                    (talepEdenAmbar == -1 ? true : a.DF_SOURCEINDEX == talepEdenAmbar) && 
                                    (karsilayanAmbar == -1 ? true : a.SOURCEINDEX == karsilayanAmbar) && 
