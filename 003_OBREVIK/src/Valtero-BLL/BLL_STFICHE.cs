@@ -29,7 +29,7 @@ namespace OBREVIK
 
             if (hasChanged)
             {
-                new BLL_TALEP().FisDurumGuncelle(detaylar[0].DEMAND_LINE_REF.GetValueOrDefault());
+                new BLL_TALEP().FisDurumGuncelle(detaylar.First(a => a.DEMAND_LINE_REF > 0 && a.AMOUNT > 0).DEMAND_LINE_REF.GetValueOrDefault());
             }
         }
 
