@@ -55,7 +55,7 @@ namespace OBREVIK
             List<System.IO.FileInfo> dosyalar = di.GetFiles().ToList();
 
             if(imgType==3)
-                resimAdi = "v";
+                resimAdi = "v.jpg";
             if (dosyalar.Count > 0)
             {
                 System.IO.FileInfo varsayilanResim = dosyalar.Where(a => a.Name.ToLower() == (string.IsNullOrEmpty(resimAdi) ? "v.jpg" : resimAdi)).FirstOrDefault();
@@ -90,6 +90,10 @@ namespace OBREVIK
                     if (varyasyon.Name.ToLower() == "cari")
                     {
                         imgType = 2;
+                    }
+                    else if (varyasyon.Name.ToLower() == "kategori")
+                    {
+                        imgType = 3;
                     }
 
                     int.TryParse(kategoriSub.Name, out srcRef);
