@@ -61,7 +61,7 @@ namespace OBREVIK.VELVETRA
 
                         MELVEREX.Entities.Objects.LS_SiparisDetay ls_SiparisDetay = new MELVEREX.Entities.Objects.LS_SiparisDetay();
                         ls_SiparisDetay.GUID = Guid.NewGuid().ToString();
-                        ls_SiparisDetay.VAT = kiraStok.SELLVAT;
+                        ls_SiparisDetay.VAT = kiraStok.SELLVAT ?? 20;
                         ls_SiparisDetay.AMOUNT = kiraDetay.ODENECEK_GUN_SERI_BAZLI;
                         ls_SiparisDetay.PRICE = kiraDetay.BIRIM_FIYAT;
                         ls_SiparisDetay.STOCKREF = kiraStok.LOGICALREF;
