@@ -130,6 +130,7 @@ namespace OBREVIK
                                             }
                                             catch (Exception)
                                             {
+                                                throw;
                                             }
                                         }
 
@@ -197,7 +198,7 @@ namespace OBREVIK
                                             if (globalSatir && !ilkSatir)
                                             {
                                                 ilkSatir = true;
-                                                short globalSira = (short)(sira * sira);
+                                                short globalSira = (short)Math.Min(sira * sira, (int)short.MaxValue);
                                                 item.LINETYPE = 2;
                                                 item.GLOBTRANS = 1;
                                                 item.DISCPER = totalDisount;
@@ -484,6 +485,7 @@ namespace OBREVIK
                             {
                                 TRANSACTION_DB.Rollback();
                                 TRANSACTION_DB.Dispose();
+                                sonuc.EklenemeyenKayitlar.Add(siparisVeDetay.ORDER_FICHE.PK_ID);
                                 string error = hata.Message;
                                 if (hata.InnerException != null)
                                 {
