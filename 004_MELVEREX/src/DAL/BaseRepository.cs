@@ -59,6 +59,7 @@ namespace MELVEREX
                 _firmaConfig = value;
                 _logoFirmaBilgileri = null;
                 _logoFirmaDonemBilgileri = null;
+                _firmaUnvani = null;
             }
         }
 
