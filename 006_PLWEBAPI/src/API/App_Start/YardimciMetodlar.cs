@@ -546,6 +546,7 @@ namespace PL_WEB_API.Araclar
                         {
                             transaction.Rollback();
                             transaction.Dispose();
+                            result.EklenemeyenKayitlar.Add(siparis.ORDER_FICHE.PK_ID);
                             try
                             {
                                 string hataMesaji = ex.Message;
