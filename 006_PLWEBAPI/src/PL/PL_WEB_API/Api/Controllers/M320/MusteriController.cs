@@ -1187,7 +1187,7 @@ namespace PL_WEB_API.Controllers.M320
 
                 IslemSonucu data = new IslemSonucu();
                 data.Sonuc = 1;
-                new Mail().Send(gonderilecekEposta, "Bayilik başvurusu", "<span> FİRMA UNVANI:" + basvuranFirmaUnvan + "<br />YETKİLİ :" + yetkili + "<br />İLETİŞİM TEL :" + telefon + "<br />İLETİŞİM MAİL :" + eposta + "<br />KISA AÇIKLAMA :" + aciklama + "<br /></span>");
+                new Mail().Send(gonderilecekEposta, "Bayilik başvurusu", "<span> FİRMA UNVANI:" + HttpUtility.HtmlEncode(basvuranFirmaUnvan) + "<br />YETKİLİ :" + HttpUtility.HtmlEncode(yetkili) + "<br />İLETİŞİM TEL :" + HttpUtility.HtmlEncode(telefon) + "<br />İLETİŞİM MAİL :" + HttpUtility.HtmlEncode(eposta) + "<br />KISA AÇIKLAMA :" + HttpUtility.HtmlEncode(aciklama) + "<br /></span>");
                 return Ok(data);
             }
             catch (Exception ex)
