@@ -514,6 +514,7 @@ namespace PL_WEB_API.Controllers.M320
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
 
                 #region Belge Döndürme
@@ -1098,7 +1099,7 @@ namespace PL_WEB_API.Controllers.M320
                 if (BaseRepository.sistemAyarlari.LOGO_MODEL == (short)SISTEM_ANA_MODEL.LOGO)
 
                 {
-                    sonuc = new BLL_STFICHE().SayimIslemleri(siparisList, (short)FIS_TIPLERI.DEPO_TRANSFER_FISI, kaynakDepo, hedefDepo);
+                    sonuc = new BLL_STFICHE().SayimIslemleri(siparisList, (short)FIS_TIPLERI.SAYIM_FISI, kaynakDepo, hedefDepo);
                 }
                 else
                 {
