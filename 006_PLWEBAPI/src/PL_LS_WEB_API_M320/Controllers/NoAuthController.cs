@@ -41,6 +41,7 @@ namespace PL_WEB_API.Controllers.M320
             try
             {
                 List<MELVEREX.Model.VW_001_MMX_CLIENT> kullanicilar = new OBREVIK.View.BLL_VW_MMX_CLIENT().GetAll().ToList();
+                kullanicilar.ForEach(a => a.SLSMAN_PASSWORD = "");
 
                 sonuc.Sonuc = 1;
                 sonuc.SonucJSON = kullanicilar;
