@@ -903,7 +903,7 @@ namespace PL_WEB_API.Controllers.M320
             islem.SonucJSON = new BLL_PROJECT().GetAll();
             return Ok(islem);
         }
-        private static bool KlasorIcinde(string tabanKlasor, string yol)
+        internal static bool KlasorIcinde(string tabanKlasor, string yol)
         {
             var taban = Path.GetFullPath(tabanKlasor).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
             var tamYol = Path.GetFullPath(yol).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;

@@ -182,6 +182,8 @@ namespace PL_WEB_API.Controllers.M120
                 string klasor = HttpContext.Current.Request.Form.Get("klasor");
                 string istek = klasor.Split('?')[0];
                 var di = new System.IO.DirectoryInfo(HttpContext.Current.Server.MapPath($"/assets/images/{istek}/{firma}"));
+                if (!M320.TanimlamalarController.KlasorIcinde(HttpContext.Current.Server.MapPath("/assets/images"), di.FullName))
+                    throw new UnauthorizedAccessException();
                 System.IO.FileInfo[] filteredFiles = di.GetFiles();
                 List<string> resimListesi = new List<string>();
 
@@ -215,7 +217,7 @@ namespace PL_WEB_API.Controllers.M120
             {
                 string dosyaKlasorYolu = HttpContext.Current.Server.MapPath("/assets/static/" + firma);
 
-                if (!System.IO.Directory.Exists(dosyaKlasorYolu))
+                if (!M320.TanimlamalarController.KlasorIcinde(HttpContext.Current.Server.MapPath("/assets/static"), dosyaKlasorYolu) || !System.IO.Directory.Exists(dosyaKlasorYolu))
                 {
                     result.Sonuc = (int)SONUCTIP.YETERSIZ_ALANLAR;
                     result.SonucJSON = "Belirtilen firma değerine sahip bir klasör bulunamadı.";
