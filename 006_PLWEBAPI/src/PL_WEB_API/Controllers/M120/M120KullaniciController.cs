@@ -58,7 +58,12 @@ namespace PL_WEB_API.Controllers.M120
                 kullaniciAdiAlan = BaseRepository.m120Ayarlari.kullanici.kullaniciAdiAlani;
                 sifreAlan = BaseRepository.m120Ayarlari.kullanici.sifreAlani;
                 List<string> gecerliOlmayanAyarlar = new List<string>() { "CODE", "DEFINITION_", "ADDR1", "ADDR2", "CITY", "COUNTRY", "TAXNR", "TAXOFFICE", "DISCRATE", "TOWN" };
-                if (gecerliOlmayanAyarlar.Contains(sifreAlan))
+                if (cariModel == null)
+                {
+                    islemSonucu.Sonuc = -1;
+                    islemSonucu.SonucMesaji = "Kullanıcı adı veya eski şifre hatalı!";
+                }
+                else if (gecerliOlmayanAyarlar.Contains(sifreAlan))
                 {
                     islemSonucu.Sonuc = -1;
                     islemSonucu.SonucMesaji = "Şifre alanı geçerli değil!";
