@@ -16,6 +16,8 @@ namespace PL_WEB_API.Controllers.M120
     [Authorize]
     public class M120MalzemeController : ApiController
     {
+        private static readonly object tersKategoriKilit = new object();
+
         [HttpPost]
         public IHttpActionResult StokAra()
         {
@@ -140,6 +142,7 @@ namespace PL_WEB_API.Controllers.M120
         {
             IslemSonucu nw = new IslemSonucu();
 
+            lock (tersKategoriKilit)
             try
             {
                 int parentId = int.Parse(HttpContext.Current.Request.Form.Get("parentID") ?? "-1");
