@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Text.RegularExpressions;
@@ -647,6 +648,8 @@ namespace PL_WEB_API.Controllers.M320
                 {
                     orderedQuery = orderedQuery + " AND MODULID = " + modul_id.ToString();
                 }
+
+                orderedQuery = orderedQuery + " AND TARIH >= '" + tarih1.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "' AND TARIH <= '" + tarih2.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
 
                 Regex regex = new Regex(Regex.Escape("AND"));
 
