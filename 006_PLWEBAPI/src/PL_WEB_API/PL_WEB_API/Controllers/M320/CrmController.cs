@@ -142,7 +142,7 @@ namespace PL_WEB_API.Controllers.M320
                     && (incSlsman == -1 ? true : incSlsman == a.INC_SLSMAN_ID)
                     && (a.OP_DATE > tarih && a.OP_DATE < tarih2)
                     && (tempID == -1 ? true : a.TEMP_ID == tempID)
-                    ).Take(100).OrderByDescending(a=> a.ID);
+                    ).OrderByDescending(a=> a.ID).Take(100);
 
                 return Ok(islem);
             }
