@@ -27,17 +27,19 @@ namespace PL_WEB_API.Tests
 
         protected override JObject Seed(JObject seed)
         {
-            var ayar = new
+            Func<int, object> ayar = aktifOdemeSistemi => new
             {
                 sanalPos = new
                 {
-                    aktifOdemeSistemi = 2,
+                    aktifOdemeSistemi,
                     tosla = new { clientId = "1000000494", apiUser = "POS_ENT_Test_001", apiPass = "POS_ENT_Test_001!*!*", callbackUrl = Url, odemeUrl = Gateways + "/tosla" },
                     sipay = new { appId = "6d4a7e9374a76c15260fcc75e315b0b9", appSecret = "b46a67571aa1e7ef5641dc3fa6f1712a", merchantKey = "$2y$10$HmRgYosneqcwHj.UH7upGuyCZqpQ1ITgSMj9Vvxn.t6f.Vdf2SQFO", odemeUrl = Gateways + "/sipay", returnUrl = Url },
                     netTahsilat = new { altBayi = 1, apiKullaniciAdi = "nt-test", apiSifre = "nt-test-1234", bayiID = "1", returnUrl = Url, ustBayiServisAdresi = Gateways + "/nettahsilat/VendorPaymentService.svc" }
                 }
             };
-            seed["MMX_001_M120_SETTING"] = new JArray(new JObject { ["ID"] = 1, ["OZEL_ALAN1"] = "Default", ["AYAR_JSON"] = JsonConvert.SerializeObject(ayar) });
+            // Default: Sipay (2); Tosla: the same gateways with Tosla (4) as the active payment system
+            seed["MMX_001_M120_SETTING"] = new JArray(new JObject { ["ID"] = 1, ["OZEL_ALAN1"] = "Default", ["AYAR_JSON"] = JsonConvert.SerializeObject(ayar(2)) },
+                new JObject { ["ID"] = 2, ["OZEL_ALAN1"] = "Tosla", ["AYAR_JSON"] = JsonConvert.SerializeObject(ayar(4)) });
             Baslat("PaymentGateways.exe", "--address 127.0.0.1 --port " + new Uri(Gateways).Port + " --config \"" + Path.Combine(bin, "gateways.json") + "\"");
             return seed;
         }

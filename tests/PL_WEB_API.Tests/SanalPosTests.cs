@@ -13,9 +13,9 @@ namespace PL_WEB_API.Tests
         private readonly SanalPosSite site;
         public SanalPosTests(SanalPosSite site) { this.site = site; }
 
-        private static string Spd(decimal tutar, string islemNo = null)
+        private static string Spd(decimal tutar, string islemNo = null, string settingName = "Default")
         {
-            return SanalPosSite.Spd(new { settingName = "Default", Tutar = tutar, Aciklama = "Fatura ödemesi", CariID = 7, Tur = 1, salesmanRef = 3, IslemNo = islemNo });
+            return SanalPosSite.Spd(new { settingName, Tutar = tutar, Aciklama = "Fatura ödemesi", CariID = 7, Tur = 1, salesmanRef = 3, IslemNo = islemNo });
         }
 
         /// <summary>Tahsilat tablosunda (MMX_001_01_COLLECTION_PAYMENT) fiş numarası verilen kayıt, Belge/TempTahsilatOdemeGetirID ile.</summary>
@@ -33,7 +33,7 @@ namespace PL_WEB_API.Tests
         /// <summary>anasayfa'da kart bilgileri gönderilir; Tosla'nın 3D sonuç formu dönüş sayfasına gönderilir.</summary>
         private Tuple<string, string> ToslaOde(string kart, string cvv)
         {
-            string sayfa = "/aspx/Sanalpos/anasayfa.aspx?spd=" + Spd(150m);
+            string sayfa = "/aspx/Sanalpos/anasayfa.aspx?spd=" + Spd(150m, settingName: "Tosla");
             var form = SanalPosSite.Form(site.Get(sayfa));
             string banka = site.Post(sayfa, SanalPosSite.Doldur(form.Item2,
                 "name", "Ali Veli", "cardnumber", kart, "expirationdate", "12/30", "securitycode", cvv));

@@ -33,7 +33,6 @@ namespace PL_WEB_API.aspx.Sanalpos
             if((m120Ayarlari.sanalPos??new SanalPos()).topic1!=null && m120Ayarlari.sanalPos.topic1.webContent!="") {
                 ltrTaksitTablosu.Text = m120Ayarlari.sanalPos.topic1.webContent;
             }
-            m120Ayarlari.sanalPos.aktifOdemeSistemi = 4;
 
             qsPrm.IslemNo = DateTimeOffset.Now.UtcTicks.ToString().Substring(0, 15);
 
@@ -556,13 +555,13 @@ namespace PL_WEB_API.aspx.Sanalpos
                 response.EnsureSuccessStatusCode();
                 var result = response.Content.ReadAsStringAsync().Result;
 
-                string pExpDate = ayYil[0].ToString() + ayYil[1].ToString().Substring(2).ToString();
+                string pExpDate = ayYil[0].ToString("00") + ayYil[1].ToString().Substring(2).ToString();
                 ToslaPreResult prer = Newtonsoft.Json.JsonConvert.DeserializeObject<ToslaPreResult>(result);
                 if (prer.Code == 0)
                 {
                     pp = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Post, m120Ayarlari.sanalPos.tosla.odemeUrl + "/api/Payment/ProcessCardForm");
                     System.Net.Http.MultipartFormDataContent form = new System.Net.Http.MultipartFormDataContent();
-                    form.Add(new System.Net.Http.StringContent(cardnumber.Value), "CardNo");
+                    form.Add(new System.Net.Http.StringContent(cardnumber.Value.Replace(" ", "")), "CardNo");
                     form.Add(new System.Net.Http.StringContent(pExpDate), "ExpireDate");
                     form.Add(new System.Net.Http.StringContent(securitycode.Value), "Cvv");
                     form.Add(new System.Net.Http.StringContent(name.Value), "CardHolderName");
