@@ -440,9 +440,10 @@ namespace PL_WEB_API.Controllers.M320
                 {
                     throw new ArgumentException("culture");
                 }
-                var sr = new StreamReader(filePath);
-
-                islem.SonucJSON = JsonConvert.DeserializeObject(sr.ReadToEnd());
+                using (var sr = new StreamReader(filePath))
+                {
+                    islem.SonucJSON = JsonConvert.DeserializeObject(sr.ReadToEnd());
+                }
                 islem.Sonuc = 1;
                 return Ok(islem);
             }
@@ -450,8 +451,10 @@ namespace PL_WEB_API.Controllers.M320
             {
                 islem.Sonuc = 1;
                 islem.SonucEx = ex;
-                System.IO.StreamReader sr = new System.IO.StreamReader(HttpContext.Current.Server.MapPath("/assets/M120DilDosyalari/tr.json"));
-                islem.SonucJSON = JsonConvert.DeserializeObject(sr.ReadToEnd());
+                using (System.IO.StreamReader sr = new System.IO.StreamReader(HttpContext.Current.Server.MapPath("/assets/M120DilDosyalari/tr.json")))
+                {
+                    islem.SonucJSON = JsonConvert.DeserializeObject(sr.ReadToEnd());
+                }
                 return Ok(islem);
             }
         }
@@ -463,12 +466,14 @@ namespace PL_WEB_API.Controllers.M320
             {
                 var dizin = new DirectoryInfo(HttpContext.Current.Server.MapPath("/assets/M120DilDosyalari"));
                 var filesInFolder = dizin.GetFiles().ToList();
-                var sr = new StreamReader(HttpContext.Current.Server.MapPath("/assets/M120DilDosyalari/contents.json"));
-                var jsonsOnly = filesInFolder.Where(a => a.Name != "contents.json").ToList();
-                MELVEREX.Entities.IslemSonucu islem = new MELVEREX.Entities.IslemSonucu();
-                islem.Sonuc = 1;
-                islem.SonucJSON = new { Digerleri = JsonConvert.DeserializeObject(sr.ReadToEnd()), Kaynaklar = jsonsOnly.Select(a => a.Name.Replace(".json", "")).ToList() };
-                return Ok(islem);
+                using (var sr = new StreamReader(HttpContext.Current.Server.MapPath("/assets/M120DilDosyalari/contents.json")))
+                {
+                    var jsonsOnly = filesInFolder.Where(a => a.Name != "contents.json").ToList();
+                    MELVEREX.Entities.IslemSonucu islem = new MELVEREX.Entities.IslemSonucu();
+                    islem.Sonuc = 1;
+                    islem.SonucJSON = new { Digerleri = JsonConvert.DeserializeObject(sr.ReadToEnd()), Kaynaklar = jsonsOnly.Select(a => a.Name.Replace(".json", "")).ToList() };
+                    return Ok(islem);
+                }
             }
             catch (Exception ex)
             {
