@@ -70,6 +70,12 @@ namespace PL_WEB_API.aspx.Sanalpos
 
                         List<svcNetTahsilatWelrovel.VirtualPos> posList = pos.VirtualPoses.ToList();
 
+                        if (posList.Count == 0)
+                        {
+                            Response.Write("[]");
+                            return;
+                        }
+
                         svcNetTahsilatWelrovel.VirtualPos tahsilatPos = posList[0];
 
                         int? vPosId = new Araclar.BinIslemleri().vPosIdGetir(deger);
