@@ -184,7 +184,7 @@ namespace PL_WEB_API.Controllers.M320
             {
                 var result = new IslemSonucu();
 
-                var resim_adi = HttpContext.Current.Request.Form.Get("resim_adi");
+                var resim_adi = Path.GetFileName(HttpContext.Current.Request.Form.Get("resim_adi"));
                 var imgType = byte.Parse(HttpContext.Current.Request.Form.Get("image_type"));
                 var sourceRef = int.Parse(HttpContext.Current.Request.Form.Get("source_ref"));
 
