@@ -10,6 +10,8 @@ namespace PL_WEB_API.Controllers.VELVETRA
 {
     public class VelvetraBelgeController : ApiController
     {
+        private static readonly object seriKilidi = new object();
+
         [HttpPost]
         public IHttpActionResult VelvetraFaturalar()
         {
@@ -76,6 +78,8 @@ namespace PL_WEB_API.Controllers.VELVETRA
                
                 var sonuc = new MELVEREX.Entities.IslemSonucu();
                 MELVEREX.Model.A_MODEL context = new MELVEREX.Model.A_MODEL(MELVEREX.BaseRepository.conStr);
+                lock (seriKilidi)
+                {
                 var mevcutSeri = context.ZEN_TUP_TORSARO_SERI.Where(w => w.KULLANILMA_DURUMU == 0).FirstOrDefault();
                 if (mevcutSeri != null)
                 {
@@ -87,6 +91,7 @@ namespace PL_WEB_API.Controllers.VELVETRA
                 else
                 {
                     sonuc.Sonuc = 2;
+                }
                 }
 
                 
