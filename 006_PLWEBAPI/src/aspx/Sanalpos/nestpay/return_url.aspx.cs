@@ -46,7 +46,7 @@ namespace PL_WEB_API.aspx.Sanalpos.nestpay
                     lblSonuc.ForeColor = System.Drawing.Color.Red;
                 }
             }
-            lblSonuc.Text = JsonConvert.SerializeObject(response);
+            lblSonuc.Text = HttpUtility.HtmlEncode(JsonConvert.SerializeObject(response));
         }
     }
 }
