@@ -46,7 +46,7 @@ namespace PL_WEB_API.aspx.Sanalpos.Tosla
                         int virmanCarisi = qsPrm.virmanCarisi;
                         try
                         {
-                            if (qsPrm.Tur == 2)
+                            if (qsPrm.Tur == 2 || qsPrm.Tur == 3)
                             {
                                 int siparisID = int.Parse(invoice_id);
                                 order = new OBREVIK.BLL_ORFICHE().GetAll(a => a.LOGICALREF == siparisID).FirstOrDefault();
@@ -109,6 +109,9 @@ namespace PL_WEB_API.aspx.Sanalpos.Tosla
                         }
                         catch
                         {
+                            dvBasarili.Visible = false;
+                            dvHata.Visible = true;
+                            lblHata.Text = "Ödeme kaydedilemedi.";
                         }
 
 
@@ -118,7 +121,7 @@ namespace PL_WEB_API.aspx.Sanalpos.Tosla
                 else
                 {
                     dvHata.Visible = true;
-                    lblHata.Text = Request.Form.Get("Message") + " - " + Request.Form.Get("BankResponseMessage");
+                    lblHata.Text = HttpUtility.HtmlEncode(Request.Form.Get("Message") + " - " + Request.Form.Get("BankResponseMessage"));
                 }
             }
         }
