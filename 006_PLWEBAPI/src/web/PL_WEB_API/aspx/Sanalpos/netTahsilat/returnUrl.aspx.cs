@@ -53,8 +53,8 @@ namespace PL_WEB_API.aspx.Sanalpos.netTahsilat
                 Araclar araclar = new Araclar();
                 QSPrm qsPrm = araclar.qsPrm();
                 LG_001_01_ORFICHE order = null;
-                int bankId = qsPrm.bankId;
-                int virmanCarisi = qsPrm.virmanCarisi;
+                int bankId = qsPrm != null ? qsPrm.bankId : -1;
+                int virmanCarisi = qsPrm != null ? qsPrm.virmanCarisi : 0;
                 try
                 {
                     if (qsPrm != null && qsPrm.Tur == 1)
@@ -174,7 +174,7 @@ namespace PL_WEB_API.aspx.Sanalpos.netTahsilat
                         new OBREVIK.BLL_ORFICHE().Update(order);
                     }
                     dvHata.Visible = true;
-                    lblHata.Text = sonuc.errormessage;
+                    lblHata.Text = HttpUtility.HtmlEncode(sonuc.errormessage);
                 }
 
             }
