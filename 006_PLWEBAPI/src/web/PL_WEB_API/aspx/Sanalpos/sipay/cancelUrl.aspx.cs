@@ -27,7 +27,7 @@ namespace PL_WEB_API.aspx.Sanalpos.sipay
                 string status_description = Request.QueryString["status_description"];
                 string sipay_payment_method = Request.QueryString["sipay_payment_method"];
                 string data1 = "error_code : " + error_code + " invoice_id : " + invoice_id + " error : " + error + "sipay_status :" + sipay_status + "order_no :" + order_no + "status_description :" + status_description + "sipay_payment_method :" + sipay_payment_method;
-                lblHata.Text = data1;
+                lblHata.Text = HttpUtility.HtmlEncode(data1);
 
 
                 if (Session["ent"] != null)
