@@ -27,7 +27,7 @@ namespace PL_WEB_API.aspx.Sanalpos.sipay
                 string status_description = Request.QueryString["status_description"];
                 string sipay_payment_method = Request.QueryString["sipay_payment_method"];
                 string data1 =   " invoice_id : " + invoice_id + "sipay_status :" + sipay_status + "order_no :" + order_no + "status_description :" + status_description + "sipay_payment_method :" + sipay_payment_method;
-                ltrSonucMesaji.Text = data1;
+                ltrSonucMesaji.Text = HttpUtility.HtmlEncode(data1);
 
                 QSPrm qsPrm = (QSPrm)Session["qsPrm"];
                 Session["qsPrm"] = null;
@@ -36,7 +36,7 @@ namespace PL_WEB_API.aspx.Sanalpos.sipay
                 int virmanCarisi = qsPrm.virmanCarisi;
                 try
                 {
-                    if (qsPrm.Tur == 2)
+                    if (qsPrm.Tur == 2 || qsPrm.Tur == 3)
                     {
                         int siparisID = int.Parse(invoice_id);
                         order = new BLL_ORFICHE().GetAll(a => a.LOGICALREF == siparisID).FirstOrDefault();
@@ -51,19 +51,18 @@ namespace PL_WEB_API.aspx.Sanalpos.sipay
                     {
                         order.STATUS = 1;
                         order.GENEXP4 = "Ödemesi alındı";
-                        new OBREVIK.BLL_ORFICHE().Update(order);
                         if (bankAcc != null)
                         {
                             new OBREVIK.DorsaRel.OdemeTahsilat().KrediTahsilatOdeme(order.NETTOTAL.GetValueOrDefault(), order.CLIENTREF.GetValueOrDefault(), order.FICHENO, bankAcc.LOGICALREF, bankAcc.BANKREF.Value,
                             order_no, order.FICHENO, order.SALESMANREF.Value, 0, 1, "", order.FICHENO, new MELVEREX.Entities.SatirEkBilgi(), order.BRANCH.GetValueOrDefault(), order.DEPARTMENT.GetValueOrDefault(), DateTime.Now, 1);
                         }
+                        new OBREVIK.BLL_ORFICHE().Update(order);
                     }
                     if (order != null && qsPrm.Tur == 3)
                     {
 
                         order.STATUS = 1;
                         order.GENEXP4 = "Ödemesi alındı";
-                        new OBREVIK.BLL_ORFICHE().Update(order);
                         if (qsPrm.virmanCarisi != -1)
                         {
                             MMX_001_01_COLLECTION_PAYMENT payment = new MMX_001_01_COLLECTION_PAYMENT();
@@ -75,6 +74,7 @@ namespace PL_WEB_API.aspx.Sanalpos.sipay
                             payment.SALESMAN_REF = qsPrm.salesmanRef;
                             new OBREVIK.BLL_REST_SERVIS().KrediKartiTahsilatOdemeKaydet(payment);
                         }
+                        new OBREVIK.BLL_ORFICHE().Update(order);
                     }
                     if (qsPrm.Tur == 0 && bankAcc != null && bankId != -1)
                     {
@@ -93,7 +93,12 @@ namespace PL_WEB_API.aspx.Sanalpos.sipay
                         new OBREVIK.BLL_REST_SERVIS().KrediKartiTahsilatOdemeKaydet(payment);
                     }
                 }
-                catch { }
+                catch
+                {
+                    dvBasarili.Visible = false;
+                    dvHata.Visible = true;
+                    lblHata.Text = "Ödeme kaydedilemedi.";
+                }
 
             }
         }
