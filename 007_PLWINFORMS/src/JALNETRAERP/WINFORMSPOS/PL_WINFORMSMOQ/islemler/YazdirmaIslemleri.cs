@@ -135,7 +135,7 @@ namespace PL_WINFORMS.islemler
             var source = new MalTeslimFisiDesingerModelCollection();
             var item_alt = new ReportDataMtm();
             item_alt.BelgeBaslik = siparis;
-            if (!string.IsNullOrEmpty(item_alt.BelgeBaslik.DATE_))
+            if (string.IsNullOrEmpty(item_alt.BelgeBaslik.DATE_))
                 item_alt.BelgeBaslik.DATE_ = DateTime.Now.ToString("dd.MM.yyyy HH:mm");
             else
                 item_alt.BelgeBaslik.DATE_ += DateTime.Now.ToString("HH:mm");
