@@ -48,7 +48,7 @@ namespace PL_WINFORMS
             decimal matrah8 = 0;
             decimal matrah18 = 0;
             List<ToplamKdvGrup> ToplamKdvKategorileri = new List<ToplamKdvGrup>();
-            siparisDetaylari = siparisDetaylari.GroupBy(c => new { c.DISCOUNT1, c.DISCOUNT2, c.DISCOUNT3, c.STOCKREF, c.STOCK_NAME, c.STOCK_NAME2, c.UNITLINE_CODE, c.UNITLINE_NAME, c.UNIT_BARCODE, c.UOMREF, c.VAT, c.VATINC, c.STOK_KODU }).Select(gcs => new SiparisDetayView()
+            siparisDetaylari = siparisDetaylari.GroupBy(c => new { c.DISCOUNT1, c.DISCOUNT2, c.DISCOUNT3, c.STOCKREF, c.STOCK_NAME, c.STOCK_NAME2, c.UNITLINE_CODE, c.UNITLINE_NAME, c.UNIT_BARCODE, c.UOMREF, c.VAT, c.VATINC, c.STOK_KODU, c.PRICE }).Select(gcs => new SiparisDetayView()
             {
                 DISCOUNT1 = gcs.Key.DISCOUNT1,
                 DISCOUNT2 = gcs.Key.DISCOUNT2,
@@ -62,7 +62,7 @@ namespace PL_WINFORMS
                 UOMREF = gcs.Key.UOMREF,
                 VAT = gcs.Key.VAT,
                 VATINC = gcs.Key.VATINC,
-                PRICE = gcs.Average(a => a.PRICE),
+                PRICE = gcs.Key.PRICE,
                 STOK_KODU = gcs.Key.STOK_KODU,
                 GRUP_ADET = gcs.Count(),
                 AMOUNT = gcs.Sum(a => a.AMOUNT)
@@ -371,13 +371,15 @@ namespace PL_WINFORMS
                 decimal dPrice_ = decimal.Parse(detay.AMOUNT.ToString());
                 decimal dQty_ = Math.Round(detay.PRICE, 2);
                 int nUserDefined_ = -1;
+                decimal kdv_ = decimal.Parse(detay.VAT.ToString());
+                int vatRate = kdv_ == 0 ? 1 : kdv_ == 1 ? 2 : kdv_ == 8 ? 3 : 4;
 
                 decimal tut = dPrice_ * dQty_;
                 topTutar += tut;
 
                 try
                 {
-                    CPResponse cPResponse_ = new CPResponse(Printer.PrintItem(nSubReceiptId_, dPrice_, dQty_, FixTurkishUpperCase(detay.STOCK_NAME), detay.UNIT_BARCODE, 4, nUserDefined_));
+                    CPResponse cPResponse_ = new CPResponse(Printer.PrintItem(nSubReceiptId_, dPrice_, dQty_, FixTurkishUpperCase(detay.STOCK_NAME), detay.UNIT_BARCODE, vatRate, nUserDefined_));
                     if (cPResponse_.ErrorCode == 0)
                     {
                         Log(string.Format("ARATOPLAM".PadRight(12, ' ') + ":{0}", cPResponse_.GetNextParam()));
