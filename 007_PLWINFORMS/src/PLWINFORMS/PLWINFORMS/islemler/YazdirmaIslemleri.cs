@@ -87,7 +87,7 @@ namespace PL_WINFORMS.islemler
             dynamics.TOWN = b.TOWN;
             dynamics.CLCARD_DEFINITION2 = b.DEFINITION2;
 
-            dynamics.BAKIYE = decimal.Parse(cy.ToString());
+            dynamics.BAKIYE = decimal.Parse(cy.ToString(), NumberStyles.Float);
 
             foreach (var sipD in siparisBilgi.SIPARIS_DETAYLARI)
             {
