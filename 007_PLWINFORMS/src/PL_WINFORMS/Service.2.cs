@@ -106,7 +106,7 @@ namespace PL_WINFORMS
                     if (mesajArray.Length > 2)
                     {
                         odemeTipi2 = mesajArray[2] == null ? 0 : int.Parse(mesajArray[2]);
-                        aciklama3 = mesajArray[3] == null ? "" : mesajArray[3];
+                        aciklama3 = mesajArray.Length < 4 || mesajArray[3] == null ? "" : mesajArray[3];
                     }
                     OdenecekTutarYaz(meblat1, odemeTipi2, aciklama3);
 
@@ -405,7 +405,7 @@ namespace PL_WINFORMS
                 string yaziciIsmi = "";
                 if (mesajArray.Length > 1)
                 {
-                    toplam = decimal.Parse(mesajArray[1]);
+                    toplam = decimal.Parse(mesajArray[1], CultureInfo.InvariantCulture);
                     fis.Parameters["genelToplam"].Value = toplam;
                 }
                 if (mesajArray.Length > 2) yaziciIsmi = mesajArray[2];
