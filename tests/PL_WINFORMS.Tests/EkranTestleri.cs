@@ -3,7 +3,6 @@ using Xunit;
 namespace PL_WINFORMS.Tests
 {
     // Port 3004: a customer display connected there gets the lines a POS sends on 3001 as EKRAN|||<display's ip>|||...
-    // The form shows a "Test" message box before it sends them on; the fixture closes it as a user would.
     [Collection("Servis")]
     public class EkranTestleri
     {
@@ -23,7 +22,6 @@ namespace PL_WINFORMS.Tests
                 pos.Gonder("EKRAN|||127.0.0.1|||ELMA|||23.60");
                 Assert.Equal("ELMA|||23.60", ekran.Bekle());
             }
-            Assert.Contains(servis.Mesajlar, m => m.EndsWith(": Test"));
         }
     }
 }

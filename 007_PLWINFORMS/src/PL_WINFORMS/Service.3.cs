@@ -150,6 +150,8 @@ namespace PL_WINFORMS
             cmbIrsaliyeTasarimlari.Enabled = true;
 
             appServer.Stop();
+            appGunsonuServer.Stop();
+            ekranServer.Stop();
         }
 
         private void groupBox4_Enter(object sender, EventArgs e)
@@ -257,7 +259,6 @@ namespace PL_WINFORMS
 
         private void ekranServer_NewMessageReceived(WebSocketSession session, string value)
         {
-            MessageBox.Show("Test");
             session.Send(value);
         }
 
@@ -330,6 +331,7 @@ namespace PL_WINFORMS
             {
                 if (this.serial1.IsOpen)
                     this.serial1.Close();
+                this.teraziServer.Stop();
                 this.btnTeraziDinle.Text = "Terazi Dinle";
             }
         }
