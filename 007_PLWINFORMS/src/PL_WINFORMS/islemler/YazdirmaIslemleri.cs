@@ -13,7 +13,7 @@ using DevExpress.XtraReports.UI;
 
 namespace PL_WINFORMS.islemler
 {
-    public class YazdirmaIslemleri {
+    public partial class YazdirmaIslemleri {
 
         private siparisFisi fis;
         private string directory;
@@ -221,7 +221,7 @@ namespace PL_WINFORMS.islemler
                 myReportData.FaturaAltToplamlar.KdvToplam18 = ToplamKdv18;
                 myReportData.FaturaAltToplamlar.Toplam = Toplam;
                 myReportData.FaturaAltToplamlar.ToplamIskonto = ToplamIskonto;
-                myReportData.FaturaAltToplamlar.GenelToplamYazi = yaziyaCevir(GenelToplam);
+                myReportData.FaturaAltToplamlar.GenelToplamYazi = yaziyaCevir(myReportData.FaturaAltToplamlar.GenelToplam);
                 myCollection.Add(myReportData);
 
                 XtraReport report = new XtraReport();
