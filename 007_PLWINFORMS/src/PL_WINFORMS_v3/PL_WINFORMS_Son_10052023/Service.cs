@@ -122,7 +122,7 @@ namespace PL_WINFORMS
 
 
                 PairInit.szProcOrderNumber = "000001";
-                PairInit.szProcDate = System.DateTime.Now.ToString().Substring(0, 2) + System.DateTime.Now.ToString().Substring(3, 2) + System.DateTime.Now.ToString().Substring(6, 2);
+                PairInit.szProcDate = System.DateTime.Now.ToString("ddMMyy", CultureInfo.InvariantCulture);
                 PairInit.szProcTime = System.DateTime.Now.Hour.ToString("D2").PadLeft(2, '0') + System.DateTime.Now.Minute.ToString("D2").PadLeft(2, '0') + System.DateTime.Now.Second.ToString("D2").PadLeft(2, '0'); // hhmmss
                 retcode = GmpSampleSim.Json_GMPSmartDLL.FP3_StartPairingInit(CurrentInterface, ref PairInit, ref pairingResp, 10000);
                 if (retcode != (uint)GmpSampleSim.ERROR_TYPE.ERR_NONE)
