@@ -407,7 +407,7 @@ namespace PL_WINFORMS
 							//Kredi kartı
 							else if (odmtip == 1)
 							{
-								if (mmx001.M_TYPE != 4 && mmx001.M_TYPE != 0 && mmx001.TITLE != "KK")
+								if (mmx001.M_TYPE != 0 && (mmx001.M_TYPE != 4 || mmx001.TITLE != "KK"))
 								{
 									mmx001 = new Model.MMX_001_01_COLLECTION_PAYMENT();
 									mmx001.TOTAL = 0;
@@ -476,7 +476,7 @@ namespace PL_WINFORMS
 							//Multinet
 							else if (odmtip == 2)
 							{
-								if (mmx001.M_TYPE != 4 && mmx001.M_TYPE != 0 && mmx001.TITLE != "MULTINET")
+								if (mmx001.M_TYPE != 0 && (mmx001.M_TYPE != 4 || mmx001.TITLE != "MULTINET"))
 								{
 									mmx001 = new Model.MMX_001_01_COLLECTION_PAYMENT();
 									mmx001.TOTAL = 0;
@@ -545,7 +545,7 @@ namespace PL_WINFORMS
 							//Sodexo
 							else if (odmtip == 3)
 							{
-								if (mmx001.M_TYPE != 4 && mmx001.M_TYPE != 0 && mmx001.TITLE != "SODEKSO")
+								if (mmx001.M_TYPE != 0 && (mmx001.M_TYPE != 4 || mmx001.TITLE != "SODEKSO"))
 								{
 									mmx001 = new Model.MMX_001_01_COLLECTION_PAYMENT();
 									mmx001.TOTAL = 0;
@@ -614,7 +614,7 @@ namespace PL_WINFORMS
 							//Ticket
 							else if (odmtip == 4)
 							{
-								if (mmx001.M_TYPE != 4 && mmx001.M_TYPE != 0 && mmx001.TITLE != "TICKET")
+								if (mmx001.M_TYPE != 0 && (mmx001.M_TYPE != 4 || mmx001.TITLE != "TICKET"))
 								{
 									mmx001 = new Model.MMX_001_01_COLLECTION_PAYMENT();
 									mmx001.TOTAL = 0;
@@ -683,7 +683,7 @@ namespace PL_WINFORMS
 							//Set
 							else if (odmtip == 5)
 							{
-								if (mmx001.M_TYPE != 4 && mmx001.M_TYPE != 0 && mmx001.TITLE != "SET")
+								if (mmx001.M_TYPE != 0 && (mmx001.M_TYPE != 4 || mmx001.TITLE != "SET"))
 								{
 									mmx001 = new Model.MMX_001_01_COLLECTION_PAYMENT();
 									mmx001.TOTAL = 0;
@@ -752,7 +752,7 @@ namespace PL_WINFORMS
 							//Metropol
 							else if (odmtip == 6)
 							{
-								if (mmx001.M_TYPE != 4 && mmx001.M_TYPE != 0 && mmx001.TITLE != "METROPOL")
+								if (mmx001.M_TYPE != 0 && (mmx001.M_TYPE != 4 || mmx001.TITLE != "METROPOL"))
 								{
 									mmx001 = new Model.MMX_001_01_COLLECTION_PAYMENT();
 									mmx001.TOTAL = 0;
