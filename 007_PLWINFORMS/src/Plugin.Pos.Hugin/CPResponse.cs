@@ -16,7 +16,8 @@ namespace Plugin.Pos.Hugin
             ErrorCode = int.Parse(parcalar[0]);
             StatusCode = parcalar.Length > 1 ? int.Parse(parcalar[1]) : 0;
             parametreler = new string[Math.Max(0, parcalar.Length - 2)];
-            Array.Copy(parcalar, 2, parametreler, 0, parametreler.Length);
+            if (parametreler.Length > 0)
+                Array.Copy(parcalar, 2, parametreler, 0, parametreler.Length);
         }
 
         public int ErrorCode { get; private set; }
