@@ -39,7 +39,7 @@ namespace LogoIntegrationApi
         public void Isle(Istek istek)
         {
             string yol = istek.Yol.TrimEnd('/').ToLowerInvariant();
-            // gövde her durumda form olarak okunur (HttpOps /token'a form gövdeyi application/json diye gönderir)
+            // gövde form olarak okunur (HttpOps /token'a application/x-www-form-urlencoded gönderir)
             NameValueCollection form = istek.Form();
             if (yol == "/token")
             {

@@ -22,6 +22,8 @@ namespace GALROTRO.Base
         public static string accessToken = "";
         private static TBL_API_ENTEGRASYON apiSettings;
         private static readonly HttpClient client = new HttpClient();
+        [ThreadStatic]
+        private static bool tokenRetried;
 
         public string HttpPost(string url, Dictionary<string, string> param)
         {
@@ -42,14 +44,22 @@ namespace GALROTRO.Base
 
             var httpContent = new StringContent(string.Join("&", keyValue), null, "application/x-www-form-urlencoded");
             var response = client.PostAsync(url, httpContent).GetAwaiter().GetResult();
-            if (response.StatusCode != HttpStatusCode.Unauthorized)
+            if (response.StatusCode != HttpStatusCode.Unauthorized || tokenRetried)
             {
                 content = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
             }
             else
             {
                 getAccessToken();
-                content = HttpPost(myUrl, param);
+                tokenRetried = true;
+                try
+                {
+                    content = HttpPost(myUrl, param);
+                }
+                finally
+                {
+                    tokenRetried = false;
+                }
             }
 
             return content;
@@ -69,7 +79,7 @@ namespace GALROTRO.Base
                 HttpWebRequest request = WebRequest.Create(url) as HttpWebRequest;
                 request.Method = "GET";
                 request.Accept = "application/json, application/octet-stream";
-                request.Headers.Add("Authorization", "Bearer  " + accessToken);
+                request.Headers.Add("Authorization", "Bearer " + accessToken);
                 request.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
 
                 using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
@@ -86,10 +96,18 @@ namespace GALROTRO.Base
                 {
                     content = ex.Message;
                 }
-                else if (errorResponse.StatusCode == HttpStatusCode.Unauthorized)
+                else if (errorResponse.StatusCode == HttpStatusCode.Unauthorized && !tokenRetried)
                 {
                     getAccessToken();
-                    content = HttpGet(myUrl);
+                    tokenRetried = true;
+                    try
+                    {
+                        content = HttpGet(myUrl);
+                    }
+                    finally
+                    {
+                        tokenRetried = false;
+                    }
                 }
                 else
                 {
@@ -111,7 +129,7 @@ namespace GALROTRO.Base
 
             HttpWebRequest tokenRequest = WebRequest.Create(new Uri(tokenUrl)) as HttpWebRequest;
             tokenRequest.Method = "POST";
-            tokenRequest.ContentType = "application/json";
+            tokenRequest.ContentType = "application/x-www-form-urlencoded";
             tokenRequest.Accept = "application/json";
             var grant_type = Encoding.UTF8.GetBytes("grant_type=password&username=" + WebUtility.UrlEncode(apiSettings.KULLANICI_ADI) + "&password=" + WebUtility.UrlEncode(apiSettings.KULLANICI_SIFRE));
             tokenRequest.ContentLength = grant_type.Length;
