@@ -36,7 +36,7 @@ namespace GALROTRO.Business
 
         public void AramaBitir(string aranan, string arayan, int sure, string kanal)
         {
-            TBL_CAGRI cagri = GetAll(x => (x.DEVICE_ID == kanal || (x.ARANAN == aranan && x.DURUM == 0))).LastOrDefault();
+            TBL_CAGRI cagri = GetAll(x => ((x.DEVICE_ID == kanal || x.ARANAN == aranan) && x.DURUM == 0)).LastOrDefault();
 
             if (cagri != null)
             {
