@@ -118,6 +118,11 @@ namespace GALROTRO.View
                             firmaAcikmi.Add(cariHizmetNoktasi);
                         }
                     }
+                    else
+                    {
+                        var cariHizmetNoktasi = cariHizmetNoktalari.Where(p => p.CARI_KART_ID == parametre.CarikartParametre.CARI_ID).FirstOrDefault();
+                        firmaAcikmi.Add(cariHizmetNoktasi);
+                    }
                 }
                 else
                 { 
