@@ -14,7 +14,7 @@ namespace GALROTRO.View
             return context.VW_MESAJ.Where(a => (a.KAYNAK_ID == kaynakID && a.HEDEF_ID == hedefID) || (a.KAYNAK_ID == hedefID && a.HEDEF_ID == kaynakID))
                     .OrderByDescending(a => a.ID)
                     .Skip(start)
-                    .Take(start + end)
+                    .Take(end)
                     .ToList();
         }
     }
