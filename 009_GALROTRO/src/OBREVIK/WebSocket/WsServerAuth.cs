@@ -47,6 +47,12 @@ namespace OBREVIK.WebSocket
                     {
                         GetWsServerProvider.SendToClient(GetContextPersonel.SESSION_ID, GetWsMessage.GetKillPerson);
                         BLL_PERSONEL.wsOnlinePersoneller.Remove(GetContextPersonel);
+                        TBL_PERSONEL personel = JsonConvert.DeserializeObject<TBL_PERSONEL>(Encoding.UTF8.GetString(System.Convert.FromBase64String(Context.QueryString.Get("auth"))));
+                        personel.SESSION_ID = ID;
+                        personel.GLOBAL_ID = Context.SecWebSocketKey;
+                        personel.SON_GIRIS_TARIHI = DateTime.Now;
+                        BLL_PERSONEL.wsOnlinePersoneller.Add(personel);
+                        GetWsServerProvider.SendToClients(BLL_PERSONEL.wsOnlinePersoneller, new WsMessageProvider().GetOnlinePersons);
                     }
                 }
                 catch (System.Exception) { }
@@ -62,13 +68,13 @@ namespace OBREVIK.WebSocket
         protected override void OnClose(CloseEventArgs e)
         {
             base.OnClose(e);
-            BLL_PERSONEL.wsOnlinePersoneller.Remove(GetContextPersonel);
+            BLL_PERSONEL.wsOnlinePersoneller.RemoveAll(a => a.SESSION_ID == ID);
             GetWsServerProvider.SendToClients(BLL_PERSONEL.wsOnlinePersoneller, GetWsMessage.GetOnlinePersons);
         }
         protected override void OnError(WebSocketSharp.ErrorEventArgs e)
         {
             base.OnError(e);
-            BLL_PERSONEL.wsOnlinePersoneller.Remove(GetContextPersonel);
+            BLL_PERSONEL.wsOnlinePersoneller.RemoveAll(a => a.SESSION_ID == ID);
             GetWsServerProvider.SendToClients(BLL_PERSONEL.wsOnlinePersoneller, GetWsMessage.GetOnlinePersons);
         }
     }
