@@ -96,6 +96,8 @@ namespace GALROTRO.Entegrasyon.Logo
                         xUrun.GRUP_KODU = xLogoUrun.STGRPCODE;
                         xUrun.OZEL_KOD1 = xLogoUrun.SPECODE;
                         xUrun.KDV = xLogoUrun.VAT;
+                        if (xTblBirim == null)
+                            throw new InvalidOperationException("Birim seti bulunamadı: " + xLogoUrun.UNITSETREF);
                         xUrun.BIRIM_ID = xTblBirim.ID;
                         xUrun.GUNCELLEME_TARIHI = DateTime.Now;
                         xUrun.AKTIF = 1;
@@ -115,6 +117,8 @@ namespace GALROTRO.Entegrasyon.Logo
                             //Sorgulama yaptırıp dönen nesne üzerindeki alanları sadece değiştirmek cli oluşturmadan daha hızlı olacaktır.
                             xUrunBirim.URUN_ID = xUrun.ID;
                             xUrunBirim.ERP_ID = xLogoUrunBirim.LOGICALREF;
+                            if (xTblBirimDetay == null)
+                                throw new InvalidOperationException("Birim detayı bulunamadı: " + xLogoUrunBirim.UNITLINEREF);
                             xUrunBirim.BIRIM_DETAY_ID = xTblBirimDetay.ID;
                             xUrunBirim.GUNCELLEME_TARIHI = DateTime.Now;
                             xUrunBirim.BARKOD1 = xLogoUrunBirim.UNIT_BARCODE;
@@ -165,6 +169,7 @@ namespace GALROTRO.Entegrasyon.Logo
                 catch
                 {
                     dbTransaction.Rollback();
+                    throw;
                 }
 
             }
