@@ -42,9 +42,18 @@ namespace GALROTRO
 
         private void ApplicationCultureDegistir(string kultur)
         {
+            CultureInfo yeniKultur;
+            try
+            {
+                yeniKultur = new CultureInfo(kultur);
+            }
+            catch (ArgumentException)
+            {
+                return;
+            }
             Ortak.Proje.Dil.KulturID = kultur;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo(kultur);
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo(kultur);
+            Thread.CurrentThread.CurrentCulture = yeniKultur;
+            Thread.CurrentThread.CurrentUICulture = yeniKultur;
         }
 
         private void CTypeKontrol()
@@ -254,7 +263,7 @@ namespace GALROTRO
         /// <returns></returns>
         public static DateTime TarihGetir(DateTime tarih)
         {
-            return DateTime.Parse(tarih.ToString(), ProjeKulturu);
+            return DateTime.Parse(tarih.ToString(ProjeKulturu), ProjeKulturu);
         }
 
         /// <summary>
@@ -634,7 +643,7 @@ namespace GALROTRO
 
         protected void Add(string key, object oValue)
         {
-            Dictionary.Add(key, oValue);
+            Dictionary[key] = oValue;
         }
         protected bool Contains(string key)
         {
