@@ -412,7 +412,7 @@ namespace PL_WEB_API.Controllers.M320
                     di.Create();
 
                 string hataSeri = Newtonsoft.Json.JsonConvert.SerializeObject(ex, Newtonsoft.Json.Formatting.Indented);
-                System.IO.FileStream fs = new System.IO.FileStream("c:\\M320\\HataKodlari\\Ex", System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
+                System.IO.FileStream fs = new System.IO.FileStream("c:\\M320\\HataKodlari\\Ex", System.IO.FileMode.Create, System.IO.FileAccess.Write);
                 System.IO.StreamWriter sw = new System.IO.StreamWriter(fs);
                 sw.Write(hataSeri);
                 sw.Close();
