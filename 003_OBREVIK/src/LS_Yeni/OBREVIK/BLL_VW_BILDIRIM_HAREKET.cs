@@ -17,7 +17,7 @@ namespace OBREVIK
             DateTime tarih1Short =DateTime.Parse(tarih1.ToShortDateString());
             DateTime tarih2Short = DateTime.Parse(tarih2.AddDays(1).ToShortDateString());
 
-            return new BLL_VW_BILDIRIM_HAREKET().GetAll(a => a.ISLEM_TARIHI.Value >= tarih1Short && a.ISLEM_TARIHI.Value <= tarih2Short &&(tersIslem==1?a.PERSONEL_ID==client||a.PERSONEL_ID==-1: a.GONDEREN_PERSONEL_ID == client) &&(modulID==0?true:a.MODUL_ID==modulID)&&(turID==0?true:a.TUR_ID==turID)).OrderByDescending(c=>c.ISLEM_TARIHI).ToList();
+            return new BLL_VW_BILDIRIM_HAREKET().GetAll(a => a.ISLEM_TARIHI.Value >= tarih1Short && a.ISLEM_TARIHI.Value < tarih2Short &&(tersIslem==1?a.PERSONEL_ID==client||a.PERSONEL_ID==-1: a.GONDEREN_PERSONEL_ID == client) &&(modulID==0?true:a.MODUL_ID==modulID)&&(turID==0?true:a.TUR_ID==turID)).OrderByDescending(c=>c.ISLEM_TARIHI).ToList();
         }
     }
 }

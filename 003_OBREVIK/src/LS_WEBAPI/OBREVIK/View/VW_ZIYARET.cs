@@ -23,7 +23,7 @@ namespace OBREVIK.View
             (!string.IsNullOrEmpty(aranan)? (a.BASLIK.ToLower().Contains(aranan.ToLower()) || a.ICERIK.ToLower().Contains(aranan.ToLower()) || a.CARI_UNVAN.ToLower().Contains(aranan.ToLower())): true) &&
             (kullaniciID == -1 ? true : a.MMX_CLIENT_ID == kullaniciID) &&
             (cariID == -1 ? true : a.CARI_ID == cariID) &&
-             (a.TARIH >= tarih1 && a.TARIH <= tarih2T) &&
+             (a.TARIH >= tarih1 && a.TARIH < tarih2T) &&
             (sonDurum == -1 ? true : a.SON_DURUM == sonDurum) &&
             (string.IsNullOrEmpty(cariYetkiKodlari) || string.IsNullOrEmpty(a.CARI_YETKI_KOD) || yetkiKodListesi.Contains(a.CARI_YETKI_KOD)) &&
              (secilenKullaniciIdList.Count > 0 ? secilenKullaniciIdList.Contains(a.MMX_CLIENT_ID ?? -1) : true)

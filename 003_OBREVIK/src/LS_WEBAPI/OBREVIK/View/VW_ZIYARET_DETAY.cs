@@ -24,7 +24,7 @@ namespace OBREVIK.View
             return new BLL_VW_ZIYARET_DETAY().GetAll(a =>
             (kullaniciID == -1 ? true : a.MMX_CLIENT_ID == kullaniciID) &&
             (cariID == -1 ? true : a.CARI_ID == cariID) &&
-             (a.TARIH >= tarih1 && a.TARIH <= tarih2T) &&
+             (a.TARIH >= tarih1 && a.TARIH < tarih2T) &&
             (sonDurum == -1 ? true : a.DURUM_ID == sonDurum)
             ).ToList();
         }

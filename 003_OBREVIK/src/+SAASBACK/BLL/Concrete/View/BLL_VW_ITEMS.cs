@@ -341,7 +341,7 @@ namespace OBREVIK.View
 
             var stlineList = bLL_VW_STLINE.GetAll(
                 a => a.DATE_ >= tarih1
-                && a.DATE_ <= tarih2
+                && a.DATE_ < tarih2
                 && trCodeList.Contains(a.TRCODE ?? -1)
                 ).ToList();
 
@@ -369,7 +369,7 @@ namespace OBREVIK.View
 
             var list = bLL_VW_STLINE.GetAll(
                 a => a.DATE_ >= tarih1
-                && a.DATE_ <= tarih2
+                && a.DATE_ < tarih2
                 && trCodeList.Contains(a.TRCODE ?? -1)
                 )
                    .ToList()

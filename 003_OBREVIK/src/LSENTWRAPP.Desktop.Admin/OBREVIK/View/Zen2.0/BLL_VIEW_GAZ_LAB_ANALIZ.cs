@@ -14,7 +14,7 @@ namespace OBREVIK.View.VELVETRA
 
             var data = GetAll(a =>
                 (aranan == string.Empty ? true : a.TUP_CINSI.ToLower().Contains(aranan.ToLower()) || a.TUP_BARKOD.Contains(aranan) || a.DOLUM_PARTI_NO.Contains(aranan)) &&
-                (rampaID == -1 ? true : a.RAMPA_ID == rampaID) && (a.ISLEM_TARIHI >= tarih1 && a.ISLEM_TARIHI <= tarih2)
+                (rampaID == -1 ? true : a.RAMPA_ID == rampaID) && (a.ISLEM_TARIHI >= tarih1 && a.ISLEM_TARIHI < tarih2)
             ).ToList();
             return data;
         }
