@@ -104,7 +104,7 @@ namespace PL_WINFORMS.islemler
 
                 CLCARD_DEFINITION2 = cariBilgi.DEFINITION2,
 
-                BAKIYE = decimal.Parse(bakiyeD.ToString())
+                BAKIYE = decimal.Parse(bakiyeD.ToString(), NumberStyles.Float)
 
 
             };
