@@ -151,7 +151,12 @@ namespace PL_WEB_API.aspx.Sanalpos.netTahsilat
                             }
 
                         }
-                        catch { }
+                        catch
+                        {
+                            dvBasarili.Visible = false;
+                            dvHata.Visible = true;
+                            lblHata.Text = "Ödeme kaydedilemedi.";
+                        }
 
                     }
                     else
