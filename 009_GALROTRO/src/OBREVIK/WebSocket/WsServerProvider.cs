@@ -63,7 +63,11 @@ namespace OBREVIK.WebSocket
                 WebSocketServiceHost webSocketServiceHost = GetHostByPath("/CRM");
                 foreach (TBL_PERSONEL item in kullaniciListesi)
                 {
-                    webSocketServiceHost.Sessions.SendTo(JsonConvert.SerializeObject(wsMessage), item.SESSION_ID);
+                    try
+                    {
+                        webSocketServiceHost.Sessions.SendTo(JsonConvert.SerializeObject(wsMessage), item.SESSION_ID);
+                    }
+                    catch { }
                 }
             }
             catch { }
