@@ -1,3 +1,4 @@
+using System;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -47,6 +48,29 @@ namespace PL_WEB_API.Tests
             var yanlis = site.Post("M120Kullanici/Giris", token, 1,
                 "kullaniciAdi", "satis@yilmazgida.com.tr", "sifre", "0000000000", "settingName", "Bayi").Item2;
             Assert.Equal(JTokenType.Null, yanlis["SonucJSON"].Type);
+        }
+
+        [Fact]
+        public void SifresiYanlisGirisVeSifreDegisikligiReddedilir()
+        {
+            string token = site.UserToken();
+            site.Post("M120Genel/M120AyarKaydet", token, 1,
+                "addNewSetting", "true", "ayarJson", Ayar("EMAILADDR", "TAXNR"), "settingName", "Bayi");
+            Func<string, string, JToken> telefonla = (telefonNo, sifre) => site.Post("M120Kullanici/Giris", token, 1,
+                "kullaniciAdi", "", "sifre", sifre, "telefonNo", telefonNo, "settingName", "Bayi").Item2["SonucJSON"];
+
+            // telefonla giriş: kayıttaki numara 0'la başlar, şifre yine sorulur
+            Assert.Equal(10, (int)telefonla("5320001122", "4560123987")["LOGICALREF"]);
+            Assert.Equal(JTokenType.Null, telefonla("5320001122", "0000000000").Type);
+
+            // personel girişi şifreyi de karşılaştırır
+            Assert.Equal(JTokenType.Null, site.Post("M120Kullanici/M320Giris", token, 1, "kullaniciAdi", "ahmet", "sifre", "9999").Item2["SonucJSON"].Type);
+            Assert.Equal(1, (int)site.Post("M120Kullanici/M320Giris", token, 1, "kullaniciAdi", "ahmet", "sifre", "1234").Item2["SonucJSON"]["ID"]);
+
+            // eski şifresi yanlış olan şifre değişikliği yazılmaz, eski şifre geçerli kalır
+            Assert.Equal(-1, (int)site.Post("M120Kullanici/SifreDegistir", token, 1, "kullaniciAdi", "satis@yilmazgida.com.tr",
+                "eskiSifre", "0000000000", "yeniSifre", "1111111111", "settingName", "Bayi").Item2["Sonuc"]);
+            Assert.Equal(10, (int)telefonla("5320001122", "4560123987")["LOGICALREF"]);
         }
     }
 }

@@ -40,6 +40,13 @@ namespace PL_WEB_API.Tests
         }
 
         [Fact]
+        public void PersonellerSifresizListelenir()
+        {
+            var ahmet = site.Get("NoAuth/Personeller", null, 1)["SonucJSON"].Single(p => (string)p["SLSMAN_USERNAME"] == "ahmet");
+            Assert.Equal("", (string)ahmet["SLSMAN_PASSWORD"]);
+        }
+
+        [Fact]
         public void TokensizIstekReddedilir()
         {
             Assert.Equal(HttpStatusCode.Unauthorized, site.Post("M120Genel/M120AyarGetir", null, 1, "settingName", "Default").Item1);

@@ -66,6 +66,18 @@ namespace PL_WEB_API.Tests
         }
 
         [Fact]
+        public void AnasayfaAyardakiOdemeSisteminiKullanir()
+        {
+            // Default ayarında etkin sistem Sipay (2): kart bilgileri Sipay'e gider, dönüş Sipay'in sayfasıdır
+            string sayfa = "/aspx/Sanalpos/anasayfa.aspx?spd=" + Spd(150m);
+            var form = SanalPosSite.Form(site.Get(sayfa));
+            string cevap = site.Post(sayfa, SanalPosSite.Doldur(form.Item2,
+                "name", "Ali Veli", "cardnumber", "4155650100416111", "expirationdate", "12/30", "securitycode", "715"));
+            Assert.Contains("/aspx/Sanalpos/sipay/returnUrl.aspx", cevap);
+            Assert.DoesNotContain("tosla/returnurl.aspx", cevap.ToLowerInvariant());
+        }
+
+        [Fact]
         public void SipayTaksitleriKartinBinineGoreListelenir()
         {
             string adres = "/aspx/Sanalpos/ajax.aspx?spd=" + Spd(150m) + "&t=BinKodunaGoreTaksitTablosu";

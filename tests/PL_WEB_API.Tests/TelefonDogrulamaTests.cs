@@ -17,6 +17,8 @@ namespace PL_WEB_API.Tests
             string kod = Regex.Match(File.ReadAllText(site.SunucuGunlugu), "gsm=5321234567 .*: (\\d{6})").Groups[1].Value;
             Assert.Equal("-1", Dogrula("5321234567", "000000"));
             Assert.Equal("1", Dogrula("5321234567", kod));
+            // kullanılan kod ikinci kez geçmez
+            Assert.Equal("-1", Dogrula("5321234567", kod));
         }
 
         private string Dogrula(string telefonNo, string kod)
