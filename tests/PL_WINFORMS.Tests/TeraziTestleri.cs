@@ -1,5 +1,7 @@
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -39,6 +41,18 @@ namespace PL_WINFORMS.Tests
                 CultureInfo.CurrentCulture = kultur;
                 Assert.Equal("12,345|||True", tarayici.Bekle());
             }
+
+            // durdurulan dinleme yeniden başlatılınca 3002 yeniden açılır
+            int hatalar = servis.Mesajlar.Count(m => m.Contains("Hata: "));
+            servis.Tikla("btnTeraziDinle");
+            servis.Tikla("btnTeraziDinle");
+            using (var tarayici = new Istemci(3002))
+            {
+                tarayici.Gonder("?");
+                Assert.EndsWith("|||True", tarayici.Bekle());
+            }
+            Thread.Sleep(1500);
+            Assert.Equal(hatalar, servis.Mesajlar.Count(m => m.Contains("Hata: ")));
         }
     }
 }

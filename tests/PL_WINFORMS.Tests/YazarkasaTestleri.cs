@@ -42,6 +42,18 @@ namespace PL_WINFORMS.Tests
         }
 
         [Fact]
+        public void Aciklamasiz_odeme_mesaji_yazarkasaya_ulasir()
+        {
+            using (var pos = new Istemci(3001))
+            {
+                pos.Gonder("01|||5.00", "P01", "02|||1|||1|||5.00|||su|||8690000000035|||1|||0|||0|||0|||ADET|||1",
+                    "03", "04|||5.00|||0", "05");
+                Assert.Equal("odeme|||1", pos.Bekle());
+            }
+            Assert.Equal(500u, Assert.Single(GmpCihaz.Fisler.Last().Odemeler).payAmount);
+        }
+
+        [Fact]
         public void Limit_ustu_toplamda_fis_komutlari_reddedilir()
         {
             Ayarlar.Degistir("YAZARKASA", "1");
