@@ -41,6 +41,8 @@ namespace GALROTRO.Tests
         [Fact]
         public void BirimlerVeMalzemelerFiyatlariylaAktarilirIkinciAktarimBirSeyYazmaz()
         {
+            // birimlerden önce çalışan ürün aktarımı hata verir, ürünleri aktarılmış diye işaretletmez
+            Assert.Throws<InvalidOperationException>(() => new LogoUrunIslemleri().LogoMalzemelerSync());
             new LogoUrunIslemleri().LogoBirimleriSync();
             new LogoUrunIslemleri().LogoMalzemelerSync();
 

@@ -88,6 +88,21 @@ namespace GALROTRO.Tests
             }
         }
 
+        [Fact]
+        public void YenidenBaglananPersonelOnlineKalir()
+        {
+            new WsServerProvider().SocketAc();
+            var ilk = Baglan(new TBL_PERSONEL { ID = 11, PERSONEL_UNVAN = "Ayşe" }, new ConcurrentQueue<WsMessage>());
+            Assert.True(Bekle(() => BLL_PERSONEL.wsOnlinePersoneller.Any(p => p.ID == 11)));
+            using (var ikinci = Baglan(new TBL_PERSONEL { ID = 11, PERSONEL_UNVAN = "Ayşe" }, new ConcurrentQueue<WsMessage>()))
+            {
+                // eski oturum kapanınca (öldürme mesajını alan istemci) yeni oturum listede kalır
+                ilk.Close();
+                Thread.Sleep(500);
+                Assert.Single(BLL_PERSONEL.wsOnlinePersoneller, p => p.ID == 11);
+            }
+        }
+
         public void Dispose()
         {
             WsServerProvider.wssv?.Stop();

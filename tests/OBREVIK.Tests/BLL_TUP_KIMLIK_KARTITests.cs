@@ -7,7 +7,7 @@ using Xunit;
 
 namespace OBREVIK.Tests
 {
-    /// <summary>Tüpü etkinleştirme: aynı seri numarasıyla etkin bir tüp varsa ikincisi etkinleşmez.</summary>
+    /// <summary>Tüpü etkinleştirme: aynı seri numarasıyla etkin bir tüp varsa ikincisi etkinleşmez; kart güncellenince cihazlara yeniden gider.</summary>
     public class BLL_TUP_KIMLIK_KARTITests
     {
         [Fact]
@@ -27,6 +27,19 @@ namespace OBREVIK.Tests
             var kayitlar = new BLL_TUP_KIMLIK_KARTI().GetAll(a => a.ID == ikinci.ID || a.ID == baska.ID).ToDictionary(a => a.ID, a => a.AKTIF);
             Assert.Equal(0, kayitlar[ikinci.ID]);
             Assert.Equal(1, kayitlar[baska.ID]);
+        }
+
+        [Fact]
+        public void EkleGuncelle_kartin_esitleme_kaydini_silmez_yeniden_esitlenecek_diye_isaretler()
+        {
+            BaseRepository.firmaConfig = new FirmaConfig.Parametre { FirmaNo = "001", DonemNo = "01" };
+            var kart = new ZEN_TUP_KIMLIK_KARTI { SERI_NO = "TKK-300", AKTIF = 1 };
+            Assert.True(new BLL_TUP_KIMLIK_KARTI().Add(kart));
+            new BLL_MMX_CLIENT_SYNC().Add(new MMX_CLIENT_SYNC { CLIENT_ID = 1, DEVICE_ID = "", IS_DB_SYNC = true, SOURCE_REF = kart.ID, SYNC_TYPE_ID = 10 });
+
+            new BLL_TUP_KIMLIK_KARTI().EkleGuncelle(kart, false, true);
+
+            Assert.False(Assert.Single(new BLL_MMX_CLIENT_SYNC().GetAll(a => a.SOURCE_REF == kart.ID)).IS_DB_SYNC);
         }
     }
 }
