@@ -91,8 +91,7 @@ namespace OBREVIK
                     item.PRICE = ODetail.PRICE ?? 0;
                     double kalan1 = 100 - 100 * ((ODetail.DISCOUNT1 ?? 0) / 100);
                     double kalan2 = kalan1 - kalan1 * ((ODetail.DISCOUNT2 ?? 0) / 100);
-                    double ara = kalan2;
-                    double kalan3 = ara - ara * ((ODetail.DISCOUNT3 ?? 0) / 100);
+                    double kalan3 = kalan2 - kalan2 * ((ODetail.DISCOUNT3 ?? 0) / 100);
                     double iskonto = 100 - kalan3;
                     item.DISCOUNT_PERC = iskonto;
                     item.ITEM_REFERENCE = ODetail.STOCKREF.Value;
