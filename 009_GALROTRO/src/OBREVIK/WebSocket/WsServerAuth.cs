@@ -34,19 +34,13 @@ namespace OBREVIK.WebSocket
             {
                 try
                 {
-                    if (GetContextPersonel == null)
-                    {
-                        TBL_PERSONEL personel = JsonConvert.DeserializeObject<TBL_PERSONEL>(Encoding.UTF8.GetString(System.Convert.FromBase64String(Context.QueryString.Get("auth"))));
-                        personel.SESSION_ID = ID;
-                        personel.GLOBAL_ID = Context.SecWebSocketKey;
-                        personel.SON_GIRIS_TARIHI = DateTime.Now;
-                        BLL_PERSONEL.wsOnlinePersoneller.Add(personel);
-                        GetWsServerProvider.SendToClients(BLL_PERSONEL.wsOnlinePersoneller, new WsMessageProvider().GetOnlinePersons);
-                    }
-                    else
+                    if (GetContextPersonel != null)
                     {
                         GetWsServerProvider.SendToClient(GetContextPersonel.SESSION_ID, GetWsMessage.GetKillPerson);
                         BLL_PERSONEL.wsOnlinePersoneller.Remove(GetContextPersonel);
+                    }
+                    if (GetContextPersonel == null)
+                    {
                         TBL_PERSONEL personel = JsonConvert.DeserializeObject<TBL_PERSONEL>(Encoding.UTF8.GetString(System.Convert.FromBase64String(Context.QueryString.Get("auth"))));
                         personel.SESSION_ID = ID;
                         personel.GLOBAL_ID = Context.SecWebSocketKey;
