@@ -64,6 +64,12 @@ namespace PL_WEB_API.Tests
             return http.PostAsync(Tam(url), new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
         }
 
+        /// <summary>Formu gönderir, yönlendirdiği adresi döner.</summary>
+        public string Yonlendirme(string url, IEnumerable<KeyValuePair<string, string>> form)
+        {
+            return http.PostAsync(Tam(url), new FormUrlEncodedContent(form)).Result.Headers.Location.ToString();
+        }
+
         public string Soap(string url, string islem, string govde)
         {
             var icerik = new StringContent("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>" + govde + "</s:Body></s:Envelope>", Encoding.UTF8, "text/xml");

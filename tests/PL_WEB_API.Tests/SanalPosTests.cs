@@ -68,13 +68,34 @@ namespace PL_WEB_API.Tests
         [Fact]
         public void AnasayfaAyardakiOdemeSisteminiKullanir()
         {
-            // Default ayarında etkin sistem Sipay (2): kart bilgileri Sipay'e gider, dönüş Sipay'in sayfasıdır
+            // Default ayarında etkin sistem Sipay (2): kart bilgileri Sipay'in 3D formuyla gider
             string sayfa = "/aspx/Sanalpos/anasayfa.aspx?spd=" + Spd(150m);
             var form = SanalPosSite.Form(site.Get(sayfa));
             string cevap = site.Post(sayfa, SanalPosSite.Doldur(form.Item2,
                 "name", "Ali Veli", "cardnumber", "4155650100416111", "expirationdate", "12/30", "securitycode", "715"));
-            Assert.Contains("/aspx/Sanalpos/sipay/returnUrl.aspx", cevap);
+            Assert.Contains("/aspx/Sanalpos/sipay/3dUrl.aspx", cevap);
             Assert.DoesNotContain("tosla/returnurl.aspx", cevap.ToLowerInvariant());
+        }
+
+        [Fact]
+        public void SipayOdemesiBankaOnaylayincaOdenecekTutarinTamamiylaYazilir()
+        {
+            // kuruşlu tutar; formdaki çekilecek tutar alanı ödenecek tutarın altına indirilmiş gönderilir
+            string sayfa = "/aspx/Sanalpos/anasayfa.aspx?spd=" + Spd(150.50m);
+            var form = SanalPosSite.Form(site.Get(sayfa));
+            site.Post(sayfa, SanalPosSite.Doldur(form.Item2, "hdnOdenecekTutar", "1",
+                "name", "Ali Veli", "cardnumber", "4155650100416111", "expirationdate", "12/30", "securitycode", "715"));
+
+            var sipay = SanalPosSite.Form(site.Get("/aspx/Sanalpos/sipay/3dUrl.aspx"));
+            string fisNo = sipay.Item2.First(a => a.Key == "invoice_id").Value;
+            Assert.Equal(150.50m, decimal.Parse(sipay.Item2.First(a => a.Key == "total").Value, System.Globalization.CultureInfo.InvariantCulture));
+
+            // bankadan dönmeyen istek ödemeyi kaydetmez
+            site.Get("/aspx/Sanalpos/sipay/returnUrl.aspx?sipay_status=1&invoice_id=1");
+            Assert.Null(Tahsilat(fisNo));
+
+            site.Get(site.Yonlendirme(sipay.Item1, sipay.Item2));
+            Assert.Equal(150.5, (double)Tahsilat(fisNo)["TOTAL"]);
         }
 
         [Fact]

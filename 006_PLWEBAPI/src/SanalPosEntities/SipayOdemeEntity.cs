@@ -17,8 +17,8 @@ namespace SanalPosEntities
         public int InstallmentsNumber { get; set; }
         public string InvoiceId { get; set; }
         public string InvoiceDescription { get; set; }
-        public int Total { get; set; }
-        public int PayableAmount { get; set; }
+        public decimal Total { get; set; }
+        public decimal PayableAmount { get; set; }
         public string discount { get; set; }
         public string coupon { get; set; }
         public List<SipayOdemeItems> Items { get; set; } = new List<SipayOdemeItems>();

@@ -7,7 +7,7 @@ namespace SanalPosEntities
     public class SipayOdemeItems
     {
         public string name { get; set; }
-        public int price { get; set; }
+        public decimal price { get; set; }
         public int quantity { get; set; }
         public string description { get; set; }
     }

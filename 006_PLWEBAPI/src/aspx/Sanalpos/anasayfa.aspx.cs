@@ -46,6 +46,15 @@ namespace PL_WEB_API.aspx.Sanalpos
                 hdnOdenecekTutar.Value = qsPrm.Tutar.ToString();
                 txtAciklama.Value = qsPrm.Aciklama.ToString();
             }
+            else
+            {
+                // çekilecek tutar ödenecek tutarın altına inemez (taksit komisyonu yalnız ekler); toplam tutar hep ödenecek tutardır
+                hdnToplamTutar.Value = Math.Round(qsPrm.Tutar, 2).ToString();
+                if (decimal.Parse(hdnOdenecekTutar.Value) < qsPrm.Tutar)
+                {
+                    hdnOdenecekTutar.Value = hdnToplamTutar.Value;
+                }
+            }
         }
 
         private List<int> ayYilGetir(bool yil4)
@@ -387,12 +396,12 @@ namespace PL_WEB_API.aspx.Sanalpos
                 {
                     recurringWebHookKey = Guid.NewGuid().ToString();
                 }
-                string hashingData = cekilecekTutarInteger.ToString() + "|" + taksitSayisi.ToString() + "|TRY|" + merchantKey + "|" + recurringWebHookKey;
+                string hashingData = cekilecekTutarD.ToString(System.Globalization.CultureInfo.InvariantCulture) + "|" + taksitSayisi.ToString() + "|TRY|" + merchantKey + "|" + recurringWebHookKey;
 
                 List<SipayOdemeItems> itemsList = new List<SipayOdemeItems>();
                 SipayOdemeItems itm = new SipayOdemeItems()
                 {
-                    price = cekilecekTutarInteger,
+                    price = cekilecekTutarD,
                     description = "Malzme",
                     quantity = 1,
                     name = "Malzme"
@@ -401,8 +410,8 @@ namespace PL_WEB_API.aspx.Sanalpos
 
                 SipayOdemeEntity ent = new SipayOdemeEntity()
                 {
-                    Total = cekilecekTutarInteger,
-                    PayableAmount = cekilecekTutarInteger,
+                    Total = cekilecekTutarD,
+                    PayableAmount = cekilecekTutarD,
                     Items = itemsList,
                     CCV = securitycode.Value,
                     ExpiryYear = ayYil[1].ToString(),
@@ -432,7 +441,7 @@ namespace PL_WEB_API.aspx.Sanalpos
                 dvBilgiler.Visible = false;
                 dvIslemBekle.Visible = true;
                 Response.Write("<script>");
-                Response.Write("window.open('" + m120Ayarlari.sanalPos.sipay.returnUrl + "/aspx/Sanalpos/sipay/returnUrl.aspx','_blank')");
+                Response.Write("window.open('" + m120Ayarlari.sanalPos.sipay.returnUrl + "/aspx/Sanalpos/sipay/3dUrl.aspx','_blank')");
                 Response.Write("</script>");
             }
         }
@@ -467,12 +476,12 @@ namespace PL_WEB_API.aspx.Sanalpos
             builder.AppendFormat("<input type='hidden' name='discount' value='{0}'>", ent.discount);
             builder.AppendFormat("<input type='hidden' name='coupon' value='{0}'>", ent.coupon);
             builder.AppendFormat("<input type='hidden' name='invoice_description' value='{0}'>", ent.InvoiceDescription);
-            builder.AppendFormat("<input type='hidden' name='total' value='{0}'>", ent.Total);
+            builder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "<input type='hidden' name='total' value='{0}'>", ent.Total);
             builder.AppendFormat("<input type='hidden' name='merchant_key' value='{0}'>", merchantKey);
             builder.AppendFormat("<input type='hidden' name='app_id' value='{0}'>", m120Ayarlari.sanalPos.sipay.appId);
             builder.AppendFormat("<input type='hidden' name='app_secret' value='{0}'>", m120Ayarlari.sanalPos.sipay.appSecret);
-            builder.AppendFormat("<input type='hidden' name='payable_amount' value='{0}'>", ent.PayableAmount);
-            string strItms = "[{ \"name\":\"Siparis\",\"price\":"+ent.Total.ToString()+ ",\"quantity\":1,\"description\":\""+ent.InvoiceId+"\"}]";
+            builder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "<input type='hidden' name='payable_amount' value='{0}'>", ent.PayableAmount);
+            string strItms = "[{ \"name\":\"Siparis\",\"price\":"+ent.Total.ToString(System.Globalization.CultureInfo.InvariantCulture)+ ",\"quantity\":1,\"description\":\""+ent.InvoiceId+"\"}]";
             builder.AppendFormat("<input type='hidden' name='items' value='{0}'>", strItms);
             builder.AppendFormat("<input type='hidden' name='name' value='{0}'>", ent.Name);
             builder.AppendFormat("<input type='hidden' name='surname' value='{0}'>", ent.SurName);
@@ -570,13 +579,16 @@ namespace PL_WEB_API.aspx.Sanalpos
                     pp.Content = form;
                     response = client.SendAsync(pp).Result;
                     response.EnsureSuccessStatusCode();
+                    // liste yerinde değişmez, kilit altında kopyası yazılır: dönüş sayfası onu aynı anda okuyabilir
+                    Application.Lock();
                     List<QSPrm> liste = new List<QSPrm>();
                     if (Application["qsPrm"] != null)
                     {
-                        liste = (List<QSPrm>)Application["qsPrm"];
+                        liste = new List<QSPrm>((List<QSPrm>)Application["qsPrm"]);
                     }
                     liste.Add(qsPrm);
                     Application["qsPrm"] = liste;
+                    Application.UnLock();
                     Session["ent"] = ent;
 
                     dvBilgiler.Visible = false;

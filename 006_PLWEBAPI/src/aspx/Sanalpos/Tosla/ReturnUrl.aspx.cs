@@ -38,8 +38,10 @@ namespace PL_WEB_API.aspx.Sanalpos.Tosla
                         ltrIslemNo.Text = Request.Form.Get("TransactionId");
                         ltrProvizyonNo.Text = Request.Form.Get("AuthCode");
                         ltrReferansNo.Text = Request.Form.Get("HostReferenceNumber");
-                        qsPrms = qsPrms.Where(a => a.IslemNo != invoice_id).ToList();
+                        Application.Lock();
+                        qsPrms = ((List<QSPrm>)Application["qsPrm"]).Where(a => a.IslemNo != invoice_id).ToList();
                         Application["qsPrm"] = qsPrms;
+                        Application.UnLock();
 
                         LG_001_01_ORFICHE order = null;
                         int bankId = qsPrm.bankId;
@@ -122,6 +124,10 @@ namespace PL_WEB_API.aspx.Sanalpos.Tosla
                 {
                     dvHata.Visible = true;
                     lblHata.Text = HttpUtility.HtmlEncode(Request.Form.Get("Message") + " - " + Request.Form.Get("BankResponseMessage"));
+                    // reddedilen ödemenin bekleyen kaydı da bırakılır (her ödeme yeni bir sipariş numarasıyla başlar)
+                    Application.Lock();
+                    Application["qsPrm"] = ((List<QSPrm>)Application["qsPrm"]).Where(a => a.IslemNo != Request.Form.Get("OrderId")).ToList();
+                    Application.UnLock();
                 }
             }
         }

@@ -19,7 +19,7 @@ namespace PL_WEB_API.aspx.Sanalpos.sipay
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (Session["qsPrm"] != null)
+            if (Session["qsPrm"] != null && Request.QueryString["sipay_status"] == "1" && (Session["ent"] as SipayOdemeEntity)?.InvoiceId == Request.QueryString["invoice_id"])
             {
                 string invoice_id = Request.QueryString["invoice_id"];
                 string sipay_status = Request.QueryString["sipay_status"];
