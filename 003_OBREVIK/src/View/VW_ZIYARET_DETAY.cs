@@ -22,6 +22,7 @@ namespace OBREVIK.View
         {
             var tarih2T = tarih2.AddDays(1);
             return new BLL_VW_ZIYARET_DETAY().GetAll(a =>
+            (!string.IsNullOrEmpty(aranan)? (a.BASLIK.ToLower().Contains(aranan.ToLower()) || a.ICERIK.ToLower().Contains(aranan.ToLower()) || a.CARI_UNVAN.ToLower().Contains(aranan.ToLower())): true) &&
             (kullaniciID == -1 ? true : a.MMX_CLIENT_ID == kullaniciID) &&
             (cariID == -1 ? true : a.CARI_ID == cariID) &&
              (a.TARIH >= tarih1 && a.TARIH < tarih2T) &&
