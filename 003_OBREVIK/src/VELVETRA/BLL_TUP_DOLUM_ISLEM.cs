@@ -102,6 +102,7 @@ namespace OBREVIK.VELVETRA
                 }
                 catch (Exception exUretimFis)
                 {
+                    throw;
                 }
             }
 
