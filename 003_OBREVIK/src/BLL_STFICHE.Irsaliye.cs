@@ -518,7 +518,7 @@ namespace OBREVIK
             }
             catch (Exception)
             {
-                return new MELVEREX.Entities.BelgeKayitSonuc();
+                throw;
             }
         }
     }
