@@ -637,7 +637,12 @@ namespace GALROTRO
             ArrayList list = new ArrayList(Keys);
             for (int i = 0; i < list.Count; i++)
             {
-                if (list[i].ToString().IndexOf(SessionID + "~") == 0) HttpContext.Current.Cache.Remove(list[i].ToString());
+                if (list[i].ToString().IndexOf(SessionID + "~") == 0)
+                {
+                    HttpContext.Current.Cache.Remove(list[i].ToString());
+                    HttpContext.Current.Application.Remove(list[i].ToString().Substring(SessionID.Length + 1));
+                    Dictionary.Remove(list[i]);
+                }
             }
         }
 
