@@ -1,6 +1,6 @@
 using DevExpress.XtraReports.UI;
 using MELVEREX.Entities.Objects;
-using MELVEREX.Entities.Objects.MalTeslimFisi;
+using static MELVEREX.Entities.Objects.MalTeslimFisi;
 using MELVEREX.Entities.Objects.UretimSipariş;
 using Newtonsoft.Json;
 using System;

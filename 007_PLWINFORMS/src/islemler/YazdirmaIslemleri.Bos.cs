@@ -4,7 +4,7 @@ using DevExpress.XtraReports;
 using DevExpress.XtraReports.UI;
 using MELVEREX.Entities;
 using MELVEREX.Entities.Objects;
-using MELVEREX.Entities.Objects.MalTeslimFisi;
+using static MELVEREX.Entities.Objects.MalTeslimFisi;
 using MELVEREX.Model;
 using Newtonsoft.Json;
 using PL_WINFORMS.classes;

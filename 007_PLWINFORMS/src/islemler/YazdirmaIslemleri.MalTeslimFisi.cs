@@ -32,7 +32,7 @@ using OBREVIK.Printer.Usb;
 using MELVEREX.Entities.Objects;
 using MELVEREX.Entities.Objects.Extensions;
 using MELVEREX.Entities.Objects.LS.Tanimlar;
-using MELVEREX.Entities.Objects.MalTeslimFisi;
+using static MELVEREX.Entities.Objects.MalTeslimFisi;
 using MELVEREX.JALNETRA_ERP_POS_V2_06102016;
 using Microsoft.Win32;
 using Newtonsoft.Json;
