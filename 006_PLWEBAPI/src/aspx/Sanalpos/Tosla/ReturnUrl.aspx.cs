@@ -124,7 +124,7 @@ namespace PL_WEB_API.aspx.Sanalpos.Tosla
                 {
                     dvHata.Visible = true;
                     lblHata.Text = HttpUtility.HtmlEncode(Request.Form.Get("Message") + " - " + Request.Form.Get("BankResponseMessage"));
-                    // reddedilen ödemenin bekleyen kaydı da bırakılır (her ödeme yeni bir sipariş numarasıyla başlar)
+                    // reddedilen ödemenin bekleyen kaydı da listeden çıkarılır (her ödeme yeni bir sipariş numarasıyla başlar)
                     Application.Lock();
                     Application["qsPrm"] = ((List<QSPrm>)Application["qsPrm"]).Where(a => a.IslemNo != Request.Form.Get("OrderId")).ToList();
                     Application.UnLock();
